@@ -1,0 +1,7 @@
+namespace AntGeneral
+{
+    public enum DireccionesPad
+    {
+        Arriba, ArribaDerecha, Derecha, AbajoDerecha, Abajo, AbajoIzquierda, Izquierda, ArribaIzquierda
+    }
+}

@@ -1,0 +1,7 @@
+namespace AntGeneral
+{
+    public enum EstructurasTipos
+    {
+        Hormiguero, RecursoRestoHormiga, RecursoSemillas, RecursoPipas
+    }
+}

@@ -1,0 +1,789 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Serialization;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Audio;
+
+
+namespace AntGeneral
+{
+    class BuscadorCamino
+    {
+        #region Constantes
+        private const int MaxIteraciones = 50;
+        #endregion
+
+
+        private Tablero tablero;
+        private Point inicio;
+        private Point fin;
+        private Unidad unidad;
+        private List<NodoCamino> nodos; 
+        private bool llegado;
+        public int iteraciones;
+        private int indiceMejor;
+        private int costeLimite;
+        public int costeCamino;
+        public Point[] camino;
+        public int mejorCoste;
+        public Point mejorDestino;
+        
+        enum Estados { begin, recorrido, wait};
+        Estados estado = Estados.begin;
+
+        MovimientosHexagono direccionActual;
+        Point candidato;
+        BuscadorCamino subBusqueda;
+        int paso;
+
+        public BuscadorCamino(Tablero tableroJuego, Point posInicio, Point posFin, Unidad unidadMovida, int limiteCoste)
+        {
+            // a cargar los objetos y variables
+            tablero = tableroJuego;
+            inicio = posInicio;
+            fin = posFin;
+            unidad = unidadMovida;
+            costeLimite = limiteCoste;
+            nodos = new List<NodoCamino>();
+            llegado = false;
+            iteraciones = -1;
+            costeCamino = 999999;
+            camino = null;            
+        }
+	
+        
+        /*******************************************************
+         * Creación de los recorridos validos
+         ******************************************************/
+        public Boolean CalcularCamino()
+        {
+            if (iteraciones == -1)
+            {
+                nodos.Add(new NodoCamino(inicio, 0, 0, null));
+                if (nodos[0].posicion == fin)
+                    llegado = true;
+                // La cola no esta vacia
+                indiceMejor = 0;
+                iteraciones++;
+            }
+
+            // Se ciclo infinitamente
+            if (!(iteraciones < MaxIteraciones)) iteraciones = 0;
+
+            while (indiceMejor != -1 && iteraciones < MaxIteraciones && !llegado)
+            {
+                indiceMejor = -1;
+                // se selecciona el nodo no visitado de menor coste
+                int nextBest = 9999;
+                for (int i = 0; i < nodos.Count; i++)
+                {
+                    if ((!nodos[i].visitado) && (nodos[i].pasos < 20) &&
+                        (nodos[i].coste < costeLimite))
+                    {
+                        int tempjei = nodos[i].coste;
+                        if (tablero.EnZonaEnemiga(unidad.ejercito, nodos[i].posicion) && i != 0)
+                            tempjei += unidad.puntosAccionVelocidadMax;
+                        if (tempjei < nextBest)
+                        {
+                            indiceMejor = i;
+                            nextBest = tempjei;
+                        }
+                    }
+                }
+                if (indiceMejor != -1)
+                {
+                    nodos[indiceMejor].visitado = true;
+                    for (MovimientosHexagono direccion = MovimientosHexagono.Arriba; direccion <= MovimientosHexagono.ArribaIzquierda; direccion++)
+                    {
+                        Point n = tablero.Adyacente(nodos[indiceMejor].posicion, direccion);
+                        //coste unidad
+                        int nTest = nodos[indiceMejor].coste + tablero.CosteMovimiento(nodos[indiceMejor].posicion, unidad.tipoUnidad, direccion);
+                        // donde n es el nodo adyacente a la posicion actual en direccion
+                        // para crear la estructura NodoCamino asociada a cada uno de los posibles pasos
+                        NodoCamino nuevo = new NodoCamino(n, nTest, nodos[indiceMejor].pasos + 1,
+                            nodos[indiceMejor]);
+                        if (tablero.EnZonaEnemiga(unidad.ejercito, nuevo.posicion) &&
+                            tablero.EnZonaEnemiga(unidad.ejercito, nodos[indiceMejor].posicion) &&
+                            tablero.CosteMovimiento(nodos[indiceMejor].posicion, unidad.tipoUnidad, direccion) < unidad.puntosAccionVelocidadMax)
+                            nuevo.coste += unidad.puntosAccionVelocidadMax - tablero.CosteMovimiento(nodos[indiceMejor].posicion, unidad.tipoUnidad, direccion);
+                        // Si esta ocupado nos saltamos el paso
+                        if (!(tablero.CasillaBloqueada(nuevo.posicion, unidad)))
+                        {
+                            // Si el nodo existe nos saltamos el paso
+                            int j = 0;
+                            while ((j < nodos.Count) && (j > -1))
+                            {
+                                if (nodos[j].posicion == nuevo.posicion) j = -1;
+                                else j += 1;
+                            }
+                            //sino existe lo añadimos
+                            if (!(j == -1))
+                            {
+                                nodos.Add(nuevo);
+                                if (nuevo.posicion == fin)
+                                {
+                                    llegado = true;
+                                    break;
+                                }
+                            }
+                        }
+                    }
+
+                }
+                iteraciones++;
+            }
+            // Si se llego al final se insertan spots
+            if (llegado)
+            {
+                costeCamino = nodos[nodos.Count - 1].coste;
+                camino = new Point[nodos[nodos.Count - 1].pasos + 1];
+                NodoCamino temp = nodos[nodos.Count - 1];
+                for (int i = nodos[nodos.Count - 1].pasos; i >= 0; i--)
+                {
+                    camino[i] = temp.posicion;
+                    temp = temp.padre;
+                }
+                return true;
+
+            }
+            // Si no llegamos hemos salido por no poder continuar la cola
+            else if (indiceMejor == -1)
+            {
+                return true;
+            }
+            // Si no es que nos hemos ciclado
+            return false;
+        }
+
+
+
+        /*******************************************************
+         * Calculo del recorrido quitando temporalmente la unidad
+         * de su casilla para que no choque consigo misma
+         ******************************************************/
+        public Boolean CalcularCaminoSinUnidad()
+        {
+            // quitamos la unidad si no da fallo porque choca con su propia unidad
+            tablero.ObtenerCasilla(unidad.posicion).unidadTierra = null;
+
+            // tenemos que decirle donde estamos para que no choque con las unidades
+            tablero.sinUnidadPropia = true;
+            if (iteraciones == -1)
+            {
+                nodos.Add(new NodoCamino(inicio, 0, 0, null));
+                if (nodos[0].posicion == fin)
+                    llegado = true;
+                // La cola no esta vacia
+                indiceMejor = 0;
+                iteraciones++;
+            }
+
+            // Se ciclo infinitamente
+            if (!(iteraciones < MaxIteraciones)) iteraciones = 0;
+
+            while (indiceMejor != -1 && iteraciones < MaxIteraciones && !llegado)
+            {
+                indiceMejor = -1;
+                // se selecciona el nodo no visitado de menor coste
+                int nextBest = 9999;
+                for (int i = 0; i < nodos.Count; i++)
+                {
+                    if ((!nodos[i].visitado) && (nodos[i].pasos < 20) &&
+                        (nodos[i].coste < costeLimite))
+                    {
+                        int tempjei = nodos[i].coste;
+                        if (tablero.EnZonaEnemiga(unidad.ejercito, nodos[i].posicion) && i != 0)
+                            tempjei += unidad.puntosAccionVelocidadMax;
+                        if (tempjei < nextBest)
+                        {
+                            indiceMejor = i;
+                            nextBest = tempjei;
+                        }
+                    }
+                }
+                if (indiceMejor != -1)
+                {
+                    nodos[indiceMejor].visitado = true;
+                    for (MovimientosHexagono direccion = MovimientosHexagono.Arriba; direccion <= MovimientosHexagono.ArribaIzquierda; direccion++)
+                    {
+                        Point n = tablero.Adyacente(nodos[indiceMejor].posicion, direccion);
+                        //coste unidad
+                        int nTest = nodos[indiceMejor].coste + tablero.CosteMovimiento(nodos[indiceMejor].posicion, unidad.tipoUnidad, direccion);
+                        // donde n es el nodo adyacente a la posicion actual en direccion
+                        // para crear la estructura NodoCamino asociada a cada uno de los posibles pasos
+                        NodoCamino nuevo = new NodoCamino(n, nTest, nodos[indiceMejor].pasos + 1,
+                            nodos[indiceMejor]);
+                        if (tablero.EnZonaEnemiga(unidad.ejercito, nuevo.posicion) &&
+                            tablero.EnZonaEnemiga(unidad.ejercito, nodos[indiceMejor].posicion) &&
+                            tablero.CosteMovimiento(nodos[indiceMejor].posicion, unidad.tipoUnidad, direccion) < unidad.puntosAccionVelocidadMax)
+                            nuevo.coste += unidad.puntosAccionVelocidadMax - tablero.CosteMovimiento(nodos[indiceMejor].posicion, unidad.tipoUnidad, direccion);
+                        // Si esta ocupado nos saltamos el paso
+                        if (!(tablero.CasillaBloqueada(nuevo.posicion, unidad)))
+                        {
+                            // Si el nodo existe nos saltamos el paso
+                            int j = 0;
+                            while ((j < nodos.Count) && (j > -1))
+                            {
+                                if (nodos[j].posicion == nuevo.posicion) j = -1;
+                                else j += 1;
+                            }
+                            //sino existe lo añadimos
+                            if (!(j == -1))
+                            {
+                                nodos.Add(nuevo);
+                                if (nuevo.posicion == fin)
+                                {
+                                    llegado = true;
+                                    break;
+                                }
+                            }
+                        }
+                    }
+
+                }
+                iteraciones++;
+            }
+            // Si se llego al final se insertan spots
+            if (llegado)
+            {
+                costeCamino = nodos[nodos.Count - 1].coste;
+                camino = new Point[nodos[nodos.Count - 1].pasos + 1];
+                NodoCamino temp = nodos[nodos.Count - 1];
+                for (int i = nodos[nodos.Count - 1].pasos; i >= 0; i--)
+                {
+                    camino[i] = temp.posicion;
+                    temp = temp.padre;
+                }
+                tablero.ObtenerCasilla(unidad.posicion).unidadTierra = unidad;
+                tablero.sinUnidadPropia = false;
+                return true;
+
+            }
+            // Si no llegamos hemos salido por no poder continuar la cola
+            else if (indiceMejor == -1)
+            {
+                tablero.ObtenerCasilla(unidad.posicion).unidadTierra = unidad;
+                tablero.sinUnidadPropia = false;
+                return true;
+            }
+            // Si no es que nos hemos ciclado
+            tablero.ObtenerCasilla(unidad.posicion).unidadTierra = unidad;
+            tablero.sinUnidadPropia = false;
+            return false;
+        }
+
+
+        /*******************************************************
+         * testeando mejores localizaciones de la unidad solo 
+         * posiciones colindantes al destino para escoger la
+         * mejor de todas
+         ******************************************************/
+        public Boolean BuscarMejorAdyacente()
+        {
+            iteraciones=0; 
+            while(iteraciones <= MaxIteraciones){ //iteraciones refresco de frame
+
+                //---------------Se va volviendo al estado principal 
+                if (subBusqueda!=null && !subBusqueda.CalcularCamino()) {
+                    return false;
+                }
+                switch (estado)
+                {
+                    case Estados.begin:
+
+                        mejorCoste = 9999;
+                        mejorDestino = new Point(-1, -1);
+                        direccionActual = MovimientosHexagono.Arriba;
+               
+                        estado = Estados.recorrido;
+                        break;
+                    case Estados.recorrido:
+                        while (direccionActual <= MovimientosHexagono.ArribaIzquierda)
+                        {
+                            if (tablero.Adyacente(fin, direccionActual) != fin&&
+                                !tablero.CasillaOcupada(tablero.Adyacente(fin, direccionActual), unidad)) {
+                                candidato = tablero.Adyacente(fin, direccionActual);
+                                // creamos la IA que calculara camino desde inicio
+                                // hasta este candidato final, ahora en el paso 2
+                                //  se verificará si el camino es el más optimo.
+                                subBusqueda = new BuscadorCamino(tablero, inicio, candidato,
+                                     unidad, costeLimite);
+                                
+                                
+                                direccionActual++;
+                                estado = Estados.wait;
+                                break;
+                            }
+                            direccionActual++;
+                        }
+                        if(estado==Estados.recorrido)
+                            return true;
+                        break;
+                    case Estados.wait:
+                        // recoger datos
+                        costeCamino = subBusqueda.costeCamino;
+                        if (costeCamino < mejorCoste)
+                        {
+                            mejorCoste = costeCamino;
+                            mejorDestino = candidato;
+                            camino = subBusqueda.camino;
+                        }
+                        estado = Estados.recorrido;
+                        iteraciones += subBusqueda.iteraciones;
+                        subBusqueda = null;
+                        break;
+                        
+
+                }
+            }
+            return false;
+
+        }
+
+        /*******************************************************
+         * testeando mejores localizaciones de la unidad solo 
+         * posiciones colindantes para escoger la mejor del todas
+         * modifica la llamada a la IA original ya que pesa el hecho de 
+         * que si hay unidades enemigas dificulta el calculo y perdemos
+         * bloqueandonos, dado que este se bloqueara si hay unidades
+         * enemigas
+         *******************************************************/
+        public Boolean BuscarMejorAdyacenteSinUnidad()
+        {
+            iteraciones=0;
+            while(iteraciones <= MaxIteraciones){ //iteraciones refresco de frame
+
+                //---------------Se va volviendo al estado principal 
+                if (subBusqueda!=null && !subBusqueda.CalcularCaminoSinUnidad()) {
+                    return false;
+                }
+                switch (estado)
+                {
+                    case Estados.begin:
+
+                        mejorCoste = 9999;
+                        mejorDestino = new Point(-1, -1);
+                        direccionActual = MovimientosHexagono.Arriba;
+               
+                        estado = Estados.recorrido;
+                        break;
+                    case Estados.recorrido:
+                        while (direccionActual <= MovimientosHexagono.ArribaIzquierda)
+                        {
+                            if (tablero.Adyacente(fin, direccionActual) != fin&&
+                                !tablero.CasillaOcupada(tablero.Adyacente(fin, direccionActual), unidad)) {
+                                candidato = tablero.Adyacente(fin, direccionActual);
+                                // creamos la IA que calculara camino desde inicio
+                                // hasta este candidato final, ahora en el paso 2
+                                //  se verificará si el camino es el más optimo.
+                                subBusqueda = new BuscadorCamino(tablero, inicio, candidato,
+                                     unidad, costeLimite);
+                                
+                                
+                                direccionActual++;
+                                estado = Estados.wait;
+                                break;
+                            }
+                            direccionActual++;
+                        }
+                        if(estado==Estados.recorrido)
+                            return true;
+                        break;
+                    case Estados.wait:
+                        // recoger datos
+                        costeCamino = subBusqueda.costeCamino;
+                        if (costeCamino < mejorCoste)
+                        {
+                            mejorCoste = costeCamino;
+                            mejorDestino = candidato;
+                            camino = subBusqueda.camino;
+                        }
+                        estado = Estados.recorrido;
+                        iteraciones += subBusqueda.iteraciones;
+                        subBusqueda = null;
+                        break;
+                        
+
+                }
+            }
+            return false;
+
+        }
+
+
+        /*******************************************************
+         * mejora, inspirada en el testing, testeo de mejores 
+         * localizaciones a distancia dos del destino
+         * **********************************************/
+        public Boolean BuscarMejorADistanciaDos()
+        {
+            iteraciones=0;
+            while(iteraciones <= MaxIteraciones){ //iteraciones refresco de frame
+
+                //---------------Se va volviendo al estado principal 
+                if (subBusqueda!=null && !subBusqueda.CalcularCamino()) {
+                    return false;
+                }
+                switch (estado)
+                {
+                    case Estados.begin:
+
+                        mejorCoste = 9999;
+                        mejorDestino = new Point(-1, -1);
+                        direccionActual = MovimientosHexagono.Arriba;
+               
+                        estado = Estados.recorrido;
+                        paso = 0;
+                        break;
+                    case Estados.recorrido:
+                        while (direccionActual <= MovimientosHexagono.ArribaIzquierda)
+                        {
+                            while (paso<2){
+
+                                if ( ((paso == 1) && (direccionActual==MovimientosHexagono.ArribaDerecha)
+                                    &&((fin.X % 2 == 0) )) ||
+                                   ((paso == 1) && (direccionActual==MovimientosHexagono.AbajoIzquierda)
+                                    &&((fin.X % 2 != 0) ))  ){
+
+                                    candidato = tablero.Adyacente(tablero.Adyacente(fin, direccionActual+1), direccionActual); 
+                               
+                                } else if (paso == 1 && direccionActual==MovimientosHexagono.ArribaIzquierda) {
+                                    candidato = tablero.Adyacente(tablero.Adyacente(fin, direccionActual), MovimientosHexagono.Arriba);
+                                } else {
+                                    candidato = tablero.Adyacente(tablero.Adyacente(fin,direccionActual),direccionActual+paso);
+                                }
+
+                                if(tablero.Distancia(fin,candidato)==2 && 
+                                   !tablero.CasillaOcupada(candidato, unidad)){
+                                    // creamos la IA que calculara camino desde inicio
+                                    // hasta este candidato final, ahora en el paso 2
+                                    //  se verificará si el camino es el más optimo.
+                                    subBusqueda = new BuscadorCamino(tablero, inicio, candidato,
+                                         unidad, costeLimite);  
+                                    paso++;
+                                    estado = Estados.wait;
+                                    break;
+                                }
+                                paso++;
+                            } 
+                            if(estado == Estados.wait) {break;}
+                            direccionActual++;
+                            paso=0;
+                        }
+                        if(estado==Estados.recorrido)
+                            return true;
+                        break;
+                    case Estados.wait:
+                        // recoger datos
+                        costeCamino = subBusqueda.costeCamino;
+                        if (costeCamino < mejorCoste)
+                        {
+                            mejorCoste = costeCamino;
+                            mejorDestino = candidato;
+                            camino = subBusqueda.camino;
+                        }
+                        estado = Estados.recorrido;
+                        iteraciones += MaxIteraciones;
+                        subBusqueda = null;
+                        break;
+                        
+
+                }
+            }
+            return false;
+
+        }
+
+        
+        //importante obtiene la posición de entre la lista de 
+        //posiciones calculadas
+        public static Point ObtenerPosicionAlcanzable(Tablero tableroJuego, Unidad unidadMovida, Point[] ruta)
+        {
+            // inicialmente no nos podemos mover mas del final 
+            Point objetivo = ruta[(ruta.Length - 1)];
+
+            // Si nos pueden mover a nosotros mismos 
+            if (unidadMovida.posicion == objetivo) return objetivo;
+            else
+            {
+                //sino esperabamos un coste de los pasos necesarios esto 
+                //para calcular si podemos alcanzar la posición deseada en
+                //los movimientos deseados
+                int indice = 1;
+                int costeAcumulado = tableroJuego.CosteMovimiento(ruta[0], unidadMovida.tipoUnidad, tableroJuego.Direccion(ruta[0], ruta[1]));
+                bool secounter = false;
+
+                // si se esta dentro del coste y ademas sigue habiendo pasos calculados
+                while (unidadMovida.puntosAccionVelocidadActual >= costeAcumulado && ruta[indice] != objetivo && !secounter)
+                {
+                    // si hay unidades nos moveremos hasta esa unidad
+                    if (tableroJuego.EnZonaEnemiga(unidadMovida.ejercito, ruta[indice])) { secounter = true; }
+                    else { costeAcumulado += tableroJuego.CosteMovimiento(ruta[indice], unidadMovida.tipoUnidad, tableroJuego.Direccion(ruta[indice], ruta[indice + 1])); indice++; }
+                }
+                // el ultimo paso no me lo puedo pasar
+                if (costeAcumulado > unidadMovida.puntosAccionVelocidadActual) indice--;
+
+                // sino me puedo situar en esa posición quiero ir para atras hasta llegar a
+                // una posion en la cual pueda situarme
+                while (0 != indice && tableroJuego.CasillaOcupada(ruta[indice], unidadMovida))
+                    --indice;
+                // se devuelve la posición a la que se moverá la unidad
+                return ruta[indice];
+            }
+        }
+
+      }
+
+    class PantallaPerfil : DrawableGameComponent
+    {
+        Game1 juego;
+        ContentManager contenido;
+        SpriteFont fuente;
+        SpriteBatch spriteBatch;
+        Texture2D fondo;
+        int alfa;
+        float escala;
+        Boolean desvaneciendo;
+
+         Boolean esperandoPerfil = false;
+         Boolean esperandoDispositivo = false;
+
+         IAsyncResult resultadoSelector;
+         Microsoft.Xna.Framework.GamerServices.SignedInGamer jugador;
+        
+        public PantallaPerfil(Game game)
+            : base(game)
+        {
+            juego = (Game1)game;
+            DrawOrder = 1;
+            Visible = true;
+            Enabled = true;
+        }
+
+        /// <summary>
+            /// Allows the DrawableGameComponent to perform any initialization
+            /// it needs to before starting to run.  This is where it can query
+            /// for any required services and load content.
+            /// </summary>
+        public override void Initialize()
+        {
+            //  Se inicializa el Content Manager a utilizar.
+            this.contenido = new ContentManager(this.juego.Services);
+            contenido.RootDirectory = "Content";
+
+            alfa = 256;
+            desvaneciendo = true;
+            escala = 1;
+
+           esperandoDispositivo = false;
+           
+           esperandoPerfil = false;
+
+            base.Initialize();
+        }
+
+
+        /// <summary>
+        /// Se cargan la fuente y la textura de fondo y se crea el SpriteBatch.<br />
+        /// </summary>
+        protected override void LoadContent()
+        {
+            fuente = contenido.Load<SpriteFont>("Fuentes/Tipo22");
+            fondo = contenido.Load<Texture2D>("Graficos/PantallaStart");
+            spriteBatch = new SpriteBatch(this.GraphicsDevice);
+        }
+
+
+        /// <summary>
+        /// Permite al DrawableGameComponent actualizar el correspondiente componente gametime.
+        /// </summary>
+        /// <param name="gameTime"></param>
+        public override void Update(GameTime gameTime)
+        {
+
+            // Se pide el perfil del jugador y el dispositivo de almacenamiento
+            try
+            {
+                    // Cuando se pulsa el boton en el controlador se pide iniciar sesion si no hay perfil valido
+                    if (Mando.BotonPulsado() && !esperandoPerfil && !esperandoDispositivo)
+                    {
+                        jugador = Gamer.SignedInGamers[Mando.JugadorActivo];
+                        if (jugador == null || jugador.IsGuest)
+                            if (!Guide.IsVisible) Guide.ShowSignIn(1, false);
+                        esperandoPerfil = true;
+                    }
+
+                    if (esperandoPerfil && (jugador == null || jugador.IsGuest))
+                        if (!Guide.IsVisible)
+                        {
+                            jugador = Gamer.SignedInGamers[Mando.JugadorActivo];
+                            if (jugador == null || jugador.IsGuest)
+                            {
+                                jugador = null;
+                                esperandoPerfil = false;
+                            }
+                        }
+
+
+                    // Una vez obtenido el profile, comprueba que el jugador exista, que no sea guest y que la interfaz pueda aparecer
+                    if (esperandoPerfil && jugador != null && !jugador.IsGuest && !Guide.IsVisible)
+                    {
+                        esperandoDispositivo = true;
+                        esperandoPerfil = false;
+                        resultadoSelector = Microsoft.Xna.Framework.Storage.StorageDevice.BeginShowSelector(Mando.JugadorActivo, null, null);
+                    }
+
+                    // Acabamos con el selector y cambiamos de estado
+                    if (esperandoDispositivo && resultadoSelector.IsCompleted)
+                    {
+
+                        juego.dispositivoAlmacenamiento = Microsoft.Xna.Framework.Storage.StorageDevice.EndShowSelector(resultadoSelector);
+                        if (juego.dispositivoAlmacenamiento != null)
+                            if (juego.dispositivoAlmacenamiento.IsConnected)
+                                juego.estado = EstadoJuego.MenuPrincipal;
+                        esperandoDispositivo = false;
+                    }
+
+
+            
+            }
+            catch
+            {
+                esperandoDispositivo = false;
+                esperandoPerfil = false;
+            }
+
+
+
+            if (desvaneciendo)
+            {
+                alfa -= 4;
+                escala -= 0.004f;
+            }
+            else
+            {
+                alfa += 4;
+
+                escala += 0.004f;
+            }
+
+            if (alfa >= 256)
+            {
+                alfa = 256;
+                desvaneciendo = true;
+            }
+            else if (alfa <= 50)
+            {
+                alfa = 50;
+                desvaneciendo = false;
+            }
+
+            
+            base.Update(gameTime);
+        }
+
+
+        /// <summary>
+        ///  Permite al DrawableGameComponent representar los objetos a mostrar en la pantalla de elegir perfil.
+        /// </summary>
+        /// <param name="gameTime"></param>
+        public override void Draw(GameTime gameTime)
+        {
+            base.GraphicsDevice.Clear(Color.Black);
+            spriteBatch.Begin();
+
+            //  Representamos la textura del juego (Logo + fondo)
+            spriteBatch.Draw(fondo, new Vector2(0, 0), Color.White);
+
+            spriteBatch.DrawString(fuente, Textos.Obtener(CTex.PantallaElegirPerfil), new Vector2(639, 361), Color.Black, 0f,
+                fuente.MeasureString(Textos.Obtener(CTex.PantallaElegirPerfil)) / 2, escala, SpriteEffects.None, 1);
+            spriteBatch.DrawString(fuente, Textos.Obtener(CTex.PantallaElegirPerfil), new Vector2(640, 360), new Color(256, 0, 0, 256), 0f,
+                fuente.MeasureString(Textos.Obtener(CTex.PantallaElegirPerfil)) / 2, escala, SpriteEffects.None, 1);
+
+            spriteBatch.End();
+        }
+
+        ///
+        ///  Permite al juego a liberar todos los recursos cargados y permanecer en listado del "contengamanager".
+        ///
+        protected override void UnloadContent()
+        {
+            contenido.Unload();
+            base.UnloadContent();
+        }
+
+        ///  
+        ///	 Llama al metodo de la superclase DrawableGameComponent que libera todos los recursos cargados y permite permanecer en el listado del"contenmanager".
+        ///  
+        public void Descargar()
+        {
+            this.UnloadContent();
+        }
+
+
+
+    }
+
+
+    class IconosYTextos
+    {   // CONSTRUCTORA
+        public IconosYTextos(Point posi, Vector2? des, string tex, 
+            Color? principal, Color? secundario,Vector2? mov, float tiemp)
+        {
+            posicion = posi;
+            if (des.HasValue) desplazamiento = des.Value; else desplazamiento = Vector2.Zero;
+            texto = tex;
+            if (principal.HasValue) colorPrincipal = principal.Value; else colorPrincipal = Color.Black;
+            if (secundario.HasValue) colorSecundario = secundario.Value; else colorSecundario = Color.Black;
+            crono = new Cronometro();
+            if (mov.HasValue) movimiento = mov.Value; else movimiento = Vector2.Zero;
+            tiempo = tiemp;
+        }
+        // CONSTRUCTORA
+
+        // ACTUALIZAR
+        public Boolean Actualizar(TimeSpan tiemp)
+        {
+            if (crono.Tiempo().TotalMilliseconds < tiempo * 1000)
+            {
+                desplazamiento.X += (float)(movimiento.X * 60 * tiemp.TotalSeconds);
+                desplazamiento.Y += (float)(movimiento.Y * 60 * tiemp.TotalSeconds);
+                return true;
+            }
+            else
+                return false;
+        }
+        // ACTUALIZAR
+        // DIBUJAR
+        public void Dibujar(SpriteBatch coleccionSprite, SpriteFont fuente, Tablero tablero)
+        {
+            if (colorPrincipal != colorSecundario)
+                coleccionSprite.DrawString(fuente, texto, tablero.PosicionEnPantalla(posicion) + desplazamiento + new Vector2(-1, 1), colorSecundario);
+            coleccionSprite.DrawString(fuente, texto, tablero.PosicionEnPantalla(posicion) + desplazamiento, colorPrincipal);
+        }
+        // DIBUJAR
+
+
+        // PARAMETROS DE CONS
+        private Point posicion;
+        private Vector2 desplazamiento;
+        private String texto;
+        private Cronometro crono;
+        private Color colorPrincipal;
+        private Color colorSecundario;
+        private Vector2 movimiento;
+        private float tiempo;
+        // PARAMETROS DE CONS
+
+       
+
+    }
+
+
+
+}

@@ -1,0 +1,8 @@
+namespace AntGeneral
+{
+    //Posibles condiciones de victoria
+    public enum CondicionesVictoria
+    {
+        EliminarFuerzasEnemigas, ConseguirNumeroRecursos, ControlarTodosLosHormigueros,
+    }
+}

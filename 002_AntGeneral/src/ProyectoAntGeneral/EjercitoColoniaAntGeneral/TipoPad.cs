@@ -1,0 +1,7 @@
+namespace AntGeneral
+{
+    public enum TipoPad
+    {
+        Izquierdo, Derecho
+    }
+}

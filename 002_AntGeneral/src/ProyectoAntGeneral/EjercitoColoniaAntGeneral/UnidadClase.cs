@@ -1,0 +1,7 @@
+namespace AntGeneral
+{
+    public enum UnidadClase
+    {
+        Tierra=1, Aerea=2
+    }
+}

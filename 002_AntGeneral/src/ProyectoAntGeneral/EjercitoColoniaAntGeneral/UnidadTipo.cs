@@ -1,0 +1,7 @@
+namespace AntGeneral
+{
+    public enum UnidadTipo
+    {
+        HormigaObrera, HormigaSoldado, HormigaExploradora, HormigaGuerrera, HormigaMedico,HormigaHonda,HormigaReina,Araña   
+    }
+}

@@ -1,0 +1,140 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+namespace AntGeneral
+{
+    class VentanaAdvertencia
+    {
+        Texture2D texPaneles;
+        Texture2D texBotones;
+        SpriteFont fuente;
+        SpriteFont fuenteBotones;
+        string textoBotonA;
+        string textoBotonB;
+        string[] mensaje;
+        public VentanaAdvertencia(ContentManager contenedor, string texto, string textoA, string textoB)
+        {
+            texPaneles = contenedor.Load<Texture2D>("Graficos/Paneles");
+            texBotones = contenedor.Load<Texture2D>("Graficos/Botones");
+            fuente = contenedor.Load<SpriteFont>("Fuentes/NormalS14");
+            fuenteBotones = contenedor.Load<SpriteFont>("Fuentes/Normal18");
+            mensaje = new string[2];
+            // 525 es los píxeles a lo ancho que como máximo puede ocupar cada línea
+            DividirFrases(texto, mensaje, 525);
+            textoBotonA = textoA;
+            textoBotonB = textoB;
+        }
+        public int Actualizar()
+        {
+            if ((textoBotonA != "") && ((Entrada.Pulsado(Keys.Space)) ||
+                (Entrada.Pulsado(Buttons.A))))
+            {
+                return (1);
+            }
+            else
+            {
+                if ((textoBotonB != "") && ((Entrada.Pulsado(Keys.B)) ||
+                    (Entrada.Pulsado(Buttons.B))))
+                {
+                    return (2);
+                }
+                else
+                {
+                    return (0);
+                }
+            }
+        }
+        public void Dibujar(SpriteBatch coleccionSprite)
+        {
+            coleccionSprite.Draw(texPaneles, new Vector2(640, 360), Recortes.Rectangulo(ElementoGrafico.PanelAdvertencia),
+                Color.White, 0, new Vector2(
+                    ((float)((Recortes.Rectangulo(ElementoGrafico.PanelAdvertencia).Width) / 2)), 
+                    ((float)((Recortes.Rectangulo(ElementoGrafico.PanelAdvertencia).Height) / 2))), 
+                    1, SpriteEffects.None, 1);
+            coleccionSprite.DrawString(fuente, mensaje[0], new Vector2(640 - 
+                (fuente.MeasureString(mensaje[0]).X / 2), 300), Color.Black);
+            if (mensaje[1] != null)
+                coleccionSprite.DrawString(fuente, mensaje[1], new Vector2(640 - 
+                    (fuente.MeasureString(mensaje[1]).X / 2), 330), Color.Black);
+            if ((textoBotonA != "") && (textoBotonB != ""))
+            {
+                coleccionSprite.Draw(texPaneles, new Vector2(625 - 
+                    Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width, 380), Recortes.Rectangulo(ElementoGrafico.PanelBoton), Color.White);
+                coleccionSprite.Draw(texBotones, new Vector2(625 - 
+                    Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width + 20, 398), Recortes.Rectangulo(ElementoGrafico.IconoBotonA), Color.White);
+                coleccionSprite.DrawString(fuenteBotones, textoBotonA, new Vector2(625 - 
+                    Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width + 70, 402), Color.Black);
+                coleccionSprite.Draw(texPaneles, new Vector2(655, 380), Recortes.Rectangulo(ElementoGrafico.PanelBoton), Color.White);
+                coleccionSprite.Draw(texBotones, new Vector2(675, 398), Recortes.Rectangulo(ElementoGrafico.IconoBotonB), Color.White);
+                coleccionSprite.DrawString(fuenteBotones, textoBotonB, new Vector2(725, 402), Color.Black);
+            }
+            else
+            {
+                if (textoBotonA != "")
+                {
+                    coleccionSprite.Draw(texPaneles, new Vector2(640 - 
+                        Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width / 2, 380), Recortes.Rectangulo(ElementoGrafico.PanelBoton), Color.White);
+                    coleccionSprite.Draw(texBotones, new Vector2(640 - 
+                        Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width / 2 + 20, 398), Recortes.Rectangulo(ElementoGrafico.IconoBotonA), Color.White);
+                    coleccionSprite.DrawString(fuenteBotones, textoBotonA, new Vector2(640 - 
+                        Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width / 2 + 70, 402), Color.Black);
+                }
+                else
+                {
+                    coleccionSprite.Draw(texPaneles, new Vector2(640 - 
+                        Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width / 2, 380), Recortes.Rectangulo(ElementoGrafico.PanelBoton), Color.White);
+                    coleccionSprite.Draw(texBotones, new Vector2(640 - 
+                        Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width / 2 + 20, 398), Recortes.Rectangulo(ElementoGrafico.IconoBotonB), Color.White);
+                    coleccionSprite.DrawString(fuenteBotones, textoBotonB, new Vector2(640 - 
+                        Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width / 2 + 70, 402), Color.Black);
+                }
+            }
+        }
+        private void DividirFrases(string frasesInicial, string[] lineas, int PixelesPorLinea)
+        {
+            string frase = frasesInicial;
+            int i;
+            int ultimo;
+            int anterior;
+            int contador1;
+            contador1 = 0;
+            i = 0;
+            ultimo = 0;
+            anterior = 0;
+            string[] fraseS = frasesInicial.Split('\n');
+            while ((contador1 < fraseS.Length) && (fraseS[contador1] != null))
+            {
+                frase = fraseS[contador1];
+                Vector2 Tamano = fuente.MeasureString(frase);
+                while (Tamano.X > PixelesPorLinea)
+                {
+                    i = 0;
+                    while ((i + 1 < frase.Length) && (frase[i] != ' ') &&
+                        (fuente.MeasureString(frase.Substring(0, i + 1)).X < PixelesPorLinea))
+                        i += 1;
+                    lineas[anterior] = frase.Substring(0, i);
+                    while (fuente.MeasureString(lineas[anterior]).X < PixelesPorLinea)
+                    {
+                        i += 1;
+                        ultimo = i;
+                        while ((i + 1 < frase.Length) && (frase[i] != ' '))
+                            i += 1;
+                        lineas[anterior] = frase.Substring(0, i);
+                    }
+                    lineas[anterior] = frase.Substring(0, ultimo);
+                    frase = frase.Substring(ultimo);
+                    anterior += 1;
+                    Tamano = fuente.MeasureString(frase);
+                }
+                lineas[anterior] = frase;
+                anterior += 1;
+                contador1 += 1;
+            }
+        }
+    }
+}
