@@ -8,29 +8,29 @@ using Microsoft.Xna.Framework.Media;
 
 namespace AntGeneral
 {
-    public enum Menus  //Menús principales
+    public enum EstadoAccion  //Estados de la partida: el modo en que está cada turno; cada acción devuelve el siguiente
     {
-        Menu00,
-        Menu01,
-        Menu02,
-        Menu03,
-        Menu04,
-        Menu05,
-        Menu06, 
-        Menu07, 
-        Menu08, 
-        Menu09, 
-        Menu10, 
-        Menu11, 
-        Menu12, 
-        Menu13, 
-        Menu14, 
-        Menu15, 
-        Menu16, 
-        Menu17, 
-        Menu18, 
-        Menu19, 
-        Menu20, 
-        Menu21
+        EsperandoOrden,
+        TurnoIA,
+        MenuPausa,
+        Objetivos,
+        Moviendo,
+        Victoria,
+        Derrota, 
+        ConfirmarFinTurno, 
+        CambioTurno, 
+        Terminada, 
+        AvisoTurno, 
+        Atacando, 
+        AtacandoADistancia, 
+        Recogiendo, 
+        Curando, 
+        MenuNido, 
+        ColocandoUnidad, 
+        MapaGeneral, 
+        Detalles, 
+        Conquistando, 
+        Desbloquear, 
+        FinCampana
     }
 }

@@ -24,12 +24,12 @@ namespace AntGeneral
                 case 0:
                     {
                         if (this.recorrido == null)
-                            this.recorrido = this.tablero.CalcularRecorrido(this.unidadMover.posicion, this.puntoDestino, this.unidadMover);
+                            this.recorrido = this.tablero.CalcularCamino(this.unidadMover.posicion, this.puntoDestino, this.unidadMover);
                         this.unidadMover.numeroMovimientosActual -= 1;
                         this.tiempo = new Cronometro();
-                        this.tablero.unidadMoviendose = this.unidadMover;
+                        this.tablero.unidadDestacada = this.unidadMover;
                         this.estado = 1;
-                        return EstadoAccion.EnCurso;
+                        return EstadoAccion.Moviendo;
                     }
                 case 1:
                     {
@@ -42,21 +42,21 @@ namespace AntGeneral
                             }
                             else
                             {
-                                if ((this.unidadMover.ejercito == 0) || (tablero.CasillaVistaPor(this.unidadMover.posicion, 0)))
+                                if ((this.unidadMover.ejercito == 0) || (tablero.EsVisible(this.unidadMover.posicion, 0)))
                                 {
-                                    if ((this.unidadMover.ejercito == 0) || (tablero.CasillaVistaPor(this.unidadMover.posicion, 0)))
+                                    if ((this.unidadMover.ejercito == 0) || (tablero.EsVisible(this.unidadMover.posicion, 0)))
                                     {
-                                        if (!this.tablero.CasillaDescubierta(this.unidadMover.posicion))
-                                            this.tablero.DescubrirCasilla(this.unidadMover.posicion);
-                                        if (!this.tablero.CasillaRevelada(this.unidadMover.posicion))
-                                            this.tablero.RevelarCasilla(this.unidadMover.posicion);
+                                        if (!this.tablero.EstaEnZonaVisibleHorizontal(this.unidadMover.posicion))
+                                            this.tablero.CentrarCamaraHorizontal(this.unidadMover.posicion);
+                                        if (!this.tablero.EstaEnZonaVisibleVertical(this.unidadMover.posicion))
+                                            this.tablero.CentrarCamaraVertical(this.unidadMover.posicion);
                                     }
-                                    GestorSonido.bancoSonidos.PlayCue("UnidadAndar");
+                                    ControlAudio.bancoSonido.PlayCue("UnidadAndar");
                                     this.tiempo = new Cronometro();
                                 }
                             }
                         }
-                        return EstadoAccion.EnCurso;
+                        return EstadoAccion.Moviendo;
                     }
                 default:
                     {
@@ -69,9 +69,9 @@ namespace AntGeneral
             while(this.tablero.AvanzarPaso(this.unidadMover, this.recorrido, this.puntoDestino) == 0);
             Point origen = this.unidadMover.posicion;
             this.unidadMover.posicion = this.recorrido[0];
-            this.tablero.ActualizarPosicionUnidad(this.unidadMover, this.recorrido, origen);
-            this.tablero.unidadMoviendose = null;
-            this.tablero.ActualizarVision();
+            this.tablero.RecorrerCamino(this.unidadMover, this.recorrido, origen);
+            this.tablero.unidadDestacada = null;
+            this.tablero.ActualizarNeblina(this.unidadMover.ejercito);
         }
     }
 }

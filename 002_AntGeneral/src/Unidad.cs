@@ -252,13 +252,13 @@ namespace AntGeneral
             int ataque;
             if (!modoFacil)
             {
-                if (Azar.generador.Next(100) > 10) // Un 10% de fallo.
+                if (Aleatorio.generador.Next(100) > 10) // Un 10% de fallo.
                 {
                     ataque = atacante.ataque.Tirada();
                     ataque -= defensor.defensa.Tirada();
                     if (ataque <= 0)
                         ataque = 1;
-                    if (Azar.generador.Next(100) <= 10) // Un 10% de probabilidad de crítico.
+                    if (Aleatorio.generador.Next(100) <= 10) // Un 10% de probabilidad de crítico.
                     {
                         ataque = ataque * 2;
                         critico = true;
@@ -277,13 +277,13 @@ namespace AntGeneral
             {
                 if (atacante.ejercito == 0)
                 {
-                    if (Azar.generador.Next(100) > 5) // Un 5% de fallo.
+                    if (Aleatorio.generador.Next(100) > 5) // Un 5% de fallo.
                     {
                         ataque = atacante.ataque.Tirada();
                         ataque = ataque - defensor.defensa.Tirada() + 1; // Hecho así para que salga 1 al final si se quita 1 alguna vez.
                         if (ataque <= 0)
                             ataque = 1;
-                        if (Azar.generador.Next(100) <= 15) // Un 15% de probabilidad de crítico.
+                        if (Aleatorio.generador.Next(100) <= 15) // Un 15% de probabilidad de crítico.
                         {
                             ataque = ataque * 2;
                             critico = true;
@@ -299,13 +299,13 @@ namespace AntGeneral
                 }
                 else
                 {
-                    if (Azar.generador.Next(100) > 15) // Un 15% de fallo.
+                    if (Aleatorio.generador.Next(100) > 15) // Un 15% de fallo.
                     {
                         ataque = atacante.ataque.Tirada() - 2;
                         ataque -= defensor.defensa.Tirada();
                         if (ataque <= 0)
                             ataque = 1;
-                        if (Azar.generador.Next(100) <= 5) // Un 5% de probabilidad de crítico.
+                        if (Aleatorio.generador.Next(100) <= 5) // Un 5% de probabilidad de crítico.
                         {
                             ataque = ataque * 2;
                             critico = true;
@@ -327,7 +327,7 @@ namespace AntGeneral
             int ataque;
             if (!modoFacil)
             {
-                if (Azar.generador.Next(100) > 10) // Un 10% de fallo.
+                if (Aleatorio.generador.Next(100) > 10) // Un 10% de fallo.
                 {
                     if (defensor.tipoUnidad == UnidadTipo.HormigaGuerrera)
                         ataque = atacante.ataque.Tirada() * 3;
@@ -336,7 +336,7 @@ namespace AntGeneral
                     ataque -= defensor.defensa.Tirada();
                     if (ataque <= 0)
                         ataque = 1;
-                    if (Azar.generador.Next(100) <= 10) // Un 10% de probabilidad de crítico.
+                    if (Aleatorio.generador.Next(100) <= 10) // Un 10% de probabilidad de crítico.
                     {
                         ataque = ataque * 2;
                         critico = true;
@@ -353,7 +353,7 @@ namespace AntGeneral
             {
                 if (atacante.ejercito == 0)
                 {
-                    if (Azar.generador.Next(100) > 5) // Un 5% de fallo.
+                    if (Aleatorio.generador.Next(100) > 5) // Un 5% de fallo.
                     {
                         if (defensor.tipoUnidad == UnidadTipo.HormigaGuerrera)
                             ataque = atacante.ataque.Tirada() * 3;
@@ -362,7 +362,7 @@ namespace AntGeneral
                         ataque = ataque - defensor.defensa.Tirada() + 1; // Hecho así para que salga 1 al final si se quita 1 alguna vez.
                         if (ataque <= 0)
                             ataque = 1;
-                        if (Azar.generador.Next(100) <= 15) // Un 15% de probabilidad de crítico.
+                        if (Aleatorio.generador.Next(100) <= 15) // Un 15% de probabilidad de crítico.
                         {
                             ataque = ataque * 2;
                             critico = true;
@@ -376,7 +376,7 @@ namespace AntGeneral
                 }
                 else
                 {
-                    if (Azar.generador.Next(100) > 15) // Un 15% de fallo.
+                    if (Aleatorio.generador.Next(100) > 15) // Un 15% de fallo.
                     {
                         ataque = atacante.ataque.Tirada() - 2;
                         if (defensor.tipoUnidad == UnidadTipo.HormigaGuerrera)
@@ -386,7 +386,7 @@ namespace AntGeneral
                         ataque -= defensor.defensa.Tirada();
                         if (ataque <= 0)
                             ataque = 1;
-                        if (Azar.generador.Next(100) <= 5) // Un 5% de probabilidad de crítico.
+                        if (Aleatorio.generador.Next(100) <= 5) // Un 5% de probabilidad de crítico.
                         {
                             ataque = ataque * 2;
                             critico = true;

@@ -31,15 +31,15 @@ namespace AntGeneral
         }
         public int Actualizar()
         {
-            if ((textoBotonA != "") && ((Entrada.Pulsado(Keys.Space)) ||
-                (Entrada.Pulsado(Buttons.A))))
+            if ((textoBotonA != "") && ((ControlEntrada.Pulsado(Keys.Space)) ||
+                (ControlEntrada.Pulsado(Buttons.A))))
             {
                 return (1);
             }
             else
             {
-                if ((textoBotonB != "") && ((Entrada.Pulsado(Keys.B)) ||
-                    (Entrada.Pulsado(Buttons.B))))
+                if ((textoBotonB != "") && ((ControlEntrada.Pulsado(Keys.B)) ||
+                    (ControlEntrada.Pulsado(Buttons.B))))
                 {
                     return (2);
                 }
@@ -51,10 +51,10 @@ namespace AntGeneral
         }
         public void Dibujar(SpriteBatch coleccionSprite)
         {
-            coleccionSprite.Draw(texPaneles, new Vector2(640, 360), Recortes.Rectangulo(ElementoGrafico.PanelAdvertencia),
+            coleccionSprite.Draw(texPaneles, new Vector2(640, 360), Rectangulos.RectanguloBoton(Acciones.PanelAdvertencia),
                 Color.White, 0, new Vector2(
-                    ((float)((Recortes.Rectangulo(ElementoGrafico.PanelAdvertencia).Width) / 2)), 
-                    ((float)((Recortes.Rectangulo(ElementoGrafico.PanelAdvertencia).Height) / 2))), 
+                    ((float)((Rectangulos.RectanguloBoton(Acciones.PanelAdvertencia).Width) / 2)), 
+                    ((float)((Rectangulos.RectanguloBoton(Acciones.PanelAdvertencia).Height) / 2))), 
                     1, SpriteEffects.None, 1);
             coleccionSprite.DrawString(fuente, mensaje[0], new Vector2(640 - 
                 (fuente.MeasureString(mensaje[0]).X / 2), 300), Color.Black);
@@ -64,13 +64,13 @@ namespace AntGeneral
             if ((textoBotonA != "") && (textoBotonB != ""))
             {
                 coleccionSprite.Draw(texPaneles, new Vector2(625 - 
-                    Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width, 380), Recortes.Rectangulo(ElementoGrafico.PanelBoton), Color.White);
+                    Rectangulos.RectanguloBoton(Acciones.PanelBoton).Width, 380), Rectangulos.RectanguloBoton(Acciones.PanelBoton), Color.White);
                 coleccionSprite.Draw(texBotones, new Vector2(625 - 
-                    Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width + 20, 398), Recortes.Rectangulo(ElementoGrafico.IconoBotonA), Color.White);
+                    Rectangulos.RectanguloBoton(Acciones.PanelBoton).Width + 20, 398), Rectangulos.RectanguloBoton(Acciones.BotonAceptar), Color.White);
                 coleccionSprite.DrawString(fuenteBotones, textoBotonA, new Vector2(625 - 
-                    Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width + 70, 402), Color.Black);
-                coleccionSprite.Draw(texPaneles, new Vector2(655, 380), Recortes.Rectangulo(ElementoGrafico.PanelBoton), Color.White);
-                coleccionSprite.Draw(texBotones, new Vector2(675, 398), Recortes.Rectangulo(ElementoGrafico.IconoBotonB), Color.White);
+                    Rectangulos.RectanguloBoton(Acciones.PanelBoton).Width + 70, 402), Color.Black);
+                coleccionSprite.Draw(texPaneles, new Vector2(655, 380), Rectangulos.RectanguloBoton(Acciones.PanelBoton), Color.White);
+                coleccionSprite.Draw(texBotones, new Vector2(675, 398), Rectangulos.RectanguloBoton(Acciones.BotonVolver), Color.White);
                 coleccionSprite.DrawString(fuenteBotones, textoBotonB, new Vector2(725, 402), Color.Black);
             }
             else
@@ -78,20 +78,20 @@ namespace AntGeneral
                 if (textoBotonA != "")
                 {
                     coleccionSprite.Draw(texPaneles, new Vector2(640 - 
-                        Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width / 2, 380), Recortes.Rectangulo(ElementoGrafico.PanelBoton), Color.White);
+                        Rectangulos.RectanguloBoton(Acciones.PanelBoton).Width / 2, 380), Rectangulos.RectanguloBoton(Acciones.PanelBoton), Color.White);
                     coleccionSprite.Draw(texBotones, new Vector2(640 - 
-                        Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width / 2 + 20, 398), Recortes.Rectangulo(ElementoGrafico.IconoBotonA), Color.White);
+                        Rectangulos.RectanguloBoton(Acciones.PanelBoton).Width / 2 + 20, 398), Rectangulos.RectanguloBoton(Acciones.BotonAceptar), Color.White);
                     coleccionSprite.DrawString(fuenteBotones, textoBotonA, new Vector2(640 - 
-                        Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width / 2 + 70, 402), Color.Black);
+                        Rectangulos.RectanguloBoton(Acciones.PanelBoton).Width / 2 + 70, 402), Color.Black);
                 }
                 else
                 {
                     coleccionSprite.Draw(texPaneles, new Vector2(640 - 
-                        Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width / 2, 380), Recortes.Rectangulo(ElementoGrafico.PanelBoton), Color.White);
+                        Rectangulos.RectanguloBoton(Acciones.PanelBoton).Width / 2, 380), Rectangulos.RectanguloBoton(Acciones.PanelBoton), Color.White);
                     coleccionSprite.Draw(texBotones, new Vector2(640 - 
-                        Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width / 2 + 20, 398), Recortes.Rectangulo(ElementoGrafico.IconoBotonB), Color.White);
+                        Rectangulos.RectanguloBoton(Acciones.PanelBoton).Width / 2 + 20, 398), Rectangulos.RectanguloBoton(Acciones.BotonVolver), Color.White);
                     coleccionSprite.DrawString(fuenteBotones, textoBotonB, new Vector2(640 - 
-                        Recortes.Rectangulo(ElementoGrafico.PanelBoton).Width / 2 + 70, 402), Color.Black);
+                        Rectangulos.RectanguloBoton(Acciones.PanelBoton).Width / 2 + 70, 402), Color.Black);
                 }
             }
         }

@@ -43,7 +43,7 @@ namespace AntGeneral
         }
         private Cue musica;
 
-        private ll1lI1l ventanaControles;
+        private Ayuda ventanaControles;
         private Creditos creditos;
         private VentanaCargarGuardar ventanaCargarGuardar;
 
@@ -79,7 +79,7 @@ namespace AntGeneral
             opcionSeleccionada = 0;
             numOpciones = 4;
 
-            musica = ll1l11I.ll1IlIl.GetCue("Musica04");
+            musica = ControlAudio.bancoSonido.GetCue("Musica04");
             musica.Play();
 
             decoraciones = new Decoracion[NumDecoraciones];
@@ -138,19 +138,19 @@ namespace AntGeneral
             {
                 if (resul2.IsCompleted)
                 {
-                    juego.lll = StorageDevice.EndShowSelector(resul2);
+                    juego.storageDevice = StorageDevice.EndShowSelector(resul2);
                     resul2 = null;
 
-                    if (juego.lll != null && juego.lll.IsConnected)
+                    if (juego.storageDevice != null && juego.storageDevice.IsConnected)
                     {
                         estado = Estado.CargarPartida;
-                        ventanaCargarGuardar = new VentanaCargarGuardar(contenido, 0, juego.lll);
+                        ventanaCargarGuardar = new VentanaCargarGuardar(contenido, 0, juego.storageDevice);
                     }
                 }
             }
             else if (estado == Estado.Controles)
             {
-                if (ventanaControles.ll1l1II() == 1)
+                if (ventanaControles.Actualizar() == 1)
                 {
                     estado = Estado.Opciones;
                     opcionSeleccionada = 0;
@@ -178,97 +178,97 @@ namespace AntGeneral
                 }
                 else if (x == 2)
                 {
-                    juego.l1I = ventanaCargarGuardar.NombreSave(); //Accede al nombre del save
+                    juego.nivel = ventanaCargarGuardar.NombreSave(); //Accede al nombre del save
                     opcionSeleccionada = 0;
-                    juego.l1 = lIII.l11l;
+                    juego.modoJuego = ModoDeJuego.MenuFinInicio;
                 }
             }
             else
             {
                 if (modoNumero)
                 {
-                    if (ll1II1I.ll111Il(Keys.Right) || ll1II1I.ll111Il(Keys.Left) ||
-                        ll1II1I.ll111Il(Buttons.DPadRight) || ll1II1I.ll111Il(Buttons.LeftThumbstickRight) ||
-                        ll1II1I.ll111Il(Buttons.DPadLeft) || ll1II1I.ll111Il(Buttons.LeftThumbstickLeft))
+                    if (ControlEntrada.PulsadoRepetido(Keys.Right) || ControlEntrada.PulsadoRepetido(Keys.Left) ||
+                        ControlEntrada.PulsadoRepetido(Buttons.DPadRight) || ControlEntrada.PulsadoRepetido(Buttons.LeftThumbstickRight) ||
+                        ControlEntrada.PulsadoRepetido(Buttons.DPadLeft) || ControlEntrada.PulsadoRepetido(Buttons.LeftThumbstickLeft))
                     {
                         if (estado == Estado.Configuracion && opcionSeleccionada == 1)
                         {
-                            if (ll1II1I.ll11I1l(Keys.Right) || ll1II1I.ll11I1l(Buttons.LeftThumbstickRight) ||
-                                ll1II1I.ll111Il(Buttons.DPadRight))
-                                ll1l11I.ll1IlI1();
-                            else if (ll1II1I.ll11I1l(Keys.Left) || ll1II1I.ll11I1l(Buttons.LeftThumbstickLeft) ||
-                                ll1II1I.ll111Il(Buttons.DPadLeft))
-                                ll1l11I.ll1Il1I();
+                            if (ControlEntrada.Mantenido(Keys.Right) || ControlEntrada.Mantenido(Buttons.LeftThumbstickRight) ||
+                                ControlEntrada.PulsadoRepetido(Buttons.DPadRight))
+                                ControlAudio.SubirVolumenMusica();
+                            else if (ControlEntrada.Mantenido(Keys.Left) || ControlEntrada.Mantenido(Buttons.LeftThumbstickLeft) ||
+                                ControlEntrada.PulsadoRepetido(Buttons.DPadLeft))
+                                ControlAudio.BajarVolumenMusica();
                             configuracionCambiada = true;
                         }
                         else if (estado == Estado.Configuracion && opcionSeleccionada == 2)
                         {
-                            if (ll1II1I.ll11I1l(Keys.Right) || ll1II1I.ll11I1l(Buttons.LeftThumbstickRight) ||
-                                ll1II1I.ll111Il(Buttons.DPadRight))
-                                ll1l11I.ll1IIll();
-                            else if (ll1II1I.ll11I1l(Keys.Left) || ll1II1I.ll11I1l(Buttons.LeftThumbstickLeft) ||
-                                ll1II1I.ll111Il(Buttons.DPadLeft))
-                                ll1l11I.ll1IIl1();
+                            if (ControlEntrada.Mantenido(Keys.Right) || ControlEntrada.Mantenido(Buttons.LeftThumbstickRight) ||
+                                ControlEntrada.PulsadoRepetido(Buttons.DPadRight))
+                                ControlAudio.SubirVolumenEfectos();
+                            else if (ControlEntrada.Mantenido(Keys.Left) || ControlEntrada.Mantenido(Buttons.LeftThumbstickLeft) ||
+                                ControlEntrada.PulsadoRepetido(Buttons.DPadLeft))
+                                ControlAudio.BajarVolumenEfectos();
                             configuracionCambiada = true;
                         }
                         else if (estado == Estado.NuevaPartida && opcionSeleccionada == 1)
                         {
-                            if (ll1II1I.ll11I1l(Keys.Right) || ll1II1I.ll11I1l(Buttons.LeftThumbstickRight) ||
-                                ll1II1I.ll111Il(Buttons.DPadRight))
+                            if (ControlEntrada.Mantenido(Keys.Right) || ControlEntrada.Mantenido(Buttons.LeftThumbstickRight) ||
+                                ControlEntrada.PulsadoRepetido(Buttons.DPadRight))
                                 nivelSeleccionado++;
-                            else if (ll1II1I.ll11I1l(Keys.Left) || ll1II1I.ll11I1l(Buttons.LeftThumbstickLeft) ||
-                                ll1II1I.ll111Il(Buttons.DPadLeft))
+                            else if (ControlEntrada.Mantenido(Keys.Left) || ControlEntrada.Mantenido(Buttons.LeftThumbstickLeft) ||
+                                ControlEntrada.PulsadoRepetido(Buttons.DPadLeft))
                                 nivelSeleccionado--;
                             if (nivelSeleccionado < 1)
                                 nivelSeleccionado = 1;
                             else if (nivelSeleccionado > 10)
                                 nivelSeleccionado = 10;
-                            else if (nivelSeleccionado > juego.l11)
-                                nivelSeleccionado = juego.l11;
+                            else if (nivelSeleccionado > juego.ajusteJuego)
+                                nivelSeleccionado = juego.ajusteJuego;
                             if (nivelSeleccionado > 3 && Guide.IsTrialMode)
                                 nivelSeleccionado = 3;
                         }
                     }
 
-                    if (ll1II1I.ll11Ill(Buttons.A) || ll1II1I.ll11Ill(Buttons.B) || ll1II1I.ll11Ill(Buttons.Start))
+                    if (ControlEntrada.Pulsado(Buttons.A) || ControlEntrada.Pulsado(Buttons.B) || ControlEntrada.Pulsado(Buttons.Start))
                     {
                         modoNumero = false;
                     }
                 }
                 else
                 {
-                    if (ll1II1I.ll11Ill(Keys.Escape))
+                    if (ControlEntrada.Pulsado(Keys.Escape))
                     {
                         juego.Exit();
                     }
 
-                    if (ll1II1I.ll111Il(Keys.Up) || ll1II1I.ll111Il(Buttons.LeftThumbstickUp) ||
-                        ll1II1I.ll111Il(Buttons.DPadUp))
+                    if (ControlEntrada.PulsadoRepetido(Keys.Up) || ControlEntrada.PulsadoRepetido(Buttons.LeftThumbstickUp) ||
+                        ControlEntrada.PulsadoRepetido(Buttons.DPadUp))
                     {
                         opcionSeleccionada--;
                         if (opcionSeleccionada == -1)
                             opcionSeleccionada = numOpciones - 1;
-                        ll1l11I.ll1IlIl.PlayCue("MenuMover");
+                        ControlAudio.bancoSonido.PlayCue("MenuMover");
                     }
-                    if (ll1II1I.ll111Il(Keys.Down) || ll1II1I.ll111Il(Buttons.LeftThumbstickDown) ||
-                        ll1II1I.ll111Il(Buttons.DPadDown))
+                    if (ControlEntrada.PulsadoRepetido(Keys.Down) || ControlEntrada.PulsadoRepetido(Buttons.LeftThumbstickDown) ||
+                        ControlEntrada.PulsadoRepetido(Buttons.DPadDown))
                     {
                         opcionSeleccionada++;
                         if (opcionSeleccionada == numOpciones)
                             opcionSeleccionada = 0;
-                        ll1l11I.ll1IlIl.PlayCue("MenuMover");
+                        ControlAudio.bancoSonido.PlayCue("MenuMover");
                     }
 
-                    if (ll1II1I.ll11Ill(Keys.Enter) || ll1II1I.ll11Ill(Keys.Space) || ll1II1I.ll11Ill(Buttons.A) ||
-                        ll1II1I.ll11Ill(Buttons.Start))
+                    if (ControlEntrada.Pulsado(Keys.Enter) || ControlEntrada.Pulsado(Keys.Space) || ControlEntrada.Pulsado(Buttons.A) ||
+                        ControlEntrada.Pulsado(Buttons.Start))
                     {
-                        ll1l11I.ll1IlIl.PlayCue("MenuSeleccionar");
+                        ControlAudio.bancoSonido.PlayCue("MenuSeleccionar");
                         switch (estado)
                         {
                             case Estado.Principal:
                                 if (opcionSeleccionada == 3)
                                 {
-                                    juego.l1 = lIII.l11l;
+                                    juego.modoJuego = ModoDeJuego.MenuFinInicio;
                                 }
                                 else if (opcionSeleccionada == 0)
                                 {
@@ -277,15 +277,15 @@ namespace AntGeneral
                                 }
                                 else if (opcionSeleccionada == 1 && !Guide.IsTrialMode)
                                 {
-                                    if (juego.lll == null || !juego.lll.IsConnected)
+                                    if (juego.storageDevice == null || !juego.storageDevice.IsConnected)
                                     {
                                         resul = VentanaCargarGuardar.DispositivoNoDisponibleMensaje(juego);
 
                                     }
-                                    if (juego.lll != null && juego.lll.IsConnected)
+                                    if (juego.storageDevice != null && juego.storageDevice.IsConnected)
                                     {
                                         estado = Estado.CargarPartida;
-                                        ventanaCargarGuardar = new VentanaCargarGuardar(contenido, 0, juego.lll);
+                                        ventanaCargarGuardar = new VentanaCargarGuardar(contenido, 0, juego.storageDevice);
                                     }
 
                                 }
@@ -299,10 +299,10 @@ namespace AntGeneral
                             case Estado.Configuracion:
                                 if (opcionSeleccionada == 0)
                                 {
-                                    if (lIlI11I.lIlI111 == lIlI11I.Idiomas.Español)
-                                        lIlI11I.lIl1IIl(lIlI11I.Idiomas.Ingles);
+                                    if (Cadenas.idiomaActual == Cadenas.Idiomas.Español)
+                                        Cadenas.CambiarIdioma(Cadenas.Idiomas.Ingles);
                                     else
-                                        lIlI11I.lIl1IIl(lIlI11I.Idiomas.Español);
+                                        Cadenas.CambiarIdioma(Cadenas.Idiomas.Español);
 
                                     configuracionCambiada = true;
                                 }
@@ -317,7 +317,7 @@ namespace AntGeneral
                                     if (configuracionCambiada)
                                     {
                                         configuracionCambiada = false;
-                                        juego.lIlI();
+                                        juego.GuardarConfiguracion();
                                     }
                                 }
 
@@ -332,11 +332,11 @@ namespace AntGeneral
                                 else if (opcionSeleccionada == 0)
                                 {
                                     if (nivelSeleccionado < 10)
-                                        juego.l1I = "Level0" + nivelSeleccionado;
+                                        juego.nivel = "Level0" + nivelSeleccionado;
                                     else
-                                        juego.l1I = "Level10";
+                                        juego.nivel = "Level10";
                                     opcionSeleccionada = 0;
-                                    juego.l1 = lIII.l11l;
+                                    juego.modoJuego = ModoDeJuego.MenuFinInicio;
 
                                 }
                                 else if (opcionSeleccionada == 2)
@@ -369,21 +369,21 @@ namespace AntGeneral
                                 {
                                     estado = Estado.Controles;
                                     opcionSeleccionada = 0;
-                                    this.ventanaControles = new ll1lI1l(contenido);
+                                    this.ventanaControles = new Ayuda(contenido);
                                 }
 
                                 break;
                         }
                     }
 
-                    if (ll1II1I.ll11Ill(Keys.B) || ll1II1I.ll11Ill(Buttons.B))
+                    if (ControlEntrada.Pulsado(Keys.B) || ControlEntrada.Pulsado(Buttons.B))
                     {
-                        ll1l11I.ll1IlIl.PlayCue("MenuSeleccionar");
+                        ControlAudio.bancoSonido.PlayCue("MenuSeleccionar");
                         switch (estado)
                         {
                             case Estado.Principal:
                                 opcionSeleccionada = -1;
-                                juego.l1 = lIII.l11l;
+                                juego.modoJuego = ModoDeJuego.MenuFinInicio;
                                 break;
                             case Estado.Configuracion:
                                 estado = Estado.Opciones;
@@ -391,7 +391,7 @@ namespace AntGeneral
                                 if (configuracionCambiada)
                                 {
                                     configuracionCambiada = false;
-                                    juego.lIlI();
+                                    juego.GuardarConfiguracion();
                                 }
                                 break;
                             case Estado.Ayuda:
@@ -411,11 +411,11 @@ namespace AntGeneral
 
                     try
                     {
-                        if (ll1II1I.ll11Ill(Buttons.Y) && !Guide.IsVisible && Guide.IsTrialMode &&
-                            Gamer.SignedInGamers[ll1II1I.ll11lll] != null &&
-                            Gamer.SignedInGamers[ll1II1I.ll11lll].IsSignedInToLive)
+                        if (ControlEntrada.Pulsado(Buttons.Y) && !Guide.IsVisible && Guide.IsTrialMode &&
+                            Gamer.SignedInGamers[ControlEntrada.mandoActivo] != null &&
+                            Gamer.SignedInGamers[ControlEntrada.mandoActivo].IsSignedInToLive)
                         {
-                            Guide.ShowMarketplace(ll1II1I.ll11lll);
+                            Guide.ShowMarketplace(ControlEntrada.mandoActivo);
                         }
                     }
                     catch
@@ -528,36 +528,36 @@ namespace AntGeneral
 
             if (ventanaCargarGuardar == null)
             {
-                spriteBatch.Draw(texturaBotones, new Vector2(300 - fuenteMediana.MeasureString(lIlI11I.lIl1II1(CTex.Seleccionar)).X - 50, 670),
-                    lIllllI.lIllI11(lIll1lI.lIll1l1),
+                spriteBatch.Draw(texturaBotones, new Vector2(300 - fuenteMediana.MeasureString(Cadenas.Texto(CTex.Seleccionar)).X - 50, 670),
+                    Rectangulos.RectanguloBoton(Acciones.BotonAceptar),
                     Color.White);
 
-                spriteBatch.DrawString(fuenteMediana, lIlI11I.lIl1II1(CTex.Seleccionar), new Vector2(300 - fuenteMediana.MeasureString(lIlI11I.lIl1II1(CTex.Seleccionar)).X - 2, 672), Color.Black);
-                spriteBatch.DrawString(fuenteMediana, lIlI11I.lIl1II1(CTex.Seleccionar), new Vector2(300 - fuenteMediana.MeasureString(lIlI11I.lIl1II1(CTex.Seleccionar)).X, 675), Color.White);
+                spriteBatch.DrawString(fuenteMediana, Cadenas.Texto(CTex.Seleccionar), new Vector2(300 - fuenteMediana.MeasureString(Cadenas.Texto(CTex.Seleccionar)).X - 2, 672), Color.Black);
+                spriteBatch.DrawString(fuenteMediana, Cadenas.Texto(CTex.Seleccionar), new Vector2(300 - fuenteMediana.MeasureString(Cadenas.Texto(CTex.Seleccionar)).X, 675), Color.White);
 
                 spriteBatch.Draw(texturaBotones, new Vector2(970, 670),
-                    lIllllI.lIllI11(lIll1lI.lIll1Il),
+                    Rectangulos.RectanguloBoton(Acciones.BotonVolver),
                     Color.White);
 
-                spriteBatch.DrawString(fuenteMediana, lIlI11I.lIl1II1(CTex.Atras), new Vector2(1030 - 2, 672), Color.Black);
-                spriteBatch.DrawString(fuenteMediana, lIlI11I.lIl1II1(CTex.Atras), new Vector2(1030, 675), Color.White);
+                spriteBatch.DrawString(fuenteMediana, Cadenas.Texto(CTex.Atras), new Vector2(1030 - 2, 672), Color.Black);
+                spriteBatch.DrawString(fuenteMediana, Cadenas.Texto(CTex.Atras), new Vector2(1030, 675), Color.White);
             }
             if (Guide.IsTrialMode)
             {
                 spriteBatch.Draw(texturaMenu, new Vector2(940, 95),
                             new Rectangle(1450, 350, 220, 170),
                             Color.White);
-                spriteBatch.Draw(texturaBotones, new Vector2(1050 - lIllllI.lIllI11(lIll1lI.lIll1II).Width / 2, 100),
-                            lIllllI.lIllI11(lIll1lI.lIll1II),
+                spriteBatch.Draw(texturaBotones, new Vector2(1050 - Rectangulos.RectanguloBoton(Acciones.BotonCancelar).Width / 2, 100),
+                            Rectangulos.RectanguloBoton(Acciones.BotonCancelar),
                             Color.White);
-                spriteBatch.DrawString(fuenteMediana, lIlI11I.lIl1II1(CTex.DesbloquearLinea1), new Vector2(1050 - 2 - fuenteMediana.MeasureString(lIlI11I.lIl1II1(CTex.DesbloquearLinea1)).X / 2, 152), Color.Black);
-                spriteBatch.DrawString(fuenteMediana, lIlI11I.lIl1II1(CTex.DesbloquearLinea1), new Vector2(1050 - fuenteMediana.MeasureString(lIlI11I.lIl1II1(CTex.DesbloquearLinea1)).X / 2, 155), Color.White);
+                spriteBatch.DrawString(fuenteMediana, Cadenas.Texto(CTex.DesbloquearLinea1), new Vector2(1050 - 2 - fuenteMediana.MeasureString(Cadenas.Texto(CTex.DesbloquearLinea1)).X / 2, 152), Color.Black);
+                spriteBatch.DrawString(fuenteMediana, Cadenas.Texto(CTex.DesbloquearLinea1), new Vector2(1050 - fuenteMediana.MeasureString(Cadenas.Texto(CTex.DesbloquearLinea1)).X / 2, 155), Color.White);
 
-                spriteBatch.DrawString(fuenteMediana, lIlI11I.lIl1II1(CTex.DesbloquearLinea2), new Vector2(1050 - 2 - fuenteMediana.MeasureString(lIlI11I.lIl1II1(CTex.DesbloquearLinea2)).X / 2, 182), Color.Black);
-                spriteBatch.DrawString(fuenteMediana, lIlI11I.lIl1II1(CTex.DesbloquearLinea2), new Vector2(1050 - fuenteMediana.MeasureString(lIlI11I.lIl1II1(CTex.DesbloquearLinea2)).X / 2, 185), Color.White);
+                spriteBatch.DrawString(fuenteMediana, Cadenas.Texto(CTex.DesbloquearLinea2), new Vector2(1050 - 2 - fuenteMediana.MeasureString(Cadenas.Texto(CTex.DesbloquearLinea2)).X / 2, 182), Color.Black);
+                spriteBatch.DrawString(fuenteMediana, Cadenas.Texto(CTex.DesbloquearLinea2), new Vector2(1050 - fuenteMediana.MeasureString(Cadenas.Texto(CTex.DesbloquearLinea2)).X / 2, 185), Color.White);
 
-                spriteBatch.DrawString(fuenteMediana, lIlI11I.lIl1II1(CTex.DesbloquearLinea3), new Vector2(1050 - 2 - fuenteMediana.MeasureString(lIlI11I.lIl1II1(CTex.DesbloquearLinea3)).X / 2, 212), Color.Black);
-                spriteBatch.DrawString(fuenteMediana, lIlI11I.lIl1II1(CTex.DesbloquearLinea3), new Vector2(1050 - fuenteMediana.MeasureString(lIlI11I.lIl1II1(CTex.DesbloquearLinea3)).X / 2, 215), Color.White);
+                spriteBatch.DrawString(fuenteMediana, Cadenas.Texto(CTex.DesbloquearLinea3), new Vector2(1050 - 2 - fuenteMediana.MeasureString(Cadenas.Texto(CTex.DesbloquearLinea3)).X / 2, 212), Color.Black);
+                spriteBatch.DrawString(fuenteMediana, Cadenas.Texto(CTex.DesbloquearLinea3), new Vector2(1050 - fuenteMediana.MeasureString(Cadenas.Texto(CTex.DesbloquearLinea3)).X / 2, 215), Color.White);
             }
 
             spriteBatch.Draw(texturaMenu, Vector2.Zero,
@@ -565,7 +565,7 @@ namespace AntGeneral
                         Color.White, 0, Vector2.Zero, 1, SpriteEffects.None, 1);
 
             if (ventanaControles != null)
-                ventanaControles.ll1l1I1(spriteBatch);
+                ventanaControles.Dibujar(spriteBatch);
             if (ventanaCargarGuardar != null)
                 ventanaCargarGuardar.Dibujar(spriteBatch);
             if (creditos != null)
@@ -594,13 +594,13 @@ namespace AntGeneral
                 switch (opcion)
                 {
                     case 0:
-                        return lIlI11I.lIl1II1(CTex.NuevaPartida);
+                        return Cadenas.Texto(CTex.NuevaPartida);
                     case 1:
-                        return lIlI11I.lIl1II1(CTex.CargarPartida);
+                        return Cadenas.Texto(CTex.CargarPartida);
                     case 2:
-                        return lIlI11I.lIl1II1(CTex.AyudaYopciones);
+                        return Cadenas.Texto(CTex.AyudaYopciones);
                     case 3:
-                        return lIlI11I.lIl1II1(CTex.Salir);
+                        return Cadenas.Texto(CTex.Salir);
                 }
             }
             else if(estado == Estado.Configuracion)
@@ -608,43 +608,43 @@ namespace AntGeneral
                 switch (opcion)
                 {
                     case 0:
-                        if (lIlI11I.lIlI111 == lIlI11I.Idiomas.Español)
-                            return lIlI11I.lIl1II1(CTex.Idioma) + ": " + lIlI11I.lIl1II1(CTex.Español);
+                        if (Cadenas.idiomaActual == Cadenas.Idiomas.Español)
+                            return Cadenas.Texto(CTex.Idioma) + ": " + Cadenas.Texto(CTex.Español);
                         else
-                            return lIlI11I.lIl1II1(CTex.Idioma) + ": " + lIlI11I.lIl1II1(CTex.Ingles);
+                            return Cadenas.Texto(CTex.Idioma) + ": " + Cadenas.Texto(CTex.Ingles);
                     case 1:
                         if (modoNumero && opcionSeleccionada == 1)
                         {
-                            if (ll1l11I.ll1l111 == 10)
-                                return lIlI11I.lIl1II1(CTex.Musica) + ": < " + ll1l11I.ll1l111 + " >";
+                            if (ControlAudio.volumenMusica == 10)
+                                return Cadenas.Texto(CTex.Musica) + ": < " + ControlAudio.volumenMusica + " >";
                             else
-                                return lIlI11I.lIl1II1(CTex.Musica) + ": < " + ll1l11I.ll1l111 + " >";
+                                return Cadenas.Texto(CTex.Musica) + ": < " + ControlAudio.volumenMusica + " >";
 
                         }
                         else
                         {
-                            if (ll1l11I.ll1l111 == 10)
-                                return lIlI11I.lIl1II1(CTex.Musica) + ": " + ll1l11I.ll1l111 ;
+                            if (ControlAudio.volumenMusica == 10)
+                                return Cadenas.Texto(CTex.Musica) + ": " + ControlAudio.volumenMusica ;
                             else
-                                return lIlI11I.lIl1II1(CTex.Musica) + ":  " + ll1l11I.ll1l111 ;
+                                return Cadenas.Texto(CTex.Musica) + ":  " + ControlAudio.volumenMusica ;
                         }
                     case 2:
                         if (modoNumero && opcionSeleccionada == 2)
                         {
-                            if (ll1l11I.ll1Illl == 10)
-                                return lIlI11I.lIl1II1(CTex.EfectosSonido) + ": < " + ll1l11I.ll1Illl + " >";
+                            if (ControlAudio.volumenEfectos == 10)
+                                return Cadenas.Texto(CTex.EfectosSonido) + ": < " + ControlAudio.volumenEfectos + " >";
                             else
-                                return lIlI11I.lIl1II1(CTex.EfectosSonido) + ": < " + ll1l11I.ll1Illl + " >";
+                                return Cadenas.Texto(CTex.EfectosSonido) + ": < " + ControlAudio.volumenEfectos + " >";
                         }
                         else
                         {
-                            if (ll1l11I.ll1Illl == 10)
-                                return lIlI11I.lIl1II1(CTex.EfectosSonido) + ": " + ll1l11I.ll1Illl ;
+                            if (ControlAudio.volumenEfectos == 10)
+                                return Cadenas.Texto(CTex.EfectosSonido) + ": " + ControlAudio.volumenEfectos ;
                             else
-                                return lIlI11I.lIl1II1(CTex.EfectosSonido) + ":  " + ll1l11I.ll1Illl ;
+                                return Cadenas.Texto(CTex.EfectosSonido) + ":  " + ControlAudio.volumenEfectos ;
                         }
                     case 3:
-                        return lIlI11I.lIl1II1(CTex.Volver);
+                        return Cadenas.Texto(CTex.Volver);
                 }
             }
             else if (estado == Estado.NuevaPartida)
@@ -653,24 +653,24 @@ namespace AntGeneral
                 switch (opcion)
                 {
                     case 0:
-                        return lIlI11I.lIl1II1(CTex.NuevaCampaña);
+                        return Cadenas.Texto(CTex.NuevaCampaña);
                     case 1:
                         if (modoNumero && opcionSeleccionada == 1)
                         {
-                            return lIlI11I.lIl1II1(CTex.Nivel) + " < " + nivelSeleccionado + " >";
+                            return Cadenas.Texto(CTex.Nivel) + " < " + nivelSeleccionado + " >";
                         }
                         else
                         {
-                            return lIlI11I.lIl1II1(CTex.Nivel) + " " + nivelSeleccionado;
+                            return Cadenas.Texto(CTex.Nivel) + " " + nivelSeleccionado;
                         }
                     case 2:
-                        string dificultad = lIlI11I.lIl1II1(CTex.Normal);
+                        string dificultad = Cadenas.Texto(CTex.Normal);
                         if (juego.modoFacil)
-                            dificultad = lIlI11I.lIl1II1(CTex.Facil);
-                        return lIlI11I.lIl1II1(CTex.Dificultad) + ": " + dificultad;
+                            dificultad = Cadenas.Texto(CTex.Facil);
+                        return Cadenas.Texto(CTex.Dificultad) + ": " + dificultad;
 
                     case 3:
-                        return lIlI11I.lIl1II1(CTex.Volver);
+                        return Cadenas.Texto(CTex.Volver);
                 }
             }
             else if (estado == Estado.Opciones)
@@ -678,13 +678,13 @@ namespace AntGeneral
                 switch (opcion)
                 {
                     case 0:
-                        return lIlI11I.lIl1II1(CTex.Configuracion);
+                        return Cadenas.Texto(CTex.Configuracion);
                     case 1:
-                        return lIlI11I.lIl1II1(CTex.Controles);
+                        return Cadenas.Texto(CTex.Controles);
                     case 2:
-                        return lIlI11I.lIl1II1(CTex.Creditos);
+                        return Cadenas.Texto(CTex.Creditos);
                     case 3:
-                        return lIlI11I.lIl1II1(CTex.Volver);
+                        return Cadenas.Texto(CTex.Volver);
                 }
             }
 

@@ -6,7 +6,7 @@ namespace AntGeneral
 	using Microsoft.Xna.Framework.Content;
 	using Microsoft.Xna.Framework.Graphics;
 
-	internal class Mapa
+	internal class Tablero
 	{
 		public const int MaxUnidades = 100;
 		public const int MaxEstructuras = 100;
@@ -46,8 +46,9 @@ namespace AntGeneral
 		private Color[] mascaraHexagono;
 		public bool vistaInvertida = false;
 		public bool modoFacil = true;
+		public bool sinUnidadPropia = false; //Mientras BuscadorCamino calcula sin la unidad en su casilla, las unidades no bloquean
 		
-		public Mapa(int anchoMapa, int altoMapa, int[] terrenos, int ejercitos)
+		public Tablero(int anchoMapa, int altoMapa, int[] terrenos, int ejercitos)
 		{
 			this.terreno = new Terreno();
 			this.ancho = anchoMapa;
@@ -73,10 +74,10 @@ namespace AntGeneral
 			this.fotogramaAccion = -1;
 			this.animacionAvanzando = true;
 			this.unidadDestacada = null;
-			this.mascaraHexagono = new Color[RecortesGraficos.Recorte(IdRecorte.MascaraHexagono).Width * RecortesGraficos.Recorte(IdRecorte.MascaraHexagono).Height];
+			this.mascaraHexagono = new Color[Rectangulos.RectanguloBoton(Acciones.MascaraHexagono).Width * Rectangulos.RectanguloBoton(Acciones.MascaraHexagono).Height];
 		}
 		
-		public Mapa(int anchoMapa, int altoMapa, int ejercitos)
+		public Tablero(int anchoMapa, int altoMapa, int ejercitos)
 		{
 			this.terreno = new Terreno();
 			this.ancho = anchoMapa;
@@ -102,7 +103,7 @@ namespace AntGeneral
 			this.fotogramaAccion = -1;
 			this.animacionAvanzando = true;
 			this.unidadDestacada = null;
-			this.mascaraHexagono = new Color[RecortesGraficos.Recorte(IdRecorte.MascaraHexagono).Width * RecortesGraficos.Recorte(IdRecorte.MascaraHexagono).Height];
+			this.mascaraHexagono = new Color[Rectangulos.RectanguloBoton(Acciones.MascaraHexagono).Width * Rectangulos.RectanguloBoton(Acciones.MascaraHexagono).Height];
 		}
 		
 		public TipoTerreno VerTipoTerreno(Point posicion)
@@ -579,9 +580,9 @@ namespace AntGeneral
 				{
 					desplazamiento.Y = 0f;
 				}
-				if (this.mascaraHexagono[(int)desplazamiento.X + (int)desplazamiento.Y * RecortesGraficos.Recorte(IdRecorte.MascaraHexagono).Width] == new Color(0, 0, 0, 0))
+				if (this.mascaraHexagono[(int)desplazamiento.X + (int)desplazamiento.Y * Rectangulos.RectanguloBoton(Acciones.MascaraHexagono).Width] == new Color(0, 0, 0, 0))
 				{
-					if (desplazamiento.Y < RecortesGraficos.Recorte(IdRecorte.MascaraHexagono).Height / 2)
+					if (desplazamiento.Y < Rectangulos.RectanguloBoton(Acciones.MascaraHexagono).Height / 2)
 					{
 						casilla = this.Vecino(casilla, MovimientosHexagono.ArribaIzquierda);
 					}
@@ -917,7 +918,7 @@ namespace AntGeneral
 			}
 			if (this.HayEnemigoAdyacente(unidad.ejercito, camino[paso]) && paso != 0)
 			{
-				this.iconosYTextos.Add(new IconosYTextos(unidad.posicion, null, Textos.Ver(CTex.Emboscada), Color.Red, null, null, 3f));
+				this.iconosYTextos.Add(new IconosYTextos(unidad.posicion, null, Cadenas.Texto(CTex.Emboscada), Color.Red, null, null, 3f));
 				unidad.numeroAtaquesActual = 0;
 				unidad.numeroMovimientosActual = 0;
 				return 3;
@@ -965,7 +966,7 @@ namespace AntGeneral
 		{
 			List<NodoCamino> nodos = new List<NodoCamino>();
 			nodos.Add(new NodoCamino(origen, 0, 0, null));
-			if (nodos[0].Posicion == destino)
+			if (nodos[0].posicion == destino)
 			{
 				return nodos;
 			}
@@ -976,10 +977,10 @@ namespace AntGeneral
 				int menorCoste = 9999;
 				for (int indice = 0; indice < nodos.Count; indice++)
 				{
-					if (!nodos[indice].Visitado && nodos[indice].Pasos < 20)
+					if (!nodos[indice].cerrado && nodos[indice].estimacion < 20)
 					{
-						int coste = nodos[indice].Coste;
-						if (this.HayEnemigoVisibleAdyacente(unidad.ejercito, nodos[indice].Posicion))
+						int coste = nodos[indice].distancia;
+						if (this.HayEnemigoVisibleAdyacente(unidad.ejercito, nodos[indice].posicion))
 						{
 							coste += (int)unidad.puntosAccionVelocidadMax;
 						}
@@ -992,20 +993,20 @@ namespace AntGeneral
 				}
 				if (mejor != -1)
 				{
-					nodos[mejor].Visitado = true;
+					nodos[mejor].cerrado = true;
 					for (MovimientosHexagono direccion = MovimientosHexagono.Arriba; (int)direccion <= 5; direccion = (MovimientosHexagono)((int)direccion + 1))
 					{
-						NodoCamino nuevo = new NodoCamino(this.Vecino(nodos[mejor].Posicion, direccion), nodos[mejor].Coste + this.CosteMovimiento(nodos[mejor].Posicion, unidad.tipoUnidad, direccion), nodos[mejor].Pasos + 1, nodos[mejor]);
-						if (this.HayEnemigoVisibleAdyacente(unidad.ejercito, nuevo.Posicion) && this.HayEnemigoVisibleAdyacente(unidad.ejercito, nodos[mejor].Posicion) && this.CosteMovimiento(nodos[mejor].Posicion, unidad.tipoUnidad, direccion) < unidad.puntosAccionVelocidadMax)
+						NodoCamino nuevo = new NodoCamino(this.Vecino(nodos[mejor].posicion, direccion), nodos[mejor].distancia + this.CosteMovimiento(nodos[mejor].posicion, unidad.tipoUnidad, direccion), nodos[mejor].estimacion + 1, nodos[mejor]);
+						if (this.HayEnemigoVisibleAdyacente(unidad.ejercito, nuevo.posicion) && this.HayEnemigoVisibleAdyacente(unidad.ejercito, nodos[mejor].posicion) && this.CosteMovimiento(nodos[mejor].posicion, unidad.tipoUnidad, direccion) < unidad.puntosAccionVelocidadMax)
 						{
-							nuevo.Coste += (int)unidad.puntosAccionVelocidadMax - this.CosteMovimiento(nodos[mejor].Posicion, unidad.tipoUnidad, direccion);
+							nuevo.distancia += (int)unidad.puntosAccionVelocidadMax - this.CosteMovimiento(nodos[mejor].posicion, unidad.tipoUnidad, direccion);
 						}
-						if (nuevo.Coste < 1000 && !this.EsCasillaBloqueada(nuevo.Posicion, unidad))
+						if (nuevo.distancia < 1000 && !this.EsCasillaBloqueada(nuevo.posicion, unidad))
 						{
 							int existente = 0;
 							while (existente < nodos.Count && existente > -1)
 							{
-								if (nodos[existente].Posicion == nuevo.Posicion)
+								if (nodos[existente].posicion == nuevo.posicion)
 								{
 									existente = -1;
 								}
@@ -1017,7 +1018,7 @@ namespace AntGeneral
 							if (existente != -1)
 							{
 								nodos.Add(nuevo);
-								if (nuevo.Posicion == destino)
+								if (nuevo.posicion == destino)
 								{
 									return nodos;
 								}
@@ -1032,12 +1033,12 @@ namespace AntGeneral
 		public Point[] CalcularCamino(Point origen, Point destino, Unidad unidad)
 		{
 			List<NodoCamino> nodos = this.BuscarCamino(origen, destino, unidad);
-			Point[] camino = new Point[nodos[nodos.Count - 1].Pasos + 1];
+			Point[] camino = new Point[nodos[nodos.Count - 1].estimacion + 1];
 			NodoCamino nodo = nodos[nodos.Count - 1];
-			for (int paso = nodos[nodos.Count - 1].Pasos; paso >= 0; paso--)
+			for (int paso = nodos[nodos.Count - 1].estimacion; paso >= 0; paso--)
 			{
-				camino[paso] = nodo.Posicion;
-				nodo = nodo.Padre;
+				camino[paso] = nodo.posicion;
+				nodo = nodo.padre;
 			}
 			return camino;
 		}
@@ -1049,7 +1050,7 @@ namespace AntGeneral
 			{
 				return 99999;
 			}
-			return nodos[nodos.Count - 1].Coste;
+			return nodos[nodos.Count - 1].distancia;
 		}
 		
 		public Point DestinoAlcanzable(Unidad unidad, Point destino)
@@ -1087,12 +1088,12 @@ namespace AntGeneral
 		
 		public bool EsCasillaBloqueada(Point posicion, Unidad unidad)
 		{
-			return (this.VerEstructura(posicion) != null && this.VerEstructura(posicion).tipo == EstructurasTipos.Hormiguero) || (this.VerUnidadTierra(posicion) != null && this.VerUnidadTierra(posicion).ejercito != unidad.ejercito && this.EsVisible(posicion, unidad.ejercito));
+			return (this.VerEstructura(posicion) != null && this.VerEstructura(posicion).tipo == EstructurasTipos.Hormiguero) || (!this.sinUnidadPropia && this.VerUnidadTierra(posicion) != null && this.VerUnidadTierra(posicion).ejercito != unidad.ejercito && this.EsVisible(posicion, unidad.ejercito));
 		}
 		
 		public bool EsCasillaNoTransitable(Point posicion, Unidad unidad)
 		{
-			return Unidad.CosteMovimiento(unidad, this.VerTipoTerreno(posicion)) > 100 || this.EsCasillaBloqueada(posicion, unidad) || (this.VerUnidadTierra(posicion) != null && this.EsVisible(posicion, unidad.ejercito) && this.VerUnidadTierra(posicion) != unidad);
+			return Unidad.CosteMovimiento(unidad, this.VerTipoTerreno(posicion)) > 100 || this.EsCasillaBloqueada(posicion, unidad) || (!this.sinUnidadPropia && this.VerUnidadTierra(posicion) != null && this.EsVisible(posicion, unidad.ejercito) && this.VerUnidadTierra(posicion) != unidad);
 		}
 		
 		public bool AnadirEstructura(Estructura estructura)
@@ -1378,7 +1379,7 @@ namespace AntGeneral
 		
 		public bool ComprobarDerrota(int turno)
 		{
-			if ((CondicionesDerrota)this.condiciones.condicionDerrota == CondicionesDerrota.PerderTodasUnidades || this.condiciones.condicionDerrota == CondicionesDerrota.PerderUnidadesOHormigueros || this.condiciones.condicionDerrota == CondicionesDerrota.PerderUnidadesOAlcanzarTurno)
+			if ((CondicionesDerrota)this.condiciones.condicionDerrota == CondicionesDerrota.PerderTodaslasUnidades || this.condiciones.condicionDerrota == CondicionesDerrota.PerderUnidadesOHormigueros || this.condiciones.condicionDerrota == CondicionesDerrota.PerderUnidadesOAlcanzarTurno)
 			{
 				int indice;
 				for (indice = 0; indice < 100; indice++)
@@ -1448,49 +1449,49 @@ namespace AntGeneral
 			{
 				if (columna < this.ancho && columna < (this.camara.X + this.anchoPantalla) / this.anchoCasilla + 1f)
 				{
-					int elevacion = (RecortesGraficos.RecorteIndice(IdRecorte.Terrenos, this.VerCasilla(columna, fila).terreno).Height <= 71) ? 0 : 1;
+					int elevacion = (Rectangulos.RectanguloTipo(Acciones.Terrenos, this.VerCasilla(columna, fila).terreno).Height <= 71) ? 0 : 1;
 					if (this.VerTipoTerreno(columna, fila) == TipoTerreno.Agua || this.VerTipoTerreno(columna, fila) == TipoTerreno.Cesped || this.VerTipoTerreno(columna, fila) == TipoTerreno.HierbaAlta)
 					{
-						spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila), RecortesGraficos.RecorteIndice(IdRecorte.Terrenos, 0), this.ColorNeblina(columna, fila, 0));
+						spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila), Rectangulos.RectanguloTipo(Acciones.Terrenos, 0), this.ColorNeblina(columna, fila, 0));
 					}
 					else if (this.VerTipoTerreno(columna, fila) == TipoTerreno.Piedra)
 					{
 						if (this.VerCasilla(columna, fila).terreno - 30 <= 2)
 						{
-							spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila), RecortesGraficos.RecorteIndice(IdRecorte.Terrenos, 0), this.ColorNeblina(columna, fila, 0));
+							spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila), Rectangulos.RectanguloTipo(Acciones.Terrenos, 0), this.ColorNeblina(columna, fila, 0));
 						}
 						else
 						{
-							spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila), RecortesGraficos.RecorteIndice(IdRecorte.Terrenos, 60), this.ColorNeblina(columna, fila, 0));
+							spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila), Rectangulos.RectanguloTipo(Acciones.Terrenos, 60), this.ColorNeblina(columna, fila, 0));
 						}
 					}
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila - elevacion), RecortesGraficos.RecorteIndice(IdRecorte.Terrenos, this.VerCasilla(columna, fila).terreno), this.ColorNeblina(columna, fila, 0));
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila - elevacion), Rectangulos.RectanguloTipo(Acciones.Terrenos, this.VerCasilla(columna, fila).terreno), this.ColorNeblina(columna, fila, 0));
 					if (this.DibujarContenidoCasilla(spriteBatch, columna, fila))
 					{
 						if (this.VerTipoTerreno(columna, fila) == TipoTerreno.HierbaAlta)
 						{
-							spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila - elevacion), RecortesGraficos.Recorte(IdRecorte.HierbaAltaFrente), Color.White);
+							spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila - elevacion), Rectangulos.RectanguloBoton(Acciones.HierbaAltaFrente), Color.White);
 						}
 					}
 					if (this.VerCasilla(columna, fila).movimiento == 1)
 					{
-						spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila), RecortesGraficos.Recorte(IdRecorte.MascaraHexagono), Color.White);
+						spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila), Rectangulos.RectanguloBoton(Acciones.MascaraHexagono), Color.White);
 					}
 					else if (this.VerCasilla(columna, fila).movimiento == 2)
 					{
-						spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila), RecortesGraficos.Recorte(IdRecorte.MascaraHexagono), Color.Orange);
+						spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila), Rectangulos.RectanguloBoton(Acciones.MascaraHexagono), Color.Orange);
 					}
 					if (this.casillaSeleccionada == new Point(columna, fila))
 					{
 						if (this.VerCasilla(columna, fila).movimiento > 0)
 						{
-							spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila), RecortesGraficos.Recorte(IdRecorte.MascaraHexagono), Color.OrangeRed);
-							spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila), RecortesGraficos.Recorte(IdRecorte.MarcoHexagono), new Color(256, 256, 256, 50));
+							spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila), Rectangulos.RectanguloBoton(Acciones.MascaraHexagono), Color.OrangeRed);
+							spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila), Rectangulos.RectanguloBoton(Acciones.MarcoHexagono), new Color(256, 256, 256, 50));
 						}
 					}
 					if (columna == 0 || columna == this.ancho - 1 || fila == this.alto - 1)
 					{
-						spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila), RecortesGraficos.Recorte(IdRecorte.BordeMapa), this.ColorNeblina(columna, fila, 0));
+						spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(columna, fila), Rectangulos.RectanguloBoton(Acciones.BordeMapa), this.ColorNeblina(columna, fila, 0));
 					}
 					columna += 2;
 				}
@@ -1526,20 +1527,20 @@ namespace AntGeneral
 			{
 				if (this.unidades[0, (int)indice] != null)
 				{
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, (int)indice].posicion) + new Vector2(68f, -8f), RecortesGraficos.Recorte(IdRecorte.BarraEstado), Color.Black);
-					int altura = (int)((float)this.unidades[0, (int)indice].vida / (float)this.unidades[0, (int)indice].vidaMax * RecortesGraficos.Recorte(IdRecorte.BarraEstado).Height);
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, (int)indice].posicion) + new Vector2(68f, (float)(-8 + RecortesGraficos.Recorte(IdRecorte.BarraEstado).Height - altura)), new Rectangle(RecortesGraficos.Recorte(IdRecorte.BarraEstado).X, RecortesGraficos.Recorte(IdRecorte.BarraEstado).Y, RecortesGraficos.Recorte(IdRecorte.BarraEstado).Width, altura), Color.Red);
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, (int)indice].posicion) + new Vector2(73f, -5f), RecortesGraficos.Recorte(IdRecorte.BarraEstado), Color.Black);
-					altura = (int)((float)this.unidades[0, (int)indice].puntosAccionResistenciaActual / (float)this.unidades[0, (int)indice].puntosAccionResistenciaMax * RecortesGraficos.Recorte(IdRecorte.BarraEstado).Height);
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, (int)indice].posicion) + new Vector2(73f, (float)(-5 + RecortesGraficos.Recorte(IdRecorte.BarraEstado).Height - altura)), new Rectangle(RecortesGraficos.Recorte(IdRecorte.BarraEstado).X, RecortesGraficos.Recorte(IdRecorte.BarraEstado).Y, RecortesGraficos.Recorte(IdRecorte.BarraEstado).Width, altura), Color.BlueViolet);
-					altura = (int)((float)this.unidades[0, (int)indice].puntosAccionVelocidadActual / (float)this.unidades[0, (int)indice].puntosAccionVelocidadMax * RecortesGraficos.Recorte(IdRecorte.BarraEstado).Height);
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, (int)indice].posicion) + new Vector2(73f, (float)(-5 + RecortesGraficos.Recorte(IdRecorte.BarraEstado).Height - altura)), new Rectangle(RecortesGraficos.Recorte(IdRecorte.BarraEstado).X, RecortesGraficos.Recorte(IdRecorte.BarraEstado).Y, RecortesGraficos.Recorte(IdRecorte.BarraEstado).Width, altura), Color.Aqua);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, (int)indice].posicion) + new Vector2(68f, -8f), Rectangulos.RectanguloBoton(Acciones.BarraEstado), Color.Black);
+					int altura = (int)((float)this.unidades[0, (int)indice].vida / (float)this.unidades[0, (int)indice].vidaMax * Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, (int)indice].posicion) + new Vector2(68f, (float)(-8 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura)), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.Red);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, (int)indice].posicion) + new Vector2(73f, -5f), Rectangulos.RectanguloBoton(Acciones.BarraEstado), Color.Black);
+					altura = (int)((float)this.unidades[0, (int)indice].puntosAccionResistenciaActual / (float)this.unidades[0, (int)indice].puntosAccionResistenciaMax * Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, (int)indice].posicion) + new Vector2(73f, (float)(-5 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura)), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.BlueViolet);
+					altura = (int)((float)this.unidades[0, (int)indice].puntosAccionVelocidadActual / (float)this.unidades[0, (int)indice].puntosAccionVelocidadMax * Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, (int)indice].posicion) + new Vector2(73f, (float)(-5 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura)), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.Aqua);
 				}
 				if (this.unidades[1, (int)indice] != null && this.EsVisible(this.unidades[1, (int)indice].posicion, 0))
 				{
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[1, (int)indice].posicion) + new Vector2(68f, -8f), RecortesGraficos.Recorte(IdRecorte.BarraEstado), Color.Black);
-					int altura = (int)((float)this.unidades[1, (int)indice].vida / (float)this.unidades[1, (int)indice].vidaMax * RecortesGraficos.Recorte(IdRecorte.BarraEstado).Height);
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[1, (int)indice].posicion) + new Vector2(68f, (float)(-8 + RecortesGraficos.Recorte(IdRecorte.BarraEstado).Height - altura)), new Rectangle(RecortesGraficos.Recorte(IdRecorte.BarraEstado).X, RecortesGraficos.Recorte(IdRecorte.BarraEstado).Y, RecortesGraficos.Recorte(IdRecorte.BarraEstado).Width, altura), Color.Red);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[1, (int)indice].posicion) + new Vector2(68f, -8f), Rectangulos.RectanguloBoton(Acciones.BarraEstado), Color.Black);
+					int altura = (int)((float)this.unidades[1, (int)indice].vida / (float)this.unidades[1, (int)indice].vidaMax * Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[1, (int)indice].posicion) + new Vector2(68f, (float)(-8 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura)), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.Red);
 				}
 			}
 			if (this.fotogramaAccion >= 0)
@@ -1547,36 +1548,36 @@ namespace AntGeneral
 				switch (this.tipoAccion)
 				{
 				case 0:
-					spriteBatch.Draw(this.texturaIconosAccion, this.PosicionEnPantalla(this.posicionAccion), new Rectangle(81 * (this.fotogramaAccion / 5) + RecortesGraficos.Recorte(IdRecorte.IconoAtacar).X, RecortesGraficos.Recorte(IdRecorte.IconoAtacar).Y, 81, 71), Color.White);
-					spriteBatch.Draw(this.texturaBotones, new Vector2(870f, 480f), RecortesGraficos.Recorte(IdRecorte.BotonAccion), Color.White);
-					spriteBatch.DrawString(this.fuente, Textos.Ver(CTex.Atacar), new Vector2(919f, 484f), Color.Black);
-					spriteBatch.DrawString(this.fuente, Textos.Ver(CTex.Atacar), new Vector2(920f, 485f), Color.Red);
+					spriteBatch.Draw(this.texturaIconosAccion, this.PosicionEnPantalla(this.posicionAccion), new Rectangle(81 * (this.fotogramaAccion / 5) + Rectangulos.RectanguloBoton(Acciones.IconoAtacar).X, Rectangulos.RectanguloBoton(Acciones.IconoAtacar).Y, 81, 71), Color.White);
+					spriteBatch.Draw(this.texturaBotones, new Vector2(870f, 480f), Rectangulos.RectanguloBoton(Acciones.BotonAceptar), Color.White);
+					spriteBatch.DrawString(this.fuente, Cadenas.Texto(CTex.Atacar), new Vector2(919f, 484f), Color.Black);
+					spriteBatch.DrawString(this.fuente, Cadenas.Texto(CTex.Atacar), new Vector2(920f, 485f), Color.Red);
 					break;
 				case 1:
-					spriteBatch.Draw(this.texturaIconosAccion, this.PosicionEnPantalla(this.posicionAccion), new Rectangle(81 * (this.fotogramaAccion / 5) + RecortesGraficos.Recorte(IdRecorte.IconoRecoger).X, RecortesGraficos.Recorte(IdRecorte.IconoRecoger).Y, 81, 71), Color.White);
-					spriteBatch.Draw(this.texturaBotones, new Vector2(870f, 480f), RecortesGraficos.Recorte(IdRecorte.BotonAccion), Color.White);
-					spriteBatch.DrawString(this.fuente, Textos.Ver(CTex.Recoger), new Vector2(919f, 484f), Color.Black);
-					spriteBatch.DrawString(this.fuente, Textos.Ver(CTex.Recoger), new Vector2(920f, 485f), Color.Red);
+					spriteBatch.Draw(this.texturaIconosAccion, this.PosicionEnPantalla(this.posicionAccion), new Rectangle(81 * (this.fotogramaAccion / 5) + Rectangulos.RectanguloBoton(Acciones.IconoRecoger).X, Rectangulos.RectanguloBoton(Acciones.IconoRecoger).Y, 81, 71), Color.White);
+					spriteBatch.Draw(this.texturaBotones, new Vector2(870f, 480f), Rectangulos.RectanguloBoton(Acciones.BotonAceptar), Color.White);
+					spriteBatch.DrawString(this.fuente, Cadenas.Texto(CTex.Recoger), new Vector2(919f, 484f), Color.Black);
+					spriteBatch.DrawString(this.fuente, Cadenas.Texto(CTex.Recoger), new Vector2(920f, 485f), Color.Red);
 					break;
 				case 2:
-					spriteBatch.Draw(this.texturaIconosAccion, this.PosicionEnPantalla(this.posicionAccion), new Rectangle(81 * (this.fotogramaAccion / 5) + RecortesGraficos.Recorte(IdRecorte.IconoCurar).X, RecortesGraficos.Recorte(IdRecorte.IconoCurar).Y, 81, 71), Color.White);
-					spriteBatch.Draw(this.texturaBotones, new Vector2(870f, 480f), RecortesGraficos.Recorte(IdRecorte.BotonAccion), Color.White);
-					spriteBatch.DrawString(this.fuente, Textos.Ver(CTex.Curar), new Vector2(919f, 484f), Color.Black);
-					spriteBatch.DrawString(this.fuente, Textos.Ver(CTex.Curar), new Vector2(920f, 485f), Color.Red);
+					spriteBatch.Draw(this.texturaIconosAccion, this.PosicionEnPantalla(this.posicionAccion), new Rectangle(81 * (this.fotogramaAccion / 5) + Rectangulos.RectanguloBoton(Acciones.IconoCurar).X, Rectangulos.RectanguloBoton(Acciones.IconoCurar).Y, 81, 71), Color.White);
+					spriteBatch.Draw(this.texturaBotones, new Vector2(870f, 480f), Rectangulos.RectanguloBoton(Acciones.BotonAceptar), Color.White);
+					spriteBatch.DrawString(this.fuente, Cadenas.Texto(CTex.Curar), new Vector2(919f, 484f), Color.Black);
+					spriteBatch.DrawString(this.fuente, Cadenas.Texto(CTex.Curar), new Vector2(920f, 485f), Color.Red);
 					break;
 				default:
-					spriteBatch.Draw(this.texturaIconosAccion, this.PosicionEnPantalla(this.posicionAccion), new Rectangle(81 * (this.fotogramaAccion / 5) + RecortesGraficos.Recorte(IdRecorte.IconoAccionOtra).X, RecortesGraficos.Recorte(IdRecorte.IconoAccionOtra).Y, 81, 71), Color.White);
-					spriteBatch.Draw(this.texturaBotones, new Vector2(870f, 480f), RecortesGraficos.Recorte(IdRecorte.BotonAccion), Color.White);
-					spriteBatch.DrawString(this.fuente, Textos.Ver(CTex.Atacar), new Vector2(919f, 484f), Color.Black);
-					spriteBatch.DrawString(this.fuente, Textos.Ver(CTex.Atacar), new Vector2(920f, 485f), Color.Red);
+					spriteBatch.Draw(this.texturaIconosAccion, this.PosicionEnPantalla(this.posicionAccion), new Rectangle(81 * (this.fotogramaAccion / 5) + Rectangulos.RectanguloBoton(Acciones.IconoAccionOtra).X, Rectangulos.RectanguloBoton(Acciones.IconoAccionOtra).Y, 81, 71), Color.White);
+					spriteBatch.Draw(this.texturaBotones, new Vector2(870f, 480f), Rectangulos.RectanguloBoton(Acciones.BotonAceptar), Color.White);
+					spriteBatch.DrawString(this.fuente, Cadenas.Texto(CTex.Atacar), new Vector2(919f, 484f), Color.Black);
+					spriteBatch.DrawString(this.fuente, Cadenas.Texto(CTex.Atacar), new Vector2(920f, 485f), Color.Red);
 					break;
 				}
 			}
 			if (this.fotogramaIconoExtra >= 0)
 			{
-				spriteBatch.Draw(this.texturaIconosAccion, this.PosicionEnPantalla(this.posicionIconoExtra), new Rectangle(81 * this.fotogramaIconoExtra + RecortesGraficos.Recorte(IdRecorte.IconoExtra).X, RecortesGraficos.Recorte(IdRecorte.IconoExtra).Y, 81, 71), Color.White);
+				spriteBatch.Draw(this.texturaIconosAccion, this.PosicionEnPantalla(this.posicionIconoExtra), new Rectangle(81 * this.fotogramaIconoExtra + Rectangulos.RectanguloBoton(Acciones.IconoExtra).X, Rectangulos.RectanguloBoton(Acciones.IconoExtra).Y, 81, 71), Color.White);
 			}
-			spriteBatch.Draw(this.texturaHexagonos, this.posicionCursor - this.camara, RecortesGraficos.Recorte(IdRecorte.Cursor), Color.White);
+			spriteBatch.Draw(this.texturaHexagonos, this.posicionCursor - this.camara, Rectangulos.RectanguloBoton(Acciones.Cursor), Color.White);
 			foreach (IconosYTextos icono in this.iconosYTextos)
 			{
 				icono.Dibujar(spriteBatch, fuenteTextos, this);
@@ -1587,34 +1588,34 @@ namespace AntGeneral
 		{
 			if (this.casillaSeleccionada == new Point(x, y))
 			{
-				spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y), RecortesGraficos.Recorte(IdRecorte.MascaraHexagono), Color.Red);
-				spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y), RecortesGraficos.Recorte(IdRecorte.MarcoHexagono), Color.White);
+				spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y), Rectangulos.RectanguloBoton(Acciones.MascaraHexagono), Color.Red);
+				spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y), Rectangulos.RectanguloBoton(Acciones.MarcoHexagono), Color.White);
 			}
 			if (this.VerEstructura(x, y) != null && this.VerEstructura(x, y).tipo == EstructurasTipos.Hormiguero)
 			{
 				if (this.estructuraSeleccionada != null && this.estructuraSeleccionada.posicion == new Point(x, y))
 				{
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(new Point(x, y)), RecortesGraficos.Recorte(IdRecorte.MascaraHexagono), Color.Red);
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y), RecortesGraficos.Recorte(IdRecorte.MarcoHexagono), Color.Red);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(new Point(x, y)), Rectangulos.RectanguloBoton(Acciones.MascaraHexagono), Color.Red);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y), Rectangulos.RectanguloBoton(Acciones.MarcoHexagono), Color.Red);
 				}
-				spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y) - new Vector2(0f, (float)this.altoCasilla), RecortesGraficos.RecorteIndice(IdRecorte.BanderaHormiguero, this.VerEstructura(x, y).ejercito), Color.White);
-				spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y), RecortesGraficos.RecorteEstructura(this.VerEstructura(x, y).tipo), Color.White);
+				spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y) - new Vector2(0f, (float)this.altoCasilla), Rectangulos.RectanguloTipo(Acciones.BanderaHormiguero, this.VerEstructura(x, y).ejercito), Color.White);
+				spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y), Rectangulos.RectanguloEstructura(this.VerEstructura(x, y).tipo), Color.White);
 			}
 			else if (this.VerEstructura(x, y) != null && this.EsVisible(x, y, 0))
 			{
-				spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y), RecortesGraficos.RecorteEstructura(this.VerEstructura(x, y).tipo), Color.White);
+				spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y), Rectangulos.RectanguloEstructura(this.VerEstructura(x, y).tipo), Color.White);
 			}
 			if (this.unidadDestacada != null && new Point(x, y) == this.unidadDestacada.posicion)
 			{
 				if (this.unidadDestacada.ejercito == 0)
 				{
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidadDestacada.posicion), RecortesGraficos.Recorte(IdRecorte.MascaraHexagono), Color.Red);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidadDestacada.posicion), Rectangulos.RectanguloBoton(Acciones.MascaraHexagono), Color.Red);
 					this.DibujarUnidad(spriteBatch, this.unidadDestacada);
 					return true;
 				}
 				if (this.EsVisible(x, y, 0))
 				{
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidadDestacada.posicion), RecortesGraficos.Recorte(IdRecorte.MascaraHexagono), Color.Red);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidadDestacada.posicion), Rectangulos.RectanguloBoton(Acciones.MascaraHexagono), Color.Red);
 					this.DibujarUnidad(spriteBatch, this.unidadDestacada);
 					return true;
 				}
@@ -1625,8 +1626,8 @@ namespace AntGeneral
 				{
 					if (this.unidadSeleccionada == this.VerUnidadTierra(x, y))
 					{
-						spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidadSeleccionada.posicion), RecortesGraficos.Recorte(IdRecorte.MascaraHexagono), Color.Red);
-						spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y), RecortesGraficos.Recorte(IdRecorte.MarcoHexagono), Color.Red);
+						spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidadSeleccionada.posicion), Rectangulos.RectanguloBoton(Acciones.MascaraHexagono), Color.Red);
+						spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y), Rectangulos.RectanguloBoton(Acciones.MarcoHexagono), Color.Red);
 					}
 					this.DibujarUnidad(spriteBatch, this.VerUnidadTierra(x, y));
 					return true;
@@ -1637,8 +1638,8 @@ namespace AntGeneral
 					{
 						if (this.unidadSeleccionada == this.VerUnidadTierra(x, y))
 						{
-							spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidadSeleccionada.posicion), RecortesGraficos.Recorte(IdRecorte.MascaraHexagono), Color.Red);
-							spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y), RecortesGraficos.Recorte(IdRecorte.MarcoHexagono), Color.Red);
+							spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidadSeleccionada.posicion), Rectangulos.RectanguloBoton(Acciones.MascaraHexagono), Color.Red);
+							spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y), Rectangulos.RectanguloBoton(Acciones.MarcoHexagono), Color.Red);
 						}
 						this.DibujarUnidad(spriteBatch, this.VerUnidadTierra(x, y));
 						return true;
@@ -1655,7 +1656,7 @@ namespace AntGeneral
 			{
 				desplazamiento += new Vector2(0f, -30f);
 			}
-			spriteBatch.Draw(this.texturaUnidades, this.PosicionEnPantalla(unidad.posicion) + desplazamiento, RecortesGraficos.RecorteUnidad(unidad.tipoUnidad, unidad.ejercito, unidad.direccion), Color.White);
+			spriteBatch.Draw(this.texturaUnidades, this.PosicionEnPantalla(unidad.posicion) + desplazamiento, Rectangulos.RectanguloUnidad(unidad.tipoUnidad, unidad.ejercito, unidad.direccion), Color.White);
 		}
 		
 		public void CargarContenido(ContentManager contenido)
@@ -1665,7 +1666,7 @@ namespace AntGeneral
 			this.texturaIconosAccion = contenido.Load<Texture2D>("Graficos/IconosAccion");
 			this.texturaBotones = contenido.Load<Texture2D>("Graficos/Botones");
 			this.fuente = contenido.Load<SpriteFont>("Fuentes/Normal18");
-			this.texturaHexagonos.GetData<Color>(0, RecortesGraficos.Recorte(IdRecorte.MascaraHexagono), this.mascaraHexagono, 0, this.mascaraHexagono.Length);
+			this.texturaHexagonos.GetData<Color>(0, Rectangulos.RectanguloBoton(Acciones.MascaraHexagono), this.mascaraHexagono, 0, this.mascaraHexagono.Length);
 		}
 		
 		private bool EstaEnPila(Point posicion, Point[] pila, int nivel)

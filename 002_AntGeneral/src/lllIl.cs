@@ -58,24 +58,24 @@ namespace AntGeneral
                 cronometro = new Cronometro();
                 primeraVez = false;
             }
-            if ((cronometro.Tiempo().TotalSeconds > 6.5d) || (Entrada.Pulsado(Keys.Escape) ||
-                (Entrada.Presionado(Buttons.A))))
+            if ((cronometro.Tiempo().TotalSeconds > 6.5d) || (ControlEntrada.Pulsado(Keys.Escape) ||
+                (ControlEntrada.Pulsado(Buttons.A))))
             {
-                juego.estadoJuego = EstadoJuego.MenuPrincipal;
+                juego.modoJuego = ModoDeJuego.IndicadoresPartidaFin;
             }
             if ((brillo < 255) && (cronometro.Tiempo().TotalSeconds > 0.5d) && (cronometro.Tiempo().TotalSeconds < 5.0d))
             {
                 brillo += 5;
                 if (brillo > 255)
                     brillo = 255;
-                colorLogo = new Color(brillo, brillo, brillo, 255);
+                colorLogo = new Color((int)brillo, brillo, brillo, 255);
             }
             if ((brillo > 0) && (cronometro.Tiempo().TotalSeconds > 5.0d))
             {
                 brillo -= 5;
                 if (brillo < 0)
                     brillo = 0;
-                colorLogo = new Color(brillo, brillo, brillo, 255);
+                colorLogo = new Color((int)brillo, brillo, brillo, 255);
             }
             base.Update(gameTime);
         }

@@ -17,11 +17,11 @@ namespace AntGeneral {
         }
 
         public int Actualizar() {
-            if (Entrada.Pulsado(Microsoft.Xna.Framework.Input.Keys.Enter) 
-                || Entrada.Pulsado(Microsoft.Xna.Framework.Input.Keys.Space) 
-                || Entrada.Pulsado(Microsoft.Xna.Framework.Input.Buttons.A) 
-                || Entrada.Pulsado(Microsoft.Xna.Framework.Input.Buttons.Start)) {
-                Sonido.BancoSonidos.PlayCue("MenuSeleccionar");
+            if (ControlEntrada.Pulsado(Microsoft.Xna.Framework.Input.Keys.Enter) 
+                || ControlEntrada.Pulsado(Microsoft.Xna.Framework.Input.Keys.Space) 
+                || ControlEntrada.Pulsado(Microsoft.Xna.Framework.Input.Buttons.A) 
+                || ControlEntrada.Pulsado(Microsoft.Xna.Framework.Input.Buttons.Start)) {
+                ControlAudio.bancoSonido.PlayCue("MenuSeleccionar");
                 return 1;
             }
             return 0;
@@ -30,24 +30,24 @@ namespace AntGeneral {
         public void Dibujar(SpriteBatch coleccionSprites) {
             coleccionSprites.Draw(texFondo, Vector2.Zero, Color.White);
 
-            coleccionSprites.DrawString(fuente, Textos.Obtener(CTex.Victoria), 
-                new Vector2(638 - fuente.MeasureString(Textos.Obtener(CTex.Victoria)).X / 2, 58), Color.Black);
-            coleccionSprites.DrawString(fuente, Textos.Obtener(CTex.Victoria), 
-                new Vector2(640 - fuente.MeasureString(Textos.Obtener(CTex.Victoria)).X / 2, 60), Color.White);
-            coleccionSprites.DrawString(fuenteTexto, Textos.Obtener(CTex.victoriaFinal1), 
-                new Vector2(640 - fuenteTexto.MeasureString(Textos.Obtener(CTex.victoriaFinal1)).X / 2, 160), Color.White);
-            coleccionSprites.DrawString(fuenteTexto, Textos.Obtener(CTex.CreadoPor), 
-                new Vector2(640 - fuenteTexto.MeasureString(Textos.Obtener(CTex.CreadoPor)).X / 2, 390), Color.Black);
-            coleccionSprites.DrawString(fuenteTexto, Textos.Obtener(CTex.CreadoPor), 
-                new Vector2(638 - fuenteTexto.MeasureString(Textos.Obtener(CTex.CreadoPor)).X / 2, 388), Color.Gray);
+            coleccionSprites.DrawString(fuente, Cadenas.Texto(CTex.Victoria), 
+                new Vector2(638 - fuente.MeasureString(Cadenas.Texto(CTex.Victoria)).X / 2, 58), Color.Black);
+            coleccionSprites.DrawString(fuente, Cadenas.Texto(CTex.Victoria), 
+                new Vector2(640 - fuente.MeasureString(Cadenas.Texto(CTex.Victoria)).X / 2, 60), Color.White);
+            coleccionSprites.DrawString(fuenteTexto, Cadenas.Texto(CTex.victoriaFinal1), 
+                new Vector2(640 - fuenteTexto.MeasureString(Cadenas.Texto(CTex.victoriaFinal1)).X / 2, 160), Color.White);
+            coleccionSprites.DrawString(fuenteTexto, Cadenas.Texto(CTex.CreadoPor), 
+                new Vector2(640 - fuenteTexto.MeasureString(Cadenas.Texto(CTex.CreadoPor)).X / 2, 390), Color.Black);
+            coleccionSprites.DrawString(fuenteTexto, Cadenas.Texto(CTex.CreadoPor), 
+                new Vector2(638 - fuenteTexto.MeasureString(Cadenas.Texto(CTex.CreadoPor)).X / 2, 388), Color.Gray);
             coleccionSprites.DrawString(fuenteTexto, "MARTA RUIZ", 
                 new Vector2(640 - fuenteTexto.MeasureString("MARTA RUIZ").X / 2, 440), Color.Black);
             coleccionSprites.DrawString(fuenteTexto, "MARTA RUIZ", 
                 new Vector2(638 - fuenteTexto.MeasureString("MARTA RUIZ").X / 2, 438), Color.White);
-            coleccionSprites.DrawString(fuenteTexto2, Textos.Obtener(CTex.CreadoAyuda), 
-                new Vector2(640 - fuenteTexto2.MeasureString(Textos.Obtener(CTex.CreadoAyuda)).X / 2, 500), Color.Black);
-            coleccionSprites.DrawString(fuenteTexto2, Textos.Obtener(CTex.CreadoAyuda), 
-                new Vector2(639 - fuenteTexto2.MeasureString(Textos.Obtener(CTex.CreadoAyuda)).X / 2, 498), Color.Gray);
+            coleccionSprites.DrawString(fuenteTexto2, Cadenas.Texto(CTex.CreadoAyuda), 
+                new Vector2(640 - fuenteTexto2.MeasureString(Cadenas.Texto(CTex.CreadoAyuda)).X / 2, 500), Color.Black);
+            coleccionSprites.DrawString(fuenteTexto2, Cadenas.Texto(CTex.CreadoAyuda), 
+                new Vector2(639 - fuenteTexto2.MeasureString(Cadenas.Texto(CTex.CreadoAyuda)).X / 2, 498), Color.Gray);
             coleccionSprites.DrawString(fuenteTexto2, "J. LUIS NAVARRO", 
                 new Vector2(640 - fuenteTexto2.MeasureString("J. LUIS NAVARRO").X / 2, 530), Color.Black);
             coleccionSprites.DrawString(fuenteTexto2, "J. LUIS NAVARRO", 

@@ -10,7 +10,7 @@ namespace AntGeneral
     class AtacarADistancia
     {
         // Tablero en el que se esta jugando la partida
-        lIll11 tablero;
+        Tablero tablero;
         // Unidad que realiza el ataque
         Unidad atacante;
         // Unidad defensora
@@ -21,7 +21,7 @@ namespace AntGeneral
         int estado;
 
 
-        public AtacarADistancia(Unidad uni_atacante, Unidad uni_defensor, lIll11 table)
+        public AtacarADistancia(Unidad uni_atacante, Unidad uni_defensor, Tablero table)
         {
             this.tablero = table;
             this.atacante = uni_atacante;
@@ -29,7 +29,7 @@ namespace AntGeneral
             estado = 0;
         }
 
-        public ll1IIl Actualizar()
+        public EstadoAccion Actualizar()
         {
             switch (estado)
             {
@@ -40,28 +40,28 @@ namespace AntGeneral
                     // Comprobar requisitos
                     if (!EsPosibleAtacar(atacante, defensor, tablero))
                     {
-                        return ll1IIl.ll11II;
+                        return EstadoAccion.Terminada;
                     }
 
                     tiempo = new Cronometro();
                     estado = 1;
 
                     if (atacante.ejercito != 0)
-                        tablero.l1l1I1(atacante.posicion);
+                        tablero.CentrarCamara(atacante.posicion);
 
 
 
                     // Calcular labores de animacion inmediatas
-                    tablero.l1lIl1();
-                    atacante.direccion = tablero.lI11l1(atacante.posicion, defensor.posicion);
-                    tablero.lIl1lI = atacante;
+                    tablero.DetenerAnimacionAccion();
+                    atacante.direccion = tablero.DireccionAdyacente(atacante.posicion, defensor.posicion);
+                    tablero.unidadSeleccionada = atacante;
 
-                    return ll1IIl.ll111I;
+                    return EstadoAccion.AtacandoADistancia;
                 case 1:
                     if (tiempo.Tiempo().Seconds >= 1)
                     {
                         // Reproducir el sonido
-                        ll1l11I.ll1IlIl.PlayCue("UnidadDistancia");
+                        ControlAudio.bancoSonido.PlayCue("UnidadDistancia");
 
                         // Realizar ataque
                         critico = false;
@@ -70,11 +70,11 @@ namespace AntGeneral
 
                         // Añadir texto analogico del ataque
                         if (critico)
-                            tablero.lIIlIl.Add(new IconosYTextos(defensor.posicion, new Vector2(35, -10), Cadenas.Texto(CTex.Critico), Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
+                            tablero.iconosYTextos.Add(new IconosYTextos(defensor.posicion, new Vector2(35, -10), Cadenas.Texto(CTex.Critico), Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
                         if (ataque == 0)
-                            tablero.lIIlIl.Add(new IconosYTextos(defensor.posicion, new Vector2(50, 5), Cadenas.Texto(CTex.Fallo), Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
+                            tablero.iconosYTextos.Add(new IconosYTextos(defensor.posicion, new Vector2(50, 5), Cadenas.Texto(CTex.Fallo), Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
                         else
-                            tablero.lIIlIl.Add(new IconosYTextos(defensor.posicion, new Vector2(70, 5), "" + ataque, Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
+                            tablero.iconosYTextos.Add(new IconosYTextos(defensor.posicion, new Vector2(70, 5), "" + ataque, Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
 
                         // Reducir ataques, resistencia y velocidad
                         atacante.numeroAtaquesActual--;
@@ -84,58 +84,58 @@ namespace AntGeneral
                         // Eliminar unidad defensora y añadir restos
                         if (defensor.vida <= 0)
                         {
-                            if (tablero.llIllII(defensor.posicion) == null)
-                                tablero.lll1111(new Estructura(defensor.posicion, -1, EstructurasTipos.RecursoRestoHormiga, Unidad.RestosUnidad(defensor)));
+                            if (tablero.VerEstructura(defensor.posicion) == null)
+                                tablero.AnadirEstructura(new Estructura(defensor.posicion, -1, EstructurasTipos.RecursoRestoHormiga, Unidad.RestosUnidad(defensor)));
                             else
                             {
-                                tablero.llIllII(defensor.posicion).cantidad += Unidad.RestosUnidad(defensor);
-                                tablero.llIllII(defensor.posicion).tipo = EstructurasTipos.RecursoRestoHormiga;
+                                tablero.VerEstructura(defensor.posicion).cantidad += Unidad.RestosUnidad(defensor);
+                                tablero.VerEstructura(defensor.posicion).tipo = EstructurasTipos.RecursoRestoHormiga;
                             }
-                            tablero.l111l1(defensor);
+                            tablero.EliminarUnidad(defensor);
                         }
 
                         if (atacante.numeroMovimientosActual > 0 && atacante.ejercito == 0)
                         {
-                            tablero.llll1ll();
-                            tablero.llllIl1(atacante);
+                            tablero.LimpiarMovimientos();
+                            tablero.MarcarMovimientos(atacante);
                         }
 
 
                         if (atacante.ejercito == 0)
-                            return ll1IIl.ll11II;
+                            return EstadoAccion.Terminada;
 
                         // Pasar al siguiente estado
                         estado = 2;
                     }
 
-                    return ll1IIl.ll111I;
+                    return EstadoAccion.AtacandoADistancia;
                 case 2:
                     if (tiempo.Tiempo().Seconds >= 2)
                     {
-                        tablero.lIl1lI = null;
-                        return ll1IIl.ll11II;
+                        tablero.unidadSeleccionada = null;
+                        return EstadoAccion.Terminada;
                     }
-                    return ll1IIl.ll111I;
+                    return EstadoAccion.AtacandoADistancia;
                 default:
-                    return ll1IIl.ll11II;
+                    return EstadoAccion.Terminada;
             }
         }
 
-        public static bool EsPosibleAtacar(lIll11 tablero)
+        public static bool EsPosibleAtacar(Tablero tablero)
         {
-            if (tablero.lIl1lI != null &&
-                tablero.lIl1lI.tipoUnidad == UnidadTipo.HormigaHonda &&
-                tablero.lllllI1(tablero.lIl1ll) != null &&
-                tablero.lllllI1(tablero.lIl1ll).ejercito != tablero.lIl1lI.ejercito &&
-                tablero.lIl1lI.numeroAtaquesActual > 0 &&
-                tablero.lIl1lI.puntosAccionVelocidadActual >= Unidad.CosteAtaque(tablero.lIl1lI) &&
-                tablero.lI1Il1(tablero.lIl1lI.posicion, tablero.lIl1ll) == 2)
+            if (tablero.unidadSeleccionada != null &&
+                tablero.unidadSeleccionada.tipoUnidad == UnidadTipo.HormigaHonda &&
+                tablero.VerUnidadTierra(tablero.casillaSeleccionada) != null &&
+                tablero.VerUnidadTierra(tablero.casillaSeleccionada).ejercito != tablero.unidadSeleccionada.ejercito &&
+                tablero.unidadSeleccionada.numeroAtaquesActual > 0 &&
+                tablero.unidadSeleccionada.puntosAccionVelocidadActual >= Unidad.CosteAtaque(tablero.unidadSeleccionada) &&
+                tablero.Distancia(tablero.unidadSeleccionada.posicion, tablero.casillaSeleccionada) == 2)
             {
                 return true;
             }
             return false;
         }
-        public static bool EsPosibleAtacar(Unidad atacante, Unidad defensor, lIll11 tablero)
+        public static bool EsPosibleAtacar(Unidad atacante, Unidad defensor, Tablero tablero)
         {
             if (atacante != null &&
                 atacante.tipoUnidad == UnidadTipo.HormigaHonda &&
@@ -143,7 +143,7 @@ namespace AntGeneral
                 defensor.ejercito != atacante.ejercito &&
                 atacante.numeroAtaquesActual > 0 &&
                 atacante.puntosAccionVelocidadActual >= Unidad.CosteAtaque(atacante) &&
-                tablero.lI1Il1(atacante.posicion, defensor.posicion) == 2)
+                tablero.Distancia(atacante.posicion, defensor.posicion) == 2)
             {
                 return true;
             }

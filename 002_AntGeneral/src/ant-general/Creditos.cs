@@ -37,11 +37,11 @@ namespace AntGeneral
         // Control de entradas. Devuelve 1 si el usuario pulsa intro, espacio, A, B o Start
         public int Actualizar()
         {
-            if (ll1II1I.ll11Ill(Keys.Enter) ||
-                ll1II1I.ll11Ill(Keys.Space) ||
-                ll1II1I.ll11Ill(Buttons.A) ||
-                ll1II1I.ll11Ill(Buttons.Start) ||
-                ll1II1I.ll11Ill(Buttons.B))
+            if (ControlEntrada.Pulsado(Keys.Enter) ||
+                ControlEntrada.Pulsado(Keys.Space) ||
+                ControlEntrada.Pulsado(Buttons.A) ||
+                ControlEntrada.Pulsado(Buttons.Start) ||
+                ControlEntrada.Pulsado(Buttons.B))
                 return 1;
 
             return 0;
@@ -79,7 +79,7 @@ namespace AntGeneral
             coleccionSprites.DrawString(fuente2, "KoVa MiRtA", new Vector2(639 - fuente2.MeasureString("KoVa MiRtA").X / 2, 559), Color.White);
 
             // Botones
-            coleccionSprites.Draw(texBoton, new Vector2(1000, 650), Rectangulos.RectanguloBoton(lIll1lI.lIll1Il), Color.White);
+            coleccionSprites.Draw(texBoton, new Vector2(1000, 650), Rectangulos.RectanguloBoton(Acciones.BotonVolver), Color.White);
             coleccionSprites.DrawString(fuenteBoton, Cadenas.Texto(CTex.Atras), new Vector2(1049, 654), Color.Black);
             coleccionSprites.DrawString(fuenteBoton, Cadenas.Texto(CTex.Atras), new Vector2(1050, 655), Color.Red);
         }

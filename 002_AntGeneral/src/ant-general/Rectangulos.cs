@@ -21,13 +21,13 @@ namespace AntGeneral
         }
 
         // Devuelve los rectangulos necesarios para los tipos de cada estructura
-        public static Rectangle RectanguloTipo(lIll1lI grupo, int indice)
+        public static Rectangle RectanguloTipo(Acciones grupo, int indice)
         {
-            if (grupo == lIll1lI.lIlIIlI)
+            if (grupo == Acciones.Hormiguero)
             {
                 return new Rectangle(80 * indice, 104, 80, 52);
             }
-            if (grupo == lIll1lI.lIlIIl1)
+            if (grupo == Acciones.Terrenos)
             {
                 switch (Terreno.VerTerreno(indice))
                 {
@@ -49,7 +49,7 @@ namespace AntGeneral
                         return new Rectangle(81 * (indice - 10 * (int)Terreno.VerTerreno(indice)), 214, 81, 71);                        
                 }                                
             }
-            if (grupo == lIll1lI.lIlIII1)
+            if (grupo == Acciones.BanderaHormiguero)
             {
                 return new Rectangle(247 + 82 * indice, 286, 81, 141);
             }
@@ -74,73 +74,73 @@ namespace AntGeneral
         }
 
         // Devuelve los rectangulos necesarios para los botones del juego
-        public static Rectangle RectanguloBoton(lIll1lI boton)
+        public static Rectangle RectanguloBoton(Acciones boton)
         {
             switch (boton)
             {
-                case lIll1lI.lIll1l1:
+                case Acciones.BotonAceptar:
                     return new Rectangle(0, 0, 42, 42);
-                case lIll1lI.lIll1Il:
+                case Acciones.BotonVolver:
                     return new Rectangle(42, 0, 42, 42);
-                case lIll1lI.lIll1II:
+                case Acciones.BotonCancelar:
                     return new Rectangle(84, 0, 42, 42);
-                case lIll1lI.lIll1I1:
+                case Acciones.FlechaPanel:
                     return new Rectangle(0, 43, 44, 24);
-                case lIll1lI.BotonLS:
+                case Acciones.BotonLS:
                     return new Rectangle(0, 68, 41, 41);
-                case lIll1lI.FlechaArriba:
+                case Acciones.FlechaArriba:
                     return new Rectangle(45, 43, 38, 54);
-                case lIll1lI.FlechaAbajo:
+                case Acciones.FlechaAbajo:
                     return new Rectangle(84, 43, 38, 54);
-                case lIll1lI.lIll11l:
+                case Acciones.IconosAtaques:
                     return new Rectangle(729, 1126, 936, 144);
-                case lIll1lI.lIll11I:
+                case Acciones.PanelBoton:
                     return new Rectangle(1187, 0, 246, 76);
-                case lIll1lI.lIll111:
+                case Acciones.Panelito:
                     return new Rectangle(0, 159, 936, 576);
-                case lIll1lI.lIlIlll:
+                case Acciones.Panel:
                     return new Rectangle(0, 736, 728, 534);
-                case lIll1lI.lIlIllI:
+                case Acciones.PanelDetalles:
                     return new Rectangle(0, 1271, 294, 460);
-                case lIll1lI.lIlIll1:
+                case Acciones.PanelAdvertencia:
                     return new Rectangle(0, 1732, 586, 240);
-                case lIll1lI.lIlIlIl:
+                case Acciones.OpcMenu:
                     return new Rectangle(1434, 0, 370, 105);
-                case lIll1lI.lIlIlII:
+                case Acciones.VentanaMenu:
                     return new Rectangle(937, 159, 408, 591);
-                case lIll1lI.lIlIlI1:
+                case Acciones.ColoresTerrenoJuego:
                     return new Rectangle(295, 1271, 277, 19);
-                case lIll1lI.lIlIl1l:
+                case Acciones.PanelGrandeOp:
                     return new Rectangle(1346, 159, 330, 460);
-                case lIll1lI.lIlIl1I:
+                case Acciones.PanelEsquina1:
                     return new Rectangle(729, 736, 168, 131);
-                case lIll1lI.lIlIl11:
+                case Acciones.PanelEsquina2:
                     return new Rectangle(729, 868, 134, 100);
-                case lIll1lI.lIlIIll:
+                case Acciones.VentanaTurno:
                     return new Rectangle(898, 751, 68, 81);
-                case lIll1lI.lIlIIII:
+                case Acciones.HierbaAltaFrente:
                     return new Rectangle(0, 286, 81, 141);
-                case lIll1lI.lIlII1l:
+                case Acciones.BarraEstado:
                     return new Rectangle(251, 214, 3, 40);
-                case lIll1lI.lIlII1I:
+                case Acciones.MascaraHexagono:
                     return new Rectangle(407, 430, 81, 71);
-                case lIll1lI.lIlII11:
+                case Acciones.MarcoHexagono:
                     return new Rectangle(325, 430, 81, 71);
-                case lIll1lI.lIlI1ll:
+                case Acciones.Cursor:
                     return new Rectangle(487, 0, 11, 11);
 
-                case lIll1lI.lIlI1lI:
+                case Acciones.BordeMapa:
                     return new Rectangle(411, 286, 81, 141);
 
-                case lIll1lI.lIlI1l1:
+                case Acciones.IconoAtacar:
                     return new Rectangle(0, 0, 324, 71);
-                case lIll1lI.lIlI1Il:
+                case Acciones.IconoRecoger:
                     return new Rectangle(0, 72, 324, 71);
-                case lIll1lI.lIlI1II:
+                case Acciones.IconoCurar:
                     return new Rectangle(0, 144, 324, 71);
-                case lIll1lI.lIlI1I1:
+                case Acciones.IconoAccionOtra:
                     return new Rectangle(0, 216, 324, 71);
-                case lIll1lI.lIlI11l:
+                case Acciones.IconoExtra:
                     return new Rectangle(0, 288, 81, 71);
             }
             return Rectangle.Empty;

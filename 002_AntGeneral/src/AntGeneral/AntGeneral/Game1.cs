@@ -18,10 +18,10 @@ namespace AntGeneral
         GraphicsDeviceManager graphics;
         SpriteBatch spriteBatch;
         public ModoDeJuego modoJuego;
-        IndicadoresPartida indicadoresPartida;
+        PantallaLogo indicadoresPartida;
         MenuPrincipal menuPrincipal;
         Partida juegoPartida;
-        PantallaInicio pantallaInicio;
+        PantallaPerfil pantallaInicio;
         string[] memoriaGraficos;
         int numeroMemoria;
         bool mostrandoMemoria;
@@ -50,7 +50,7 @@ namespace AntGeneral
         
         protected override void Initialize()
         {
-            Textos.Cargar(Content);
+            Cadenas.Cargar(Content);
 
             mostrandoMemoria = false;
             base.Initialize();
@@ -60,7 +60,7 @@ namespace AntGeneral
         {
             spriteBatch = new SpriteBatch(GraphicsDevice);
             fuenteCargando = Content.Load<SpriteFont>("Fuentes/Tipo30");
-            Sonido.Inicializar();
+            ControlAudio.Iniciar();
         }
         
         protected override void UnloadContent()
@@ -70,13 +70,13 @@ namespace AntGeneral
         
         protected override void Update(GameTime gameTime)
         {
-            if (Gamer.SignedInGamers[Entrada.indiceJugador] == null)
+            if (Gamer.SignedInGamers[ControlEntrada.mandoActivo] == null)
             {
                 if (modoJuego == ModoDeJuego.MenuPrincipioInicio)
                 {
                     modoJuego = ModoDeJuego.Salida;
                     Components.Remove(menuPrincipal);
-                    menuPrincipal.Terminar();
+                    menuPrincipal.Descargar();
                     menuPrincipal = null;
                 }
                 if (modoJuego == ModoDeJuego.PartidaEnMarcha)
@@ -88,14 +88,14 @@ namespace AntGeneral
                 }
 
             }
-            Entrada.Actualizar();
-            Reloj.Actualizar(gameTime.TotalGameTime);
+            ControlEntrada.Actualizar();
+            RelojJuego.EstablecerTiempo(gameTime.TotalGameTime);
 
             switch (modoJuego)
             {
                 case ModoDeJuego.Inicio:
                 case ModoDeJuego.Reinicio:
-                    indicadoresPartida = new IndicadoresPartida(this);
+                    indicadoresPartida = new PantallaLogo(this);
                     Components.Add(indicadoresPartida);
                     modoJuego = ModoDeJuego.IndicadoresPartidaInicio;
                     break;
@@ -103,12 +103,12 @@ namespace AntGeneral
                     break;
                 case ModoDeJuego.IndicadoresPartidaFin:
                     Components.Remove(indicadoresPartida);
-                    indicadoresPartida.Terminar();
+                    indicadoresPartida.Finalizar();
                     indicadoresPartida = null;
                     modoJuego = ModoDeJuego.Salida;
                     break;
                 case ModoDeJuego.Salida:
-                    pantallaInicio = new PantallaInicio(this);
+                    pantallaInicio = new PantallaPerfil(this);
                     Components.Add(pantallaInicio);
                     modoJuego = ModoDeJuego.PantallaInicioEnMarcha;
                     break;
@@ -116,7 +116,7 @@ namespace AntGeneral
                     break;
                 case ModoDeJuego.PantallaInicioFin:
                     Components.Remove(pantallaInicio);
-                    pantallaInicio.Terminar();
+                    pantallaInicio.Descargar();
                     pantallaInicio = null;
 
                     // Cargar los datos de configuración
@@ -128,21 +128,21 @@ namespace AntGeneral
                             && (datosConfiguracion.Length == 4))
                         {
                             ajusteJuego = datosConfiguracion[0];
-                            Textos.idioma = (Textos.Idiomas)datosConfiguracion[1];
-                            Sonido.AjustarVolumen(datosConfiguracion[2], datosConfiguracion[3]);
+                            Cadenas.idiomaActual = (Cadenas.Idiomas)datosConfiguracion[1];
+                            ControlAudio.EstablecerVolumenes(datosConfiguracion[2], datosConfiguracion[3]);
                         }
                         else
                         {
                             ajusteJuego = 3;
-                            Sonido.AjustarVolumen(10, 10);
-                            Textos.Cargar(Content);
+                            ControlAudio.EstablecerVolumenes(10, 10);
+                            Cadenas.Cargar(Content);
                         }
                     }
                     else
                     {
                         ajusteJuego = 3;
-                        Sonido.AjustarVolumen(10, 10);
-                        Textos.Cargar(Content);
+                        ControlAudio.EstablecerVolumenes(10, 10);
+                        Cadenas.Cargar(Content);
                     }
 
                     modoJuego = ModoDeJuego.MenuCargarGraficos;
@@ -156,7 +156,7 @@ namespace AntGeneral
                     break;
                 case ModoDeJuego.MenuCargando:
                     if (mostrandoMemoria)
-                        CargarSiguienteGrafico(menuPrincipal.contenedor);
+                        CargarSiguienteGrafico(menuPrincipal.contenido);
                     else
                     {
                         Components.Add(menuPrincipal);
@@ -173,7 +173,7 @@ namespace AntGeneral
                     else if (menuPrincipal.opcionSeleccionada == -1)
                         modoJuego = ModoDeJuego.Salida;
                     Components.Remove(menuPrincipal);
-                    menuPrincipal.Terminar();
+                    menuPrincipal.Descargar();
                     menuPrincipal = null;
                     break;
                 case ModoDeJuego.MenuFinFin:
@@ -206,7 +206,7 @@ namespace AntGeneral
                     break;
             }
 
-            Sonido.motorAudio.Update();
+            ControlAudio.motorAudio.Update();
 
             base.Update(gameTime);
         }
@@ -236,7 +236,7 @@ namespace AntGeneral
 
             numeroMemoria = 0;
             mostrandoMemoria = true;
-            cargando = Textos.Texto(CTex.Cargando);
+            cargando = Cadenas.Texto(CTex.Cargando);
             crono = new Cronometro();
         }
 
@@ -256,8 +256,8 @@ namespace AntGeneral
             {
                 crono = new Cronometro();
                 cargando = cargando + ".";
-                if (cargando == Textos.Texto(CTex.Cargando) + "....")
-                    cargando = Textos.Texto(CTex.Cargando);
+                if (cargando == Cadenas.Texto(CTex.Cargando) + "....")
+                    cargando = Cadenas.Texto(CTex.Cargando);
             }
         }
 
@@ -265,7 +265,7 @@ namespace AntGeneral
         {
             if ((storageDevice != null) && storageDevice.IsConnected)
             {
-                int[] datosGuardar = new int[] { ajusteJuego, (short)Textos.idioma, Sonido.volumenMusica, Sonido.volumenEfectos };
+                int[] datosGuardar = new int[] { ajusteJuego, (short)Cadenas.idiomaActual, ControlAudio.volumenMusica, ControlAudio.volumenEfectos };
                 VentanaCargarGuardar.GuardarConfiguracion("config.dat", datosGuardar, storageDevice);
             }
         }

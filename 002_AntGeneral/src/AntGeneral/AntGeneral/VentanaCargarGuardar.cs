@@ -166,18 +166,18 @@ namespace AntGeneral
                 else
                 {
                 #region Elegir
-                    if (Input.ComprobarTeclasClick(Keys.Enter) || Input.ComprobarTeclasClick(Keys.Space) || Input.ComprobarBotonesClick(Buttons.A) || Input.ComprobarBotonesClick(Buttons.Start))
+                    if (ControlEntrada.Pulsado(Keys.Enter) || ControlEntrada.Pulsado(Keys.Space) || ControlEntrada.Pulsado(Buttons.A) || ControlEntrada.Pulsado(Buttons.Start))
                     {
                         //Sonido
                         //Selecc
-                        Sound2.Banco.PlayCue("MenuSeleccionar");
+                        ControlAudio.bancoSonido.PlayCue("MenuSeleccionar");
 
                         //Ejecutamos la accion correspondiente
                         if (tipoCoG == 1)
                         {
                             if (archivos[opcion] != null)
                             {
-                                ventanaAdvertencia = new VentanaAdvertencia(contenedor, Idiomas.Texto(CTex.AdvertenciaSobreescribir), Idiomas.Texto(CTex.Si), Idiomas.Texto(CTex.No));
+                                ventanaAdvertencia = new VentanaAdvertencia(contenedor, Cadenas.Texto(CTex.AdvertenciaSobreescribir), Cadenas.Texto(CTex.Si), Cadenas.Texto(CTex.No));
                                 return 0;
                             }
                             return 1;
@@ -190,11 +190,11 @@ namespace AntGeneral
                     }
                 #endregion
                     #region Volver
-                    else if (Input.ComprobarTeclasClick(Keys.B) || Input.ComprobarBotonesClick(Buttons.B))
+                    else if (ControlEntrada.Pulsado(Keys.B) || ControlEntrada.Pulsado(Buttons.B))
                         {
                             //Sonido
                             //Selecc
-                            Sound2.Banco.PlayCue("MenuSeleccionar");
+                            ControlAudio.bancoSonido.PlayCue("MenuSeleccionar");
 
                             //Volvemos sin ejecutar nada
                             return -1;
@@ -203,22 +203,22 @@ namespace AntGeneral
                     #region Movimento
 
                     //Mover hacia arriba(opcion actual - 1)
-                    if (Input.ComprobarTeclasPulsada(Keys.Up) || Input.ComprobarBotonesPulsado(Buttons.LeftThumbstickUp) || Input.ComprobarBotonesPulsado(Buttons.DPadUp))
+                    if (ControlEntrada.PulsadoRepetido(Keys.Up) || ControlEntrada.PulsadoRepetido(Buttons.LeftThumbstickUp) || ControlEntrada.PulsadoRepetido(Buttons.DPadUp))
                     {
                         opcion--;
 
                         ///Sonido
                         ///Mover
-                         Sound2.Banco.PlayCue("MenuMover");
+                         ControlAudio.bancoSonido.PlayCue("MenuMover");
                     }
                     //Abajo(opcion actual + 1)
-                    if (Input.ComprobarTeclasPulsada(Keys.Down) || Input.ComprobarBotonesPulsado(Buttons.LeftThumbstickDown) || Input.ComprobarBotonesPulsado(Buttons.DPadDown))
+                    if (ControlEntrada.PulsadoRepetido(Keys.Down) || ControlEntrada.PulsadoRepetido(Buttons.LeftThumbstickDown) || ControlEntrada.PulsadoRepetido(Buttons.DPadDown))
                     {
                         opcion++;
 
                         ///Sonido
                         ///Mover
-                         Sound2.Banco.PlayCue("MenuMover");
+                         ControlAudio.bancoSonido.PlayCue("MenuMover");
                     }
 
                     
@@ -267,13 +267,13 @@ namespace AntGeneral
             string accion;
             if (tipoCoG == 0)
             {
-                titulo = Idiomas.Texto(CTex.CargarPartida);
-                accion = Idiomas.Texto(CTex.Cargar);
+                titulo = Cadenas.Texto(CTex.CargarPartida);
+                accion = Cadenas.Texto(CTex.Cargar);
             }
             else
             {
-                titulo = Idiomas.Texto(CTex.GuardarPartida);
-                accion = Idiomas.Texto(CTex.Guardar);
+                titulo = Cadenas.Texto(CTex.GuardarPartida);
+                accion = Cadenas.Texto(CTex.Guardar);
             }
             ///Dibujamos el titulo(CARGAR PARTIDA o GUARDAR PARTIDA) centrado
 
@@ -306,22 +306,22 @@ namespace AntGeneral
                 {
                     coleccionSprites.DrawString(fuente, archivos[i].nombre, new Vector2(430, (i - opcEnVentan) * 90 + 160), colForeCo);
                     coleccionSprites.DrawString(fuente, archivos[i].mapa, new Vector2(550, (i - opcEnVentan) * 90 + 160), colForeCo);
-                    coleccionSprites.DrawString(fuente, Idiomas.Texto(CTex.Turno) + ": " + archivos[i].turno, new Vector2(750, (i - opcEnVentan) * 90 + 160), colForeCo);
-                    coleccionSprites.DrawString(fuente, Idiomas.Texto(CTex.Fecha) + ": " + archivos[i].fecha, new Vector2(500, (i - opcEnVentan) * 90 + 200), colForeCo);
+                    coleccionSprites.DrawString(fuente, Cadenas.Texto(CTex.Turno) + ": " + archivos[i].turno, new Vector2(750, (i - opcEnVentan) * 90 + 160), colForeCo);
+                    coleccionSprites.DrawString(fuente, Cadenas.Texto(CTex.Fecha) + ": " + archivos[i].fecha, new Vector2(500, (i - opcEnVentan) * 90 + 200), colForeCo);
                 }
                 else
-                    coleccionSprites.DrawString(fuente, Idiomas.Texto(CTex.RanuraVacia), new Vector2(550, (i - opcEnVentan) * 90 + 160), colForeCo);
+                    coleccionSprites.DrawString(fuente, Cadenas.Texto(CTex.RanuraVacia), new Vector2(550, (i - opcEnVentan) * 90 + 160), colForeCo);
             }
             //Dibujamos las opciones relativas a esta ventana
 
             //Decision(Cargar o Guardar)
-            coleccionSprites.Draw(texBotones, new Vector2(393, 602), new Nullable<Rectangle>(Rex.Rectangulo(RTex.BotonBase)), Color.White);//Dibujamos el boton
+            coleccionSprites.Draw(texBotones, new Vector2(393, 602), new Nullable<Rectangle>(Rectangulos.RectanguloBoton(Acciones.BotonAceptar)), Color.White);//Dibujamos el boton
             coleccionSprites.DrawString(fuenteBotones, accion, new Vector2(393 + 50, 604 + 4), Color.Black);//Escribimos el tipo de que realizara
             coleccionSprites.DrawString(fuenteBotones, accion, new Vector2(393 + 2 + 50, 604 + 6), Color.Red);//Escribimos el tipo de que realizara
             //Volver
-            coleccionSprites.Draw(texBotones, new Vector2(700, 602), new Nullable<Rectangle>(Rex.Rectangulo(RTex.BotonVolver)), Color.White);//Dibujamos el boton
-            coleccionSprites.DrawString(fuenteBotones, Idiomas.Texto(CTex.Volver), new Vector2(700 + 50, 604 + 4), Color.Black);//Escribimos el tipo de que realizara
-            coleccionSprites.DrawString(fuenteBotones, Idiomas.Texto(CTex.Volver), new Vector2(700 + 2 + 50, 604 + 6), Color.Red);//Escribimos el tipo de que realizara
+            coleccionSprites.Draw(texBotones, new Vector2(700, 602), new Nullable<Rectangle>(Rectangulos.RectanguloBoton(Acciones.BotonVolver)), Color.White);//Dibujamos el boton
+            coleccionSprites.DrawString(fuenteBotones, Cadenas.Texto(CTex.Volver), new Vector2(700 + 50, 604 + 4), Color.Black);//Escribimos el tipo de que realizara
+            coleccionSprites.DrawString(fuenteBotones, Cadenas.Texto(CTex.Volver), new Vector2(700 + 2 + 50, 604 + 6), Color.Red);//Escribimos el tipo de que realizara
             #endregion
 
 
@@ -330,11 +330,11 @@ namespace AntGeneral
             //Manual de uso:  Si sigue habiendo archivos por encima sale la flecha, si no no sale
             //Arriba
             if (opcEnVentan > 0)
-                coleccionSprites.Draw(texBotones, new Vector2(640 - Rex.Rectangulo(RTex.BotonIndicador).Width / 2, 122), new Nullable<Rectangle>(Rex.Rectangulo(RTex.BotonIndicador)), Color.White, 0f, Vector2.Zero, 1f,SpriteEffects.None,0f);
+                coleccionSprites.Draw(texBotones, new Vector2(640 - Rectangulos.RectanguloBoton(Acciones.FlechaPanel).Width / 2, 122), new Nullable<Rectangle>(Rectangulos.RectanguloBoton(Acciones.FlechaPanel)), Color.White, 0f, Vector2.Zero, 1f,SpriteEffects.None,0f);
 
             //Abajo
             if(opcEnVentan + 3 < archivos.Length - 1)
-                coleccionSprites.Draw(texBotones, new Vector2(640 - Rex.Rectangulo(RTex.BotonIndicador).Width / 2, 515), new Nullable<Rectangle>(Rex.Rectangulo(RTex.BotonIndicador)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.FlipVertically, 0f);//Abajo
+                coleccionSprites.Draw(texBotones, new Vector2(640 - Rectangulos.RectanguloBoton(Acciones.FlechaPanel).Width / 2, 515), new Nullable<Rectangle>(Rectangulos.RectanguloBoton(Acciones.FlechaPanel)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.FlipVertically, 0f);//Abajo
             #endregion
 
 
@@ -755,10 +755,10 @@ namespace AntGeneral
             {
                 /// Show a message box prompting the user to choose between 
                 /// trying a device again or selecting a new device
-                return Guide.BeginShowMessageBox(Input.PlayerOneIndex, 
-                    Idiomas.Texto(CTex.AlmacenamientoDesconectadoTitulo), 
-                    Idiomas.Texto(CTex.AlmacenamientoDesconectadoMensaje),
-                    new string[] { Idiomas.Texto(CTex.AlmacenamientoDesconectadoOpcion), Idiomas.Texto(CTex.Cancelar) },
+                return Guide.BeginShowMessageBox(ControlEntrada.mandoActivo, 
+                    Cadenas.Texto(CTex.AlmacenamientoDesconectadoTitulo), 
+                    Cadenas.Texto(CTex.AlmacenamientoDesconectadoMensaje),
+                    new string[] { Cadenas.Texto(CTex.AlmacenamientoDesconectadoOpcion), Cadenas.Texto(CTex.Cancelar) },
                     0, MessageBoxIcon.None, null, null);
             }
             catch
@@ -778,7 +778,7 @@ namespace AntGeneral
                 ///Ensenamos al usuario el dialogo para elegir el dispositivo de guardar
 
                 //Activamos el BeginShowSelector
-                return StorageDevice.BeginShowSelector(Input.PlayerOneIndex, null, null);
+                return StorageDevice.BeginShowSelector(ControlEntrada.mandoActivo, null, null);
             }
             catch
             {

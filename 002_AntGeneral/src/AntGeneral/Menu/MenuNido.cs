@@ -73,33 +73,33 @@ namespace AntGeneral
             }
             else
             {
-                if (InputManager.TeclaNueva(Keys.Enter)||
-                    InputManager.TeclaNueva(Keys.Space)||
-                    InputManager.BotonNuevo(Buttons.A)||
-                    InputManager.BotonNuevo(Buttons.Start))
+                if (ControlEntrada.Pulsado(Keys.Enter)||
+                    ControlEntrada.Pulsado(Keys.Space)||
+                    ControlEntrada.Pulsado(Buttons.A)||
+                    ControlEntrada.Pulsado(Buttons.Start))
                     {
-                        SoundManager.Single.PlayCue("MenuSeleccionar");
+                        ControlAudio.bancoSonido.PlayCue("MenuSeleccionar");
                         return unidades[opcion];
                     }
-                if(InputManager.TeclaNueva(Keys.B)||
-                    InputManager.BotonNuevo(Buttons.B))
+                if(ControlEntrada.Pulsado(Keys.B)||
+                    ControlEntrada.Pulsado(Buttons.B))
                     {
-                        SoundManager.Single.PlayCue("MenuSeleccionar");
+                        ControlAudio.bancoSonido.PlayCue("MenuSeleccionar");
                         return -1;
                     }
-                if (InputManager.TeclaRepetida(Keys.Up)||
-                    InputManager.BotonRepetido(Buttons.LeftThumbstickUp)||
-                    InputManager.BotonRepetido(Buttons.DPadUp))
+                if (ControlEntrada.PulsadoRepetido(Keys.Up)||
+                    ControlEntrada.PulsadoRepetido(Buttons.LeftThumbstickUp)||
+                    ControlEntrada.PulsadoRepetido(Buttons.DPadUp))
                     {
                         opcion--;
-                        SoundManager.Single.PlayCue("MenuMover");
+                        ControlAudio.bancoSonido.PlayCue("MenuMover");
                     }
-                if (InputManager.TeclaRepetida(Keys.Down)||
-                    InputManager.BotonRepetido(Buttons.LeftThumbstickDown)||
-                    InputManager.BotonRepetido(Buttons.DPadDown))
+                if (ControlEntrada.PulsadoRepetido(Keys.Down)||
+                    ControlEntrada.PulsadoRepetido(Buttons.LeftThumbstickDown)||
+                    ControlEntrada.PulsadoRepetido(Buttons.DPadDown))
                 {
                     opcion++;
-                    SoundManager.Single.PlayCue("MenuMover");
+                    ControlAudio.bancoSonido.PlayCue("MenuMover");
                 }
                 if(opcion<0)
                 {
@@ -122,8 +122,8 @@ namespace AntGeneral
                     opcEnVentan--;
                 }
 
-                if (InputManager.TeclaNueva(Keys.X)||
-                    InputManager.BotonNuevo(Buttons.X))
+                if (ControlEntrada.Pulsado(Keys.X)||
+                    ControlEntrada.Pulsado(Buttons.X))
                 {
                     detalles=new VentanaDetalles(conten,(UnidadTipo)unidades[opcion],0, modoFacil);
                 }
@@ -135,33 +135,33 @@ namespace AntGeneral
 
         public void Dibujar(SpriteBatch coleccionSprites,int recursos)
         {
-            coleccionSprites.Draw(texVentana, new Vector2(640-CRect.rectMenu(ElemMenu.ventanaMenu).Width/2,360-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), CRect.rectMenu(ElemMenu.ventanaMenu), Color.White);
-		    coleccionSprites.DrawString(fuenteTitulo, CText.texto(CTex.Hormiguero), new Vector2(640-fuenteTitulo.MeasureString(CText.texto(CTex.Hormiguero)).X/2,380-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), Color.Black);
+            coleccionSprites.Draw(texVentana, new Vector2(640-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Width/2,360-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Rectangulos.RectanguloBoton(Acciones.VentanaMenu), Color.White);
+		    coleccionSprites.DrawString(fuenteTitulo, Cadenas.Texto(CTex.Hormiguero), new Vector2(640-fuenteTitulo.MeasureString(Cadenas.Texto(CTex.Hormiguero)).X/2,380-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Color.Black);
                 
-            coleccionSprites.Draw(texVentana, new Vector2(640-CRect.rectMenu(ElemMenu.opcMenu).Width/2,(opcion-opcEnVentan)*127+85+360-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), CRect.rectMenu(ElemMenu.opcMenu), Color.White);    
+            coleccionSprites.Draw(texVentana, new Vector2(640-Rectangulos.RectanguloBoton(Acciones.OpcMenu).Width/2,(opcion-opcEnVentan)*127+85+360-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Rectangulos.RectanguloBoton(Acciones.OpcMenu), Color.White);    
             for(int i=opcEnVentan;i<unidades.Length&&i<opcEnVentan+3;i++)
             {   
-                coleccionSprites.Draw(texFotos, new Vector2(673-CRect.rectMenu(ElemMenu.ventanaMenu).Width/2,(i-opcEnVentan)*127+100+360-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), CRect.rectAntFotos((UnidadTipo)unidades[i],0), Color.White);
-                coleccionSprites.DrawString(fuente, CText.nombreUnidad((UnidadTipo)unidades[i]), new Vector2(765-CRect.rectMenu(ElemMenu.ventanaMenu).Width/2,(i-opcEnVentan)*127+95+360-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), Color.Black);
+                coleccionSprites.Draw(texFotos, new Vector2(673-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Width/2,(i-opcEnVentan)*127+100+360-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Rectangulos.RectanguloBarraVida((UnidadTipo)unidades[i],0), Color.White);
+                coleccionSprites.DrawString(fuente, Cadenas.NombreUnidad((UnidadTipo)unidades[i]), new Vector2(765-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Width/2,(i-opcEnVentan)*127+95+360-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Color.Black);
                 if(Unidad.PrecioUnidad((UnidadTipo)unidades[i])>recursos)
-                    coleccionSprites.DrawString(fuente, CText.texto(CTex.Coste)+": "+Unidad.PrecioUnidad((UnidadTipo)unidades[i]), new Vector2(890-CRect.rectMenu(ElemMenu.ventanaMenu).Width/2,(i-opcEnVentan)*127+145+360-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), Color.Red);
+                    coleccionSprites.DrawString(fuente, Cadenas.Texto(CTex.Coste)+": "+Unidad.PrecioUnidad((UnidadTipo)unidades[i]), new Vector2(890-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Width/2,(i-opcEnVentan)*127+145+360-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Color.Red);
                 else
-                    coleccionSprites.DrawString(fuente, CText.texto(CTex.Coste)+": "+Unidad.PrecioUnidad((UnidadTipo)unidades[i]), new Vector2(890-CRect.rectMenu(ElemMenu.ventanaMenu).Width/2,(i-opcEnVentan)*127+145+360-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), Color.Black);
+                    coleccionSprites.DrawString(fuente, Cadenas.Texto(CTex.Coste)+": "+Unidad.PrecioUnidad((UnidadTipo)unidades[i]), new Vector2(890-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Width/2,(i-opcEnVentan)*127+145+360-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Color.Black);
             
             }
-            coleccionSprites.Draw(texBotones, new Vector2(660-CRect.rectMenu(ElemMenu.ventanaMenu).Width/2,835-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), CRect.rectMenu(ElemMenu.botonComprar), Color.White);    
-            coleccionSprites.DrawString(fuenteBotones, CText.texto(CTex.Comprar), new Vector2(708-CRect.rectMenu(ElemMenu.ventanaMenu).Width/2,842-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), Color.Black);
-            coleccionSprites.DrawString(fuenteBotones, CText.texto(CTex.Comprar), new Vector2(710-CRect.rectMenu(ElemMenu.ventanaMenu).Width/2,840-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), Color.Red);
-            coleccionSprites.Draw(texBotones, new Vector2(660-CRect.rectMenu(ElemMenu.ventanaMenu).Width/2,885-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), CRect.rectMenu(ElemMenu.botonVolver), Color.White);    
-            coleccionSprites.DrawString(fuenteBotones, CText.texto(CTex.Volver), new Vector2(708-CRect.rectMenu(ElemMenu.ventanaMenu).Width/2,892-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), Color.Black);
-            coleccionSprites.DrawString(fuenteBotones, CText.texto(CTex.Volver), new Vector2(710-CRect.rectMenu(ElemMenu.ventanaMenu).Width/2,890-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), Color.Red);
-		    coleccionSprites.DrawString(fuente, CText.texto(CTex.Recursos), new Vector2(660,850-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), Color.Black);
-		    coleccionSprites.DrawString(fuente, ""+recursos, new Vector2(700,880-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), Color.Black);
+            coleccionSprites.Draw(texBotones, new Vector2(660-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Width/2,835-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Rectangulos.RectanguloBoton(Acciones.BotonAceptar), Color.White);    
+            coleccionSprites.DrawString(fuenteBotones, Cadenas.Texto(CTex.Comprar), new Vector2(708-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Width/2,842-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Color.Black);
+            coleccionSprites.DrawString(fuenteBotones, Cadenas.Texto(CTex.Comprar), new Vector2(710-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Width/2,840-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Color.Red);
+            coleccionSprites.Draw(texBotones, new Vector2(660-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Width/2,885-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Rectangulos.RectanguloBoton(Acciones.BotonVolver), Color.White);    
+            coleccionSprites.DrawString(fuenteBotones, Cadenas.Texto(CTex.Volver), new Vector2(708-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Width/2,892-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Color.Black);
+            coleccionSprites.DrawString(fuenteBotones, Cadenas.Texto(CTex.Volver), new Vector2(710-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Width/2,890-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Color.Red);
+		    coleccionSprites.DrawString(fuente, Cadenas.Texto(CTex.Recursos), new Vector2(660,850-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Color.Black);
+		    coleccionSprites.DrawString(fuente, ""+recursos, new Vector2(700,880-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Color.Black);
             
             if(opcEnVentan>0)
-                coleccionSprites.Draw(texBotones, new Vector2(520-CRect.rectMenu(ElemMenu.flechaMenu).Width,395-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), CRect.rectMenu(ElemMenu.flechaMenu), Color.White);
+                coleccionSprites.Draw(texBotones, new Vector2(520-Rectangulos.RectanguloBoton(Acciones.FlechaPanel).Width,395-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Rectangulos.RectanguloBoton(Acciones.FlechaPanel), Color.White);
             if(opcEnVentan+2<numeroOpciones-1)
-                coleccionSprites.Draw(texBotones, new Vector2(760,395-CRect.rectMenu(ElemMenu.ventanaMenu).Height/2), CRect.rectMenu(ElemMenu.flechaMenu), Color.White,0,Vector2.Zero,1,SpriteEffects.FlipVertically,1);
+                coleccionSprites.Draw(texBotones, new Vector2(760,395-Rectangulos.RectanguloBoton(Acciones.VentanaMenu).Height/2), Rectangulos.RectanguloBoton(Acciones.FlechaPanel), Color.White,0,Vector2.Zero,1,SpriteEffects.FlipVertically,1);
                 
             
             if(detalles!=null)

@@ -41,27 +41,27 @@ namespace AntGeneral
                 case 0:
                     if (!EsPosibleAtacar(atacante, nido, tablero))
                     {
-                        return EstadoAccion.Terminado;
+                        return EstadoAccion.Terminada;
                     }
 
                     tiempo = new Cronometro();
                     estado = 1;
                     if(atacante.ejercito != 0)
                         tablero.CentrarCamara(atacante.posicion);
-                    tablero.QuitarMovimiento();//Quitamos el movimiento a la unidad elegida
+                    tablero.DetenerAnimacionAccion();//Quitamos el movimiento a la unidad elegida
 
-                    atacante.direccion = tablero.DireccionEntre(atacante.posicion, nido.posicion);
-                    tablero.unidadElegida = atacante;
-                    return EstadoAccion.EnCurso;
+                    atacante.direccion = tablero.DireccionAdyacente(atacante.posicion, nido.posicion);
+                    tablero.unidadSeleccionada = atacante;
+                    return EstadoAccion.Conquistando;
 
                 case 1:
                     if (tiempo.Tiempo().Seconds >= 1)
                     {
                         //Sonido
                         //Conquista
-                        Sound2.Banco.PlayCue("UnidadAtacar");
+                        ControlAudio.bancoSonido.PlayCue("UnidadAtacar");
                         //Texto
-                        tablero.iconosYTextos.Add(new IconosYTextos(nido.posicion, new Vector2(5, 5), Idiomas.Texto(CTex.Capturado), Color.Red, Color.Black, new Vector2(0, -0.5f), 3));
+                        tablero.iconosYTextos.Add(new IconosYTextos(nido.posicion, new Vector2(5, 5), Cadenas.Texto(CTex.Capturado), Color.Red, Color.Black, new Vector2(0, -0.5f), 3));
 
                         atacante.numeroAtaquesActual--;
                         atacante.puntosAccionVelocidadActual -= Unidad.CosteAtaque(atacante);
@@ -72,17 +72,17 @@ namespace AntGeneral
                         if (atacante.numeroMovimientosActual > 0 && atacante.ejercito == 0)
                         {
                             //miramos las casillas posibles de movimiento
-                            tablero.CalcularCasillasMovimiento();
+                            tablero.LimpiarMovimientos();
 
                             //llamamos a la funcion que mira hacia todos los lados
-                            tablero.MirarAlrededor(atacante);
+                            tablero.MarcarMovimientos(atacante);
                         }
 
-                        return EstadoAccion.Terminado;
+                        return EstadoAccion.Terminada;
                     }
-                    return EstadoAccion.EnCurso;
+                    return EstadoAccion.Conquistando;
             }
-            return EstadoAccion.Terminado;
+            return EstadoAccion.Terminada;
         }//Fin Actualizar
 
         /// <summary>
@@ -100,10 +100,10 @@ namespace AntGeneral
             //La Unidad tiene que tener numeroAtaques != 0
             //Unidad.PuntosAccion.....Actual >= Unidad.CosteAtaque
             //La posicion NO debe ocupada por una unidad
-            if (tablero.unidadElegida != null && tablero.EstructuraEn(tablero.casillaElegida) != null && tablero.EstructuraEn(tablero.casillaElegida).tipo == EstructurasTipos.Nido
-                && tablero.EstructuraEn(tablero.casillaElegida).ejercito != tablero.unidadElegida.ejercito
-                && tablero.unidadElegida.numeroAtaquesActual > 0 && tablero.unidadElegida.puntosAccionVelocidadActual >= Unidad.CosteAtaque(tablero.unidadElegida)
-                && tablero.Distancia(tablero.unidadElegida.posicion, tablero.casillaElegida) == 1 && !tablero.CasillaOcupada(tablero.unidadElegida.ejercito, tablero.casillaElegida))
+            if (tablero.unidadSeleccionada != null && tablero.VerEstructura(tablero.casillaSeleccionada) != null && tablero.VerEstructura(tablero.casillaSeleccionada).tipo == EstructurasTipos.Hormiguero
+                && tablero.VerEstructura(tablero.casillaSeleccionada).ejercito != tablero.unidadSeleccionada.ejercito
+                && tablero.unidadSeleccionada.numeroAtaquesActual > 0 && tablero.unidadSeleccionada.puntosAccionVelocidadActual >= Unidad.CosteAtaque(tablero.unidadSeleccionada)
+                && tablero.Distancia(tablero.unidadSeleccionada.posicion, tablero.casillaSeleccionada) == 1 && !tablero.HayEnemigoAdyacente(tablero.unidadSeleccionada.ejercito, tablero.casillaSeleccionada))
             {
                 return true;
             }
@@ -119,9 +119,9 @@ namespace AntGeneral
             //La Unidad tiene que tener numeroAtaques != 0
             //Unidad.PuntosAccion.....Actual >= Unidad.CosteAtaque
             //La posicion NO debe ocupada por una unidad
-            if (atacante != null && nido != null && nido.tipo == EstructurasTipos.Nido && nido.ejercito != atacante.ejercito
+            if (atacante != null && nido != null && nido.tipo == EstructurasTipos.Hormiguero && nido.ejercito != atacante.ejercito
                 && atacante.numeroAtaquesActual > 0 && atacante.puntosAccionVelocidadActual >= Unidad.CosteAtaque(atacante)
-                && tablero.Distancia(atacante.posicion, nido.posicion) == 1 && !tablero.CasillaOcupada(atacante.ejercito, nido.posicion))
+                && tablero.Distancia(atacante.posicion, nido.posicion) == 1 && !tablero.HayEnemigoAdyacente(atacante.ejercito, nido.posicion))
             {
                 return true;
             }

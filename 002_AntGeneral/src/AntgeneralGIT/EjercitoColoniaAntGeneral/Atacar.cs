@@ -26,10 +26,10 @@ namespace AntGeneral
 
         /*Actualizar: Es la funcion que se le llama continuamente para que realice distintas acciones y se update el estado del ataque. En la parte del defensor se usa la misma estructura
          * que en la del atacante pero duplicada. La parte del defensor solo se ejecuta si la vida del defensor no es 0 y tiene suficientes puntos de resistencia para realizar el ataque.
-         *Esta funcion devuelve un AvisosReaccionClase con el que sabremos si debemos volver a llamarla (Reproducir) o no (SinReaccion).
+         *Esta funcion devuelve un EstadoAccion con el que sabremos si debemos volver a llamarla (Reproducir) o no (SinReaccion).
          *Ejemplo: matar a un enemigo implica recoger sus recursos.
          */
-        public AvisosReaccionClase Actualizar()
+        public EstadoAccion Actualizar()
         {
                 switch (estado)
                 {
@@ -38,7 +38,7 @@ namespace AntGeneral
                         //Si no se cumplen unas condiciones no se puede realizar el ataque, con EsPosibleAtacar se lo pregunta
                         if (!EsPosibleAtacar(atacante, defensor, tablero))
                         {
-                            return AvisosReaccionClase.SinReaccion;
+                            return EstadoAccion.Terminada;
                         }
                         
                         tiempo = new Cronometro();
@@ -47,15 +47,15 @@ namespace AntGeneral
 
                         //Si el atacante no es de la colonia, se le quita la invisibilidad
 
-                        if (atacante.ejercito != 0) tablero.QuitarUnidadInvisibilidad(atacante.posicion);
+                        if (atacante.ejercito != 0) tablero.CentrarCamara(atacante.posicion);
 
-                        tablero.AvisosBuscarPosicionesAtacables();
+                        tablero.DetenerAnimacionAccion();
 
-                        atacante.direccion = tablero.LLAvisosBuscarDireccionPosicion(atacante.posicion, defensor.posicion);
+                        atacante.direccion = tablero.DireccionAdyacente(atacante.posicion, defensor.posicion);
                         //Le indica al tablero cuales son las posiciones para hacer el ataque
-                        tablero.unidadEnJuego= atacante;
-                        tablero.cambioUnidadPosicion = defensor.posicion;
-                        return AvisosReaccionClase.Reproducir;
+                        tablero.unidadSeleccionada= atacante;
+                        tablero.posicionIconoExtra = defensor.posicion;
+                        return EstadoAccion.Atacando;
 
                     //Estado 1 realiza el primer ataque    
                     case 1:
@@ -63,9 +63,9 @@ namespace AntGeneral
                         if (tiempo.Tiempo().Seconds >= 1)
                         {
                             //Pone el puntero de animacion de ataque a -1 para que no se vea
-                            tablero.IndiceAtaque = -1;
+                            tablero.fotogramaIconoExtra = -1;
                             //Si ha pasado bastante tiempo reproduce el sonido de ataque de las hormigas
-                            OperacionesGeneralesSonido.sound.PlayCue("UnidadAtacar");
+                            ControlAudio.bancoSonido.PlayCue("UnidadAtacar");
                             
                             //Creacion de bools para saber si se ha realizado un ataque critico o se ha fallado
                             //Si el defensor ha muerto el ataque no marcha y se devuelve un -1
@@ -73,12 +73,12 @@ namespace AntGeneral
                             int fuerzaAtaqueAtacante=Unidad.RealizarAtaque(atacante, defensor, 0, ref falloDefensor,tablero.modoFacil);
                             //Por otra parte si quien ataca el atacante ha hecho un fallo ponemos el texto de fallo cerca del atacante
                             if (falloDefensor)
-                                tablero.arrayTextIconos.Add(new IconosYTextos(defensor.posicion, new Vector2(35f, -10f), GestorIdiomas.ObtenTexto(CTex.Critico), Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
+                                tablero.iconosYTextos.Add(new IconosYTextos(defensor.posicion, new Vector2(35f, -10f), Cadenas.Texto(CTex.Critico), Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
                             //Dependiendo de si el defensor ha sido herido o no ponemos unos textos u otros
                             if (fuerzaAtaqueAtacante == 0)
-                                tablero.arrayTextIconos.Add(new IconosYTextos(defensor.posicion, new Vector2(50f, 5f), GestorIdiomas.ObtenTexto(CTex.Fallo), Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
+                                tablero.iconosYTextos.Add(new IconosYTextos(defensor.posicion, new Vector2(50f, 5f), Cadenas.Texto(CTex.Fallo), Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
                             else
-                                tablero.arrayTextIconos.Add(new IconosYTextos(defensor.posicion, new Vector2(70f, 5f), fuerzaAtaqueAtacante + "", Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
+                                tablero.iconosYTextos.Add(new IconosYTextos(defensor.posicion, new Vector2(70f, 5f), fuerzaAtaqueAtacante + "", Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
 
                             //El atacante tiene un ataque de menos
                             atacante.numeroAtaquesActual--;
@@ -90,9 +90,9 @@ namespace AntGeneral
                             if (defensor.vida <= 0)
                             {
                                 //Ponemos los recursos en la posicion dende ha muerto el defensor
-                                if (tablero.AvisosObtenerEstructura(defensor.posicion) == null)
+                                if (tablero.VerEstructura(defensor.posicion) == null)
                                 {
-                                    tablero.AvisosAnadirEstructura(
+                                    tablero.AnadirEstructura(
                                         new Estructura(defensor.posicion, -1,
                                             EstructurasTipos.RecursoRestoHormiga,
                                             Unidad.RestosUnidad(defensor)));
@@ -101,54 +101,54 @@ namespace AntGeneral
                                 //En caso, improbable de que ya exista uno, se le suma los puntos.
                                 else                                                                
                                 {                                                                                              
-                                    tablero.AvisosObtenerEstructura(defensor.posicion).cantidad+=Unidad.RestosUnidad(defensor);
-                                    tablero.AvisosObtenerEstructura(defensor.posicion).tipo=EstructurasTipos.RecursoRestoHormiga;
+                                    tablero.VerEstructura(defensor.posicion).cantidad+=Unidad.RestosUnidad(defensor);
+                                    tablero.VerEstructura(defensor.posicion).tipo=EstructurasTipos.RecursoRestoHormiga;
                                 }
-                                tablero.RetirarUnidad(defensor);
+                                tablero.EliminarUnidad(defensor);
                                 //Si el atacante todavia puede matar a mas se actualizan las casillas donde podra atacar y se llama un aviso de que el jugador puede atacar 
                                 //solo se realiza esto si la unidad atacante es del jugador
                                 if(atacante.numeroMovimientosActual>0 && atacante.ejercito==0)
                                 {
-                                    tablero.OcultarCasillasEstado();
-                                    tablero.AvisosMostrarCasillasMovimientos(atacante);
+                                    tablero.LimpiarMovimientos();
+                                    tablero.MarcarMovimientos(atacante);
                                 }
                                 //Si la unidad que hace el ataque esta en colonia se puedo llamar al metodo de reaccion, ya que no hay que esperar
-                                if (atacante.ejercito == 0) return AvisosReaccionClase.SinReaccion;
+                                if (atacante.ejercito == 0) return EstadoAccion.Terminada;
                                 //Esperamos un segundo, activamos el estado 3
                                 estado = 3;
                                 tiempo = new Cronometro();
-                                return AvisosReaccionClase.Reproducir;
+                                return EstadoAccion.Atacando;
                             }
 
                             //Si el atacante todavia puede atacar, se actualizan las casillas donde se puede atacar
 
                             if (atacante.numeroMovimientosActual>0 && atacante.ejercito==0)
                             {
-                                tablero.OcultarCasillasEstado();
-                                tablero.AvisosMostrarCasillasMovimientos(atacante);
+                                tablero.LimpiarMovimientos();
+                                tablero.MarcarMovimientos(atacante);
                             }
                             //Si el defensor tiene puntos de ataque suficientes ataca, si no termina el ataque llamando al metodo de reaccion del juego 
                             //que se encarga de representar los cambios
                             if (defensor.puntosAccionResistenciaActual < Unidad.CosteAtaque(defensor)){
                                 //Si el atacante no es de la colonia, le quitamos la unidad para no ver el circulito, no ponemos la invisibilidad porque ya estaba puesta en su movimiento
-                                if (atacante.ejercito!=0) tablero.unidadEnJuego = null;
-                                return AvisosReaccionClase.SinReaccion;
+                                if (atacante.ejercito!=0) tablero.unidadSeleccionada = null;
+                                return EstadoAccion.Terminada;
                             }
 
                             //En caso de que el defensor tenga puntos de ataque suficientes, ponemos como nueva posicion atacada la posicion del atacante
                             //actualizamos la direccion hacia la que atacaria el defensor y pasamos al estado 2
-                            tablero.cambioUnidadPosicion = atacante.posicion;
-                            defensor.direccion = tablero.LLAvisosBuscarDireccionPosicion(defensor.posicion, atacante.posicion);
+                            tablero.posicionIconoExtra = atacante.posicion;
+                            defensor.direccion = tablero.DireccionAdyacente(defensor.posicion, atacante.posicion);
                             estado = 2;
                         }
                         else
                             //Este else es para que la animacion del ataque se vea bonita con el bucle, el tiempo de la animacion ira de 0 a 1 segundo
-                            if (tiempo.Tiempo().TotalSeconds >= 0.95) tablero.IndiceAtaque = 3;
+                            if (tiempo.Tiempo().TotalSeconds >= 0.95) tablero.fotogramaIconoExtra = 3;
                         else if (tiempo.Tiempo().TotalSeconds >= 0.90)
-                                tablero.IndiceAtaque = 2;
-                            else if (tiempo.Tiempo().TotalSeconds >= 0.85) tablero.IndiceAtaque = 1;
-                            else if (tiempo.Tiempo().TotalSeconds >= 0.80) tablero.IndiceAtaque = 0;
-                        return AvisosReaccionClase.Reproducir;
+                                tablero.fotogramaIconoExtra = 2;
+                            else if (tiempo.Tiempo().TotalSeconds >= 0.85) tablero.fotogramaIconoExtra = 1;
+                            else if (tiempo.Tiempo().TotalSeconds >= 0.80) tablero.fotogramaIconoExtra = 0;
+                        return EstadoAccion.Atacando;
 
                     //Estado 2 hace el contraataque del defensor    
                     case 2:
@@ -156,55 +156,55 @@ namespace AntGeneral
                             if (tiempo.Tiempo().Seconds >= 2)
                             {
                                 //Se procede de igual forma que en caso anterior
-                                tablero.IndiceAtaque = -1;
-                                OperacionesGeneralesSonido.sound.PlayCue("UnidadAtacar");
+                                tablero.fotogramaIconoExtra = -1;
+                                ControlAudio.bancoSonido.PlayCue("UnidadAtacar");
                                 bool falloAtacante=false;
                             int fuerzaAtaqueDefensor = Unidad.RealizarAtaque(defensor, atacante, 0,
                                         ref falloAtacante,tablero.modoFacil);
                             if (falloAtacante)
-                                tablero.arrayTextIconos.Add(new IconosYTextos(atacante.posicion,
-                                        new Vector2(35f, -10f), GestorIdiomas.ObtenTexto(CTex.Critico), Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
+                                tablero.iconosYTextos.Add(new IconosYTextos(atacante.posicion,
+                                        new Vector2(35f, -10f), Cadenas.Texto(CTex.Critico), Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
                             if (fuerzaAtaqueDefensor == 0)
-                                tablero.arrayTextIconos.Add(new IconosYTextos(atacante.posicion,
-                                    new Vector2(50f, 5f), GestorIdiomas.ObtenTexto(CTex.Fallo), Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
+                                tablero.iconosYTextos.Add(new IconosYTextos(atacante.posicion,
+                                    new Vector2(50f, 5f), Cadenas.Texto(CTex.Fallo), Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
                             else
-                                tablero.arrayTextIconos.Add(new IconosYTextos(atacante.posicion,
+                                tablero.iconosYTextos.Add(new IconosYTextos(atacante.posicion,
                                     new Vector2(70f, 5f), fuerzaAtaqueDefensor + "", Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
 
                             defensor.puntosAccionResistenciaActual -= Unidad.CosteAtaque(defensor);
 
                             if (atacante.vida <= 0)
                             {
-                                if (tablero.AvisosObtenerEstructura(atacante.posicion) == null)
-                                    tablero.AvisosAnadirEstructura(
+                                if (tablero.VerEstructura(atacante.posicion) == null)
+                                    tablero.AnadirEstructura(
                                         new Estructura(atacante.posicion, -1,
                                             EstructurasTipos.RecursoRestoHormiga, Unidad.RestosUnidad(atacante)));
                                 else
                                 {
-                                    tablero.AvisosObtenerEstructura(atacante.posicion).cantidad +=
+                                    tablero.VerEstructura(atacante.posicion).cantidad +=
                                         Unidad.RestosUnidad(atacante);
-                                    tablero.AvisosObtenerEstructura(atacante.posicion).tipo =
+                                    tablero.VerEstructura(atacante.posicion).tipo =
                                         EstructurasTipos.RecursoRestoHormiga;
                                 }
-                                tablero.OcultarCasillasEstado();
-                                tablero.unidadEnJuego = null;
-                                tablero.RetirarUnidad(atacante);
+                                tablero.LimpiarMovimientos();
+                                tablero.unidadSeleccionada = null;
+                                tablero.EliminarUnidad(atacante);
                             }
                             
-                                //Si el atacante esta en colonia se puede devolver con AvisosReaccionClase.SinReaccion porque el atacante ya esta fuera de la vista
-                                if (atacante.ejercito == 0) return AvisosReaccionClase.SinReaccion;
+                                //Si el atacante esta en colonia se puede devolver con EstadoAccion.SinReaccion porque el atacante ya esta fuera de la vista
+                                if (atacante.ejercito == 0) return EstadoAccion.Terminada;
                                 //Si no debemos esperar un segundo para hacer ver que la unidad se ha quitado del tablero y en el estado 3 lo ponemos a nulo para que no lo represente
                                 estado = 3;
                                 tiempo = new Cronometro();
-                                return AvisosReaccionClase.Reproducir;
+                                return EstadoAccion.Atacando;
                             }
                             //Se representa la nueva animacion para el defensor
-                            if (tiempo.Tiempo().TotalSeconds >= 1.95) tablero.IndiceAtaque = 3;
+                            if (tiempo.Tiempo().TotalSeconds >= 1.95) tablero.fotogramaIconoExtra = 3;
                         else if (tiempo.Tiempo().TotalSeconds >= 1.90)
-                                tablero.IndiceAtaque = 2;
-                            else if (tiempo.Tiempo().TotalSeconds >= 1.85) tablero.IndiceAtaque = 1;
-                            else if (tiempo.Tiempo().TotalSeconds >= 1.80) tablero.IndiceAtaque = 0;
-                        return AvisosReaccionClase.Reproducir;
+                                tablero.fotogramaIconoExtra = 2;
+                            else if (tiempo.Tiempo().TotalSeconds >= 1.85) tablero.fotogramaIconoExtra = 1;
+                            else if (tiempo.Tiempo().TotalSeconds >= 1.80) tablero.fotogramaIconoExtra = 0;
+                        return EstadoAccion.Atacando;
 
                     //Estado 3 espera a quitar la unidad    
                     case 3:
@@ -212,13 +212,13 @@ namespace AntGeneral
                             if (tiempo.Tiempo().Seconds >= 1)
                             {
                                 //Ponemos la unidad en juego a nulo para que no de errores
-                                tablero.unidadEnJuego = null;
-                                return AvisosReaccionClase.SinReaccion;
+                                tablero.unidadSeleccionada = null;
+                                return EstadoAccion.Terminada;
                             }
-                            return AvisosReaccionClase.Reproducir;
+                            return EstadoAccion.Atacando;
 
                     default:
-                        return AvisosReaccionClase.SinReaccion;
+                        return EstadoAccion.Terminada;
                 }
                  
         }
@@ -229,13 +229,13 @@ namespace AntGeneral
         //Con sobrecarga para las dos maneras diferentes de recibir la informacion.
         public static bool EsPosibleAtacar(Tablero tablero)
         {
-            if (tablero.unidadEnJuego != null && tablero.obtenerUnidadCasilla(tablero.puntosBuscarVictima) != null &&
-                tablero.obtenerUnidadCasilla(tablero.puntosBuscarVictima).ejercito !=
-                tablero.unidadEnJuego.ejercito &&
-                tablero.unidadEnJuego.numeroAtaquesActual > 0 &&
-                tablero.unidadEnJuego.puntosAccionVelocidadActual >=
-                Unidad.CosteAtaque(tablero.unidadEnJuego) &&
-                tablero.Adyacente(tablero.unidadEnJuego.posicion, tablero.puntosBuscarVictima) == 1)
+            if (tablero.unidadSeleccionada != null && tablero.VerUnidadTierra(tablero.casillaSeleccionada) != null &&
+                tablero.VerUnidadTierra(tablero.casillaSeleccionada).ejercito !=
+                tablero.unidadSeleccionada.ejercito &&
+                tablero.unidadSeleccionada.numeroAtaquesActual > 0 &&
+                tablero.unidadSeleccionada.puntosAccionVelocidadActual >=
+                Unidad.CosteAtaque(tablero.unidadSeleccionada) &&
+                tablero.Distancia(tablero.unidadSeleccionada.posicion, tablero.casillaSeleccionada) == 1)
             {
                 return true;
             }
@@ -250,7 +250,7 @@ namespace AntGeneral
                 defensor.ejercito !=atacante.ejercito &&
                 atacante.numeroAtaquesActual > 0 &&
                 atacante.puntosAccionVelocidadActual >=Unidad.CosteAtaque(atacante) &&
-                tablero.Adyacente(atacante.posicion, defensor.posicion) == 1)
+                tablero.Distancia(atacante.posicion, defensor.posicion) == 1)
             {
                 return true;
             }

@@ -22,7 +22,7 @@ namespace AntGeneral
             int total = modificador;
             for (int i=0;i<numeroDados;i++)
             {
-                total += GeneradorAleatorio.aleatorio.Next(1, carasDados + 1);
+                total += Aleatorio.generador.Next(1, carasDados + 1);
             }
             return total;
         }

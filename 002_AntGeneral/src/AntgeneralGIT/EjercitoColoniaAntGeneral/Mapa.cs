@@ -21,8 +21,8 @@ namespace AntGeneral
         public Mapa(Tablero tabl)
         {
             this.tablero = tabl;
-            mapaPosicion = new Point(635 - espacioEntreColumnas * tablero.numeroColumnas / 2, 
-                360 - espacioEntreFilas * tablero.numeroFilas / 2 - espacioEntreFilas / 2 + 4);
+            mapaPosicion = new Point(635 - espacioEntreColumnas * tablero.ancho / 2, 
+                360 - espacioEntreFilas * tablero.alto / 2 - espacioEntreFilas / 2 + 4);
         }
 
         public void CargarTexturas(ContentManager contenedor)
@@ -32,9 +32,9 @@ namespace AntGeneral
 
         public int Actualizar()
         {
-            if (AuxEstadoMando.Pulsado(Keys.Enter) || AuxEstadoMando.Pulsado(Keys.Space) ||
-                AuxEstadoMando.Pulsado(Buttons.A) || AuxEstadoMando.Pulsado(Buttons.Start) ||
-                AuxEstadoMando.Pulsado(Buttons.B) || AuxEstadoMando.Pulsado(Buttons.DPadUp)) return 0;    
+            if (ControlEntrada.Pulsado(Keys.Enter) || ControlEntrada.Pulsado(Keys.Space) ||
+                ControlEntrada.Pulsado(Buttons.A) || ControlEntrada.Pulsado(Buttons.Start) ||
+                ControlEntrada.Pulsado(Buttons.B) || ControlEntrada.Pulsado(Buttons.DPadUp)) return 0;    
 
             return 1;
         }
@@ -42,73 +42,73 @@ namespace AntGeneral
         public void Dibujar(SpriteBatch coleccionSprite)
         {
             //Fondo
-            coleccionSprite.Draw(texPaneles, new Vector2(640f, 360f), OperacionesInstanciacion.ObtenRectanguloFrontPaneles(EstructuraFrontPaneles.Panelito), Color.White, 0f, new Vector2(OperacionesInstanciacion.ObtenRectanguloFrontPaneles(EstructuraFrontPaneles.Panelito).Width / 2, OperacionesInstanciacion.ObtenRectanguloFrontPaneles(EstructuraFrontPaneles.Panelito).Height / 2), 1f,
+            coleccionSprite.Draw(texPaneles, new Vector2(640f, 360f), Rectangulos.RectanguloBoton(Acciones.Panelito), Color.White, 0f, new Vector2(Rectangulos.RectanguloBoton(Acciones.Panelito).Width / 2, Rectangulos.RectanguloBoton(Acciones.Panelito).Height / 2), 1f,
                 SpriteEffects.None, 1f);
 
             //Se dibuja cada casilla
-            for (int y = 0; y < tablero.numeroFilas; y++)
+            for (int y = 0; y < tablero.alto; y++)
             {
-                for (int x = 0; x < tablero.numeroColumnas; x++)
+                for (int x = 0; x < tablero.ancho; x++)
                 {
                     //Se dibuja el terreno de la casilla
                     coleccionSprite.Draw(texPaneles, PosicionCasillaPantalla(x, y),
-                        new Rectangle((int)tablero.ObtenerTerreno(x, y) * 23 +
-                            OperacionesInstanciacion.ObtenRectanguloFrontPaneles(EstructuraFrontPaneles.coloresTerrenoJuego).X,
-                            OperacionesInstanciacion.ObtenRectanguloFrontPaneles(EstructuraFrontPaneles.coloresTerrenoJuego).Y,
+                        new Rectangle((int)tablero.VerTipoTerreno(x, y) * 23 +
+                            Rectangulos.RectanguloBoton(Acciones.ColoresTerrenoJuego).X,
+                            Rectangulos.RectanguloBoton(Acciones.ColoresTerrenoJuego).Y,
                             24,
                             19), 
-                            tablero.TerrenoCasillaColor(x, y, 0));
+                            tablero.ColorNeblina(x, y, 0));
 
                     //Si esa casilla contiene una estructura se dibuja, puede ser o un hormiguero o un resto de comida o semilla
-                    if (tablero.TableroCasilla(x, y).estructura!=null)
+                    if (tablero.VerCasilla(x, y).estructura!=null)
                     {
                         //Hormigueros, segun el ejercito al que pertenecen
-                        if (tablero.AvisosObtenerEstructura(x, y).tipo==EstructurasTipos.Hormiguero)
+                        if (tablero.VerEstructura(x, y).tipo==EstructurasTipos.Hormiguero)
                         {
                         coleccionSprite.Draw(texPaneles, PosicionCasillaPantalla(x, y),
                             new Rectangle(207 +
-                                tablero.AvisosObtenerEstructura(x, y).ejercito * 23 +
-                                OperacionesInstanciacion.ObtenRectanguloFrontPaneles(EstructuraFrontPaneles.coloresTerrenoJuego).X,
-                                OperacionesInstanciacion.ObtenRectanguloFrontPaneles(EstructuraFrontPaneles.coloresTerrenoJuego).Y,
+                                tablero.VerEstructura(x, y).ejercito * 23 +
+                                Rectangulos.RectanguloBoton(Acciones.ColoresTerrenoJuego).X,
+                                Rectangulos.RectanguloBoton(Acciones.ColoresTerrenoJuego).Y,
                                 24,
-                                19), tablero.TerrenoCasillaColor(x, y, 0));
+                                19), tablero.ColorNeblina(x, y, 0));
                         }
-                        else if (tablero.FogOfWarCasillaActiva(x, y,0))
+                        else if (tablero.EsVisible(x, y,0))
                         {
                             //Resto de alimentos o semillas
                             coleccionSprite.Draw(texPaneles, PosicionCasillaPantalla(x, y),
                                 new Rectangle(
                                     253 +
-                                    OperacionesInstanciacion.ObtenRectanguloFrontPaneles(EstructuraFrontPaneles.coloresTerrenoJuego).X,
-                                    OperacionesInstanciacion.ObtenRectanguloFrontPaneles(EstructuraFrontPaneles.coloresTerrenoJuego).Y,
+                                    Rectangulos.RectanguloBoton(Acciones.ColoresTerrenoJuego).X,
+                                    Rectangulos.RectanguloBoton(Acciones.ColoresTerrenoJuego).Y,
                                     24,
                                     19), Color.White);
 
                         }
                     }
                     //Si la casilla tiene una unidad se dibujan la hormiga y el indicador de color
-                    if (tablero.TableroCasilla(x, y).unidadTierra != null)
+                    if (tablero.VerCasilla(x, y).unidadTierra != null)
                     {
-                        if (tablero.TableroCasilla(x, y).unidadTierra.ejercito == 0)
+                        if (tablero.VerCasilla(x, y).unidadTierra.ejercito == 0)
                         {
                             //Si es del jugador se le dibuja el circulo azul
                             coleccionSprite.Draw(texPaneles, PosicionCasillaPantalla(x, y),
                                 new Rectangle(161 +
-                                OperacionesInstanciacion.ObtenRectanguloFrontPaneles(EstructuraFrontPaneles.coloresTerrenoJuego).X,
-                                OperacionesInstanciacion.ObtenRectanguloFrontPaneles(EstructuraFrontPaneles.coloresTerrenoJuego).Y,
+                                Rectangulos.RectanguloBoton(Acciones.ColoresTerrenoJuego).X,
+                                Rectangulos.RectanguloBoton(Acciones.ColoresTerrenoJuego).Y,
                                 24,
                                 19), Color.White);
                         }
                         else
                         {
-                            if (tablero.FogOfWarCasillaActiva(x, y, 0))
+                            if (tablero.EsVisible(x, y, 0))
                             {
                                 //Si es enemigo circulo rojo y si esta invisible no ponemos nada
                                 coleccionSprite.Draw(texPaneles, PosicionCasillaPantalla(x, y),
                                     new Rectangle(184 +
-                                    OperacionesInstanciacion.ObtenRectanguloFrontPaneles(EstructuraFrontPaneles.coloresTerrenoJuego).X,
+                                    Rectangulos.RectanguloBoton(Acciones.ColoresTerrenoJuego).X,
 
-                                OperacionesInstanciacion.ObtenRectanguloFrontPaneles(EstructuraFrontPaneles.coloresTerrenoJuego).Y,
+                                Rectangulos.RectanguloBoton(Acciones.ColoresTerrenoJuego).Y,
                                 24,
                                 19), Color.White);
                             }

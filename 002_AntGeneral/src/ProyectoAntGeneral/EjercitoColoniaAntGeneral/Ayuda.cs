@@ -29,7 +29,7 @@ namespace AntGeneral
             fuenteTipoP = cont.Load<SpriteFont>("Fuentes/Tipo22");
 
 
-            if (GestorIdiomas.idiomaActivoGestorIdiomas== GestorIdiomas.Idiomas.Español)
+            if (Cadenas.idiomaActual== Cadenas.Idiomas.Español)
                 texTuto = cont.Load<Texture2D>("Graficos/Tutorial-Es");
             else
                 texTuto = cont.Load<Texture2D>("Graficos/Tutorial-In");
@@ -38,9 +38,9 @@ namespace AntGeneral
 
         public int Actualizar()
         {
-            if (AuxEstadoMando.Pulsado(Keys.Enter) || AuxEstadoMando.Pulsado(Keys.Space) ||
-                AuxEstadoMando.Pulsado(Buttons.A) || AuxEstadoMando.Pulsado(Buttons.B) ||
-                AuxEstadoMando.Pulsado(Buttons.Start)) 
+            if (ControlEntrada.Pulsado(Keys.Enter) || ControlEntrada.Pulsado(Keys.Space) ||
+                ControlEntrada.Pulsado(Buttons.A) || ControlEntrada.Pulsado(Buttons.B) ||
+                ControlEntrada.Pulsado(Buttons.Start)) 
             {
                 if(mostrarMando)mostrarMando=false;
                 else return 1;    
@@ -55,45 +55,45 @@ namespace AntGeneral
             {
                 spriteBatch.Draw(texControles, new Vector2(0,0), Color.White);
 
-                spriteBatch.DrawString(fuenteTipo, GestorIdiomas.ObtenTexto(CTex.ControlesTitulo), new Vector2(1280/2f - fuenteTipo.MeasureString(GestorIdiomas.ObtenTexto(CTex.ControlesTitulo)).X / 2 - 2,
+                spriteBatch.DrawString(fuenteTipo, Cadenas.Texto(CTex.ControlesTitulo), new Vector2(1280/2f - fuenteTipo.MeasureString(Cadenas.Texto(CTex.ControlesTitulo)).X / 2 - 2,
                     18), Color.Black);
-                spriteBatch.DrawString(fuenteTipo, GestorIdiomas.ObtenTexto(CTex.ControlesTitulo), new Vector2(1280 / 2f - fuenteTipo.MeasureString(GestorIdiomas.ObtenTexto(CTex.ControlesTitulo)).X / 2,
+                spriteBatch.DrawString(fuenteTipo, Cadenas.Texto(CTex.ControlesTitulo), new Vector2(1280 / 2f - fuenteTipo.MeasureString(Cadenas.Texto(CTex.ControlesTitulo)).X / 2,
                     20), Color.White);
 
-                spriteBatch.DrawString(fuenteNormal, GestorIdiomas.ObtenTexto(CTex.BotonA1), new Vector2(870, 335), Color.Black);
-                spriteBatch.DrawString(fuenteNormal, GestorIdiomas.ObtenTexto(CTex.BotonA2), new Vector2(870, 365), Color.Black);
-                spriteBatch.DrawString(fuenteNormal, GestorIdiomas.ObtenTexto(CTex.BotonB), new Vector2(870, 280), Color.Black);
-                spriteBatch.DrawString(fuenteNormal, GestorIdiomas.ObtenTexto(CTex.BotonX), new Vector2(870, 420), Color.Black);
-                spriteBatch.DrawString(fuenteNormal, GestorIdiomas.ObtenTexto(CTex.BotonY), new Vector2(870, 210), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.BotonA1), new Vector2(870, 335), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.BotonA2), new Vector2(870, 365), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.BotonB), new Vector2(870, 280), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.BotonX), new Vector2(870, 420), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.BotonY), new Vector2(870, 210), Color.Black);
 
-                spriteBatch.DrawString(fuenteNormal, GestorIdiomas.ObtenTexto(CTex.BotonLB), new Vector2(278, 144), Color.Black);
-                spriteBatch.DrawString(fuenteNormal, GestorIdiomas.ObtenTexto(CTex.BotonRB), new Vector2(861, 144), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.BotonLB), new Vector2(278, 144), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.BotonRB), new Vector2(861, 144), Color.Black);
 
-                spriteBatch.DrawString(fuenteNormal, GestorIdiomas.ObtenTexto(CTex.PadIzquierdo), new Vector2(143, 296), Color.Black);
-                spriteBatch.DrawString(fuenteNormal, GestorIdiomas.ObtenTexto(CTex.PadDerecho), new Vector2(844, 566), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.PadIzquierdo), new Vector2(143, 296), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.PadDerecho), new Vector2(844, 566), Color.Black);
 
 
-                spriteBatch.DrawString(fuenteNormal, GestorIdiomas.ObtenTexto(CTex.PadDigital), new Vector2(183, 469), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.PadDigital), new Vector2(183, 469), Color.Black);
 
-                spriteBatch.DrawString(fuenteNormal, GestorIdiomas.ObtenTexto(CTex.BotonBack), new Vector2(349, 559), Color.Black);
-                spriteBatch.DrawString(fuenteNormal, GestorIdiomas.ObtenTexto(CTex.BotonStart), new Vector2(573, 619), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.BotonBack), new Vector2(349, 559), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.BotonStart), new Vector2(573, 619), Color.Black);
 
             }
             else
             {
                 spriteBatch.Draw(texTuto, new Vector2(0, 0), Color.White);
 
-                spriteBatch.DrawString(fuenteTipo, GestorIdiomas.ObtenTexto(CTex.AyudaTitulo), new Vector2(1280 / 2f - fuenteTipo.MeasureString(GestorIdiomas.ObtenTexto(CTex.AyudaTitulo)).X / 2 - 2,
+                spriteBatch.DrawString(fuenteTipo, Cadenas.Texto(CTex.AyudaTitulo), new Vector2(1280 / 2f - fuenteTipo.MeasureString(Cadenas.Texto(CTex.AyudaTitulo)).X / 2 - 2,
                     18), Color.Black);
-                spriteBatch.DrawString(fuenteTipo, GestorIdiomas.ObtenTexto(CTex.AyudaTitulo), new Vector2(1280 / 2f - fuenteTipo.MeasureString(GestorIdiomas.ObtenTexto(CTex.AyudaTitulo)).X / 2,
+                spriteBatch.DrawString(fuenteTipo, Cadenas.Texto(CTex.AyudaTitulo), new Vector2(1280 / 2f - fuenteTipo.MeasureString(Cadenas.Texto(CTex.AyudaTitulo)).X / 2,
                     20), Color.White);
 
             }
 
             //Continuar
-            spriteBatch.Draw(texControlesBotones, new Vector2(1000,650), OperacionesInstanciacion.ObtenRectanguloFrontPaneles(EstructuraFrontPaneles.BotonStart), Color.White);
-            spriteBatch.DrawString(fuenteTipoP, GestorIdiomas.ObtenTexto(CTex.Continuar), new Vector2(1049, 654), Color.Black);
-            spriteBatch.DrawString(fuenteTipoP, GestorIdiomas.ObtenTexto(CTex.Continuar), new Vector2(1050, 655), Color.Red);
+            spriteBatch.Draw(texControlesBotones, new Vector2(1000,650), Rectangulos.RectanguloBoton(Acciones.BotonAceptar), Color.White);
+            spriteBatch.DrawString(fuenteTipoP, Cadenas.Texto(CTex.Continuar), new Vector2(1049, 654), Color.Black);
+            spriteBatch.DrawString(fuenteTipoP, Cadenas.Texto(CTex.Continuar), new Vector2(1050, 655), Color.Red);
 
         }
 

@@ -6,8 +6,8 @@ namespace AntGeneral
         Tierra, Cesped,HierbaAlta, Piedra, Monticulo,Agua,Arena
     }
 
-    public enum IndiceCorto : short
+    public enum ModoDeJuego : short //Fases del juego que gestiona Game1
     {
-        Indice0, Indice1, Indice2, Indice3, Indice4, Indice5, Indice6, Indice7, Indice8, Indice9, Indice10, Indice11, Indice12, Indice13, Indice14, Indice15
+        Inicio, Reinicio, IndicadoresPartidaInicio, IndicadoresPartidaFin, Salida, PantallaInicioEnMarcha, PantallaInicioFin, MenuCargarGraficos, MenuCargando, MenuPrincipioInicio, MenuFinInicio, MenuFinFin, PartidaCargando, PartidaEnMarcha, PartidaFin, PartidaReinicio
     }
 }

@@ -10,12 +10,12 @@ namespace AntGeneral
 
         public Cronometro ()
         {
-            this.tiempo_inicial = Reloj.Ahora;
+            this.tiempo_inicial = RelojJuego.tiempoActual;
         }
 
         public Cronometro (TimeSpan increment)
         {
-            this.tiempo_inicial = Reloj.Ahora;
+            this.tiempo_inicial = RelojJuego.tiempoActual;
             this.incremento = increment;
         }
 
@@ -27,20 +27,20 @@ namespace AntGeneral
             }
             else
                 {
-                return Reloj.Ahora.Subtract (this.tiempo_inicial).Add (this.incremento);
+                return RelojJuego.tiempoActual.Subtract (this.tiempo_inicial).Add (this.incremento);
             }
         }
 
         public void Pausa ()
         {
-            this.incremento = this.incremento.Add (Reloj.Ahora.Subtract (this.tiempo_inicial));
+            this.incremento = this.incremento.Add (RelojJuego.tiempoActual.Subtract (this.tiempo_inicial));
             this.enPausa = true;
         }
 
         public void Reanudar ()
         {
             this.enPausa = false;
-            this.tiempo_inicial = Reloj.Ahora;
+            this.tiempo_inicial = RelojJuego.tiempoActual;
         }
     }
 }

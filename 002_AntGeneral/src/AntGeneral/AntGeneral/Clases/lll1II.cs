@@ -16,32 +16,32 @@ namespace AntGeneral
     /// <summary>
     /// Clase que toma el control cuando el juego está en la fase de juego de un nivel
     /// </summary>
-    class lll1II : Microsoft.Xna.Framework.DrawableGameComponent
+    class Partida : Microsoft.Xna.Framework.DrawableGameComponent
     {
         //Máquina de estados usada para saber el modo en el que se encuentra el juego en cada turno
-        private ll1IIl estado = ll1IIl.ll1I1I;
+        private EstadoAccion estado = EstadoAccion.Objetivos;
 
         private const int velocidadVentanasAdvertencia = 5; //Velocidad de las ventanas de advertencia de cambio de turno
-        public Game1 lll1I1; //Referencia al juego
+        public Game1 juego; //Referencia al juego
         private SpriteBatch spriteBatch; //Objeto usado para dibujar en pantalla
-        public ContentManager lll11I; //Objeto usado para cargar, almacenar y eliminar elementos de memoria
+        public ContentManager contenedor; //Objeto usado para cargar, almacenar y eliminar elementos de memoria
 
         private SpriteFont fuentePequena; //Fuente usada para dibujar texto de tamaño reducido
         private SpriteFont fuenteNormal; //Fuente usada para dibujar texto de tamaño normal
 
-        public lIll11 llIllI; //Objeto que almacena y gestiona todo lo relativo a los datos del mapa
+        public Tablero tablero; //Objeto que almacena y gestiona todo lo relativo a los datos del mapa
         private string[] descripcionObjetivos; //Cadenas de texto que describen los objetivos de la partida
-        public int llIlIl; //Indica por que turno está la partida
+        public int turno; //Indica por que turno está la partida
 
         private int jugadorActivo; //Indica si el jugador es el 0 o el 1
-        public Atacar llIlI1; //Gestiona acciones durante el ataque
-        public AtacarADistancia llIl1l; //Gestiona acciones durante el ataque a distancia
-        public Movimiento llIl1I; //Gestiona accciones durante el movimiento
-        public RecogerRecurso llIl11; //Gestiona acciones durante el recogido de recursos
-        public Curar llIIll; //Gestiona acciones durante el curado de unidades
-        public ConquistarNido llIIlI; //Gestiona acciones durante la conquista de nidos
+        public Atacar ataque; //Gestiona acciones durante el ataque
+        public AtacarADistancia ataqueADistancia; //Gestiona acciones durante el ataque a distancia
+        public Movimiento movimiento; //Gestiona accciones durante el movimiento
+        public RecogerRecurso recogerRecurso; //Gestiona acciones durante el recogido de recursos
+        public Curar curar; //Gestiona acciones durante el curado de unidades
+        public ConquistarNido conquistarNido; //Gestiona acciones durante la conquista de nidos
 
-        private lIl1I1I inteligenciaArtificial; //Objeto que gestiona el turno de la IA
+        private IAHormigas inteligenciaArtificial; //Objeto que gestiona el turno de la IA
         private MenuPartida menuPartida; //Objeto que dibuja y gestiona el menú de pausa
         private VentanaInformacion ventanaInformacion; //Objeto que dibuja y gestiona la ventana de información con los objetivos del mapa
         private MenuNido menuNido; //Objeto que dibuja y gestiona el menú de los nidos
@@ -49,7 +49,7 @@ namespace AntGeneral
 
         private VentanaAdvertencia ventanaAdvertencia; //Objeto que dibuja y gestiona la ventana de advertencia de cambio de turno
         private PantallaFinal pantallaFinal; //Objeto que dibuja y gestiona la ventana de finalización del juego
-        private lII1111 hud; //Objeto usado para controlar el HUD
+        private IconosDeAtaque hud; //Objeto usado para controlar el HUD
         private Mapa mapa; //Objeto que dibuja y gestiona el mapa activo
         private VentanaDetalles ventanaDetalles; //Objeto que dibuja y gestiona una ventana de detalles durante el turno de un jugador
 
@@ -69,11 +69,11 @@ namespace AntGeneral
         /// Constructor de la clase
         /// </summary>
         /// <param name="game">El juego al que pertenece la clase</param>
-        public lll1II(Game game) : base(game) 
+        public Partida(Game game) : base(game) 
         {
-            lll1I1 = (Game1)game;
+            juego = (Game1)game;
             //Crea su objeto propio del gestor de contenidos
-            lll11I = new ContentManager(lll1I1.Services, "Content");
+            contenedor = new ContentManager(juego.Services, "Content");
         }
 
         /// <summary>
@@ -84,50 +84,50 @@ namespace AntGeneral
             bool cargaFallida = false;
             SaveGame partidaGuardada;
             //Si existe una partida cargada, la carga
-            if (lll1I1.l1I.Contains("Save"))
+            if (juego.nivel.Contains("Save"))
             {
-                partidaGuardada = VentanaCargarGuardar.CargarPartida(lll1I1.l1I + ".sav", lll1I1.lll);
+                partidaGuardada = VentanaCargarGuardar.CargarPartida(juego.nivel + ".sav", juego.storageDevice);
                 if (!(partidaGuardada.Equals(default(SaveGame))))
                 {
-                    datosNivel = lll11I.Load<DatosNivel>("Niveles/" + partidaGuardada.mapa);
+                    datosNivel = contenedor.Load<DatosNivel>("Niveles/" + partidaGuardada.mapa);
                 }
                 else
                 {
                     cargaFallida = true;
-                    datosNivel = lll11I.Load<DatosNivel>("Niveles/level01");
+                    datosNivel = contenedor.Load<DatosNivel>("Niveles/level01");
                 }
             }
             //Si no, carga los datos de mapa correspondientes
             else
             {
                 partidaGuardada = new SaveGame();
-                datosNivel = lll11I.Load<DatosNivel>("Niveles/" + lll1I1.l1I);
+                datosNivel = contenedor.Load<DatosNivel>("Niveles/" + juego.nivel);
             }
-            llIllI = new lIll11(datosNivel.numeroColumnas, datosNivel.numeroFilas, datosNivel.plano, 2);
+            tablero = new Tablero(datosNivel.numeroColumnas, datosNivel.numeroFilas, datosNivel.plano, 2);
 
             int i;
             Unidad unidad;
             int indice;
 
             //Si no está cargada la partida o ha fallado al cargar una, usamos los datos del mapa y posicionamos sus estructuras y unidades
-            if (!(lll1I1.l1I.Contains("Save")) || cargaFallida)
+            if (!(juego.nivel.Contains("Save")) || cargaFallida)
             {
                 for (i = 0; i < datosNivel.ejercito1.Length; i++)
                 {
-                    llIllI.l11I11(new Unidad(0, datosNivel.ejercito1[i].posicion, (MovimientosHexagono)datosNivel.ejercito1[i].direccion, datosNivel.ejercito1[i].nombre, (UnidadTipo)datosNivel.ejercito1[i].tipo, datosNivel.ejercito1[i].unidades));
+                    tablero.AnadirUnidad(new Unidad(0, datosNivel.ejercito1[i].posicion, (MovimientosHexagono)datosNivel.ejercito1[i].direccion, datosNivel.ejercito1[i].nombre, (UnidadTipo)datosNivel.ejercito1[i].tipo, datosNivel.ejercito1[i].unidades));
                 }
                 for (i = 0; i < datosNivel.ejercito2.Length; i++)
                 {
-                    llIllI.l11I11(new Unidad(1, datosNivel.ejercito2[i].posicion, (MovimientosHexagono)datosNivel.ejercito2[i].direccion, datosNivel.ejercito2[i].nombre, (UnidadTipo)datosNivel.ejercito2[i].tipo, datosNivel.ejercito2[i].unidades));
+                    tablero.AnadirUnidad(new Unidad(1, datosNivel.ejercito2[i].posicion, (MovimientosHexagono)datosNivel.ejercito2[i].direccion, datosNivel.ejercito2[i].nombre, (UnidadTipo)datosNivel.ejercito2[i].tipo, datosNivel.ejercito2[i].unidades));
                 }
                 for (i = 0; i < datosNivel.estructuras.Length; i++)
                 {
-                    llIllI.lll1111(new Estructura(datosNivel.estructuras[i].posicion, datosNivel.estructuras[i].ejercito, (EstructurasTipos)datosNivel.estructuras[i].tipo, datosNivel.estructuras[i].cantidad));
+                    tablero.AnadirEstructura(new Estructura(datosNivel.estructuras[i].posicion, datosNivel.estructuras[i].ejercito, (EstructurasTipos)datosNivel.estructuras[i].tipo, datosNivel.estructuras[i].cantidad));
                 }
-                llIllI.lIlI11 = datosNivel.recursos;
-                llIlIl = 1;
-                llIllI.lIIlI1 = new Cronometro();
-                llIllI.modoFacil = lll1I1.modoFacil;
+                tablero.recursos = datosNivel.recursos;
+                turno = 1;
+                tablero.cronometro = new Cronometro();
+                tablero.modoFacil = juego.modoFacil;
 
             }//Si se ha cargo una partida sin inconvenientes, carga todas sus variables a traves de su SaveGame
             else
@@ -141,7 +141,7 @@ namespace AntGeneral
                     unidad.numeroAtaquesActual = partidaGuardada.ejercito1[i].numeroAtaques;
                     unidad.numeroMovimientosActual = partidaGuardada.ejercito1[i].numeroMovimeintos;
 
-                    llIllI.l11I11(unidad);
+                    tablero.AnadirUnidad(unidad);
                 }
                 for (i = 0; i < partidaGuardada.ejercito2.Length; i++)
                 {
@@ -152,61 +152,61 @@ namespace AntGeneral
                     unidad.numeroAtaquesActual = partidaGuardada.ejercito2[i].numeroAtaques;
                     unidad.numeroMovimientosActual = partidaGuardada.ejercito2[i].numeroMovimeintos;
 
-                    llIllI.l11I11(unidad);
+                    tablero.AnadirUnidad(unidad);
                 }
                 for (i = 0; i < partidaGuardada.estructuras.Length; i++)
                 {
-                    llIllI.lll1111(new Estructura(partidaGuardada.estructuras[i].posicion, partidaGuardada.estructuras[i].ejercito, partidaGuardada.estructuras[i].tipo, partidaGuardada.estructuras[i].cantidad));
+                    tablero.AnadirEstructura(new Estructura(partidaGuardada.estructuras[i].posicion, partidaGuardada.estructuras[i].ejercito, partidaGuardada.estructuras[i].tipo, partidaGuardada.estructuras[i].cantidad));
                 }
-                llIllI.lIlI11 = partidaGuardada.recursos;
-                llIlIl = partidaGuardada.turno;
-                lll1I1.l1I = partidaGuardada.mapa;
-                llIllI.lIIlI1 = new Cronometro(new TimeSpan(partidaGuardada.tiempojuego));
-                llIllI.lIIlII = partidaGuardada.estadisticas;
+                tablero.recursos = partidaGuardada.recursos;
+                turno = partidaGuardada.turno;
+                juego.nivel = partidaGuardada.mapa;
+                tablero.cronometro = new Cronometro(new TimeSpan(partidaGuardada.tiempojuego));
+                tablero.estadisticas = partidaGuardada.estadisticas;
                 if ((partidaGuardada.modFacil == null || !partidaGuardada.modFacil.Value))
-                    llIllI.modoFacil = false;
-                else llIllI.modoFacil = true;
+                    tablero.modoFacil = false;
+                else tablero.modoFacil = true;
             }
             //Hayamos el componente correspondiente a las condiciones de victoria y derrota.
-            llIllI.lIlII1 = new CondicionVictoriaDerrota((CondicionesVictoria)datosNivel.condVictoria, datosNivel.condVictoriaInf, (CondicionesDerrota)datosNivel.condDerrota, datosNivel.condDerrotaInf);
+            tablero.condiciones = new CondicionVictoriaDerrota((CondicionesVictoria)datosNivel.condVictoria, datosNivel.condVictoriaInf, (CondicionesDerrota)datosNivel.condDerrota, datosNivel.condDerrotaInf);
             
             //Almacenamos la descripción de los objetivos del mapa
             descripcionObjetivos = datosNivel.descripcion;
             datosNivel = null;
             //Actalizamos las posiciones de las unidades en ambos ejercitos
-            llIllI.llIlI11(0);
-            llIllI.llIlI11(1);
+            tablero.ActualizarNeblina(0);
+            tablero.ActualizarNeblina(1);
 
             jugadorActivo = 0;
-            inteligenciaArtificial = new lIl1I1I(this);
-            hud = new lII1111(llIllI);
-            turnoInicial = llIlIl;
-            cancion = ll1l11I.ll1IlIl.GetCue("Musica02");
+            inteligenciaArtificial = new IAHormigas(this);
+            hud = new IconosDeAtaque(tablero);
+            turnoInicial = turno;
+            cancion = ControlAudio.bancoSonido.GetCue("Musica02");
             cronometroMusica = new Cronometro();
             //Establecemos el valor de velocidad de la ventana de fin de turno
             fotogramaVentanaTurno = -10;
             sinMovimientos = false;
 
             //Recorremos el mapa buscando una estructura del jugador o, si no la hay, una unidad suya con la que comenzar el turno
-            for (indice = 0x00; indice < 100 && (!(llIllI.lIlI1I[indice] != null && (int)llIllI.lIlI1I[indice].tipo == 0) || llIllI.lIlI1I[indice].ejercito == 1); indice++) ;
+            for (indice = 0x00; indice < 100 && (!(tablero.estructuras[indice] != null && (int)tablero.estructuras[indice].tipo == 0) || tablero.estructuras[indice].ejercito == 1); indice++) ;
             if (indice < 100)
             {
-                llIllI.lIl1ll = llIllI.lIlI1I[indice].posicion;
-                llIllI.l1l1I1(llIllI.lIl1ll);
+                tablero.casillaSeleccionada = tablero.estructuras[indice].posicion;
+                tablero.CentrarCamara(tablero.casillaSeleccionada);
             }
             else
             {
-                for (indice = 0; indice < 100 && (llIllI.lIlI1l[0, indice] == null || llIllI.lIlI1l[0, indice].ejercito == 1); indice++) ;
+                for (indice = 0; indice < 100 && (tablero.unidades[0, indice] == null || tablero.unidades[0, indice].ejercito == 1); indice++) ;
                 if (indice < 100)
                 {
-                    llIllI.lIl1ll = llIllI.lIlI1l[0, indice].posicion;
-                    llIllI.l1l1I1(llIllI.lIl1ll);
+                    tablero.casillaSeleccionada = tablero.unidades[0, indice].posicion;
+                    tablero.CentrarCamara(tablero.casillaSeleccionada);
                 }
             }
             
             if (cargaFallida)
             {
-                lll1I1.l1 = lIII.llllI;
+                juego.modoJuego = ModoDeJuego.PartidaFin;
             }
             base.Initialize();
         }
@@ -217,14 +217,14 @@ namespace AntGeneral
         protected override void LoadContent()
         {
             spriteBatch = new SpriteBatch(base.GraphicsDevice);
-            fuentePequena = lll11I.Load<SpriteFont>("Fuentes/NormalS14");
-            fuenteNormal = lll11I.Load<SpriteFont>("Fuentes/Normal18");
-            texturaBotones = lll11I.Load<Texture2D>("Graficos/Botones");
-            texturaPaneles = lll11I.Load<Texture2D>("Graficos/Paneles");
-            llIllI.llI111I(lll11I);
-            hud.lI1lIll(lll11I);
+            fuentePequena = contenedor.Load<SpriteFont>("Fuentes/NormalS14");
+            fuenteNormal = contenedor.Load<SpriteFont>("Fuentes/Normal18");
+            texturaBotones = contenedor.Load<Texture2D>("Graficos/Botones");
+            texturaPaneles = contenedor.Load<Texture2D>("Graficos/Paneles");
+            tablero.CargarContenido(contenedor);
+            hud.CargarContenido(contenedor);
             //Mientras dure el mensaje se mantiene el juego pausado inicialmente. Esto con el fin de evitar problemas con la carga del contenido y la pausa ya asignada
-            ventanaInformacion = new VentanaInformacion(lll11I, descripcionObjetivos[(int)(short)lIlI11I.lIlI111]);
+            ventanaInformacion = new VentanaInformacion(contenedor, descripcionObjetivos[(int)(short)Cadenas.idiomaActual]);
         }
 
         /// <summary>
@@ -237,326 +237,326 @@ namespace AntGeneral
             if (!(Guide.IsVisible))
             {
                 //Si estaba pausado por el panel de sistema y no está en el menú de pausa, reanuda la música
-                if (pausado && estado != ll1IIl.ll1I1l)
+                if (pausado && estado != EstadoAccion.MenuPausa)
                 {
                     pausado = false;
                     cancion.Resume();
                 }
                 //Si estamos en estado de espera, atenderá las órdenes del jugador
-                if (estado == ll1IIl.ll1III)
+                if (estado == EstadoAccion.EsperandoOrden)
                 {
                     //Si ha derrotado al enemigo, mostrará la ventana con fin de partida y actualizará el nivel máximo disponible
-                    if (llIllI.llII11l())
+                    if (tablero.ComprobarVictoria())
                     {
                         //Si es la última misión y estamos en el modo demo, dará unas opciones al jugador. 1 para desbloquear el juego completo y 2 para abandonar la partida y volver al menú
-                        if (lll1I1.l1I == "Level03" && Guide.IsTrialMode)
+                        if (juego.nivel == "Level03" && Guide.IsTrialMode)
                         {
-                            ventanaInformacion = new VentanaInformacion(lll11I, lIlI11I.lIl1II1(CTex.DesbloquearJuego), "\n\n\n\n"+lIlI11I.lIl1II1(CTex.DesbloquearMensaje));
-                            estado = ll1IIl.lIll1l;
+                            ventanaInformacion = new VentanaInformacion(contenedor, Cadenas.Texto(CTex.DesbloquearJuego), "\n\n\n\n"+Cadenas.Texto(CTex.DesbloquearMensaje));
+                            estado = EstadoAccion.Desbloquear;
                         }
                         else
                         {
-                            ventanaInformacion = new VentanaInformacion(lll11I, lIlI11I.lIl1II1(CTex.Victoria), GenerarResumenPartida());
-                            estado = ll1IIl.ll11ll;
+                            ventanaInformacion = new VentanaInformacion(contenedor, Cadenas.Texto(CTex.Victoria), GenerarResumenPartida());
+                            estado = EstadoAccion.Victoria;
                             //Silenciamos la música
                             cancion.Stop(AudioStopOptions.Immediate);
                             //Pasamos a sonar la música de victoria
-                            cancion = ll1l11I.ll1IlIl.GetCue("Victoria");
+                            cancion = ControlAudio.bancoSonido.GetCue("Victoria");
                             cancion.Play();
-                            llIllI.lIIlI1.Pausa();
+                            tablero.cronometro.Pausa();
 
                             //Si el nivel completado es el último alcanzado, actualiza la variable del nivel máximo alcanzado
-                            int nivelCompletado = lll1I1.l1I[lll1I1.l1I.Length-1]-48;
+                            int nivelCompletado = juego.nivel[juego.nivel.Length-1]-48;
                             if(nivelCompletado==0)
                                 nivelCompletado=9;
-                            if (lll1I1.l11 < nivelCompletado + 1)
+                            if (juego.ajusteJuego < nivelCompletado + 1)
                             {
-                                lll1I1.l11 = nivelCompletado + 1;
-                                lll1I1.lIlI();
+                                juego.ajusteJuego = nivelCompletado + 1;
+                                juego.GuardarConfiguracion();
                             }
                         }
                        
                     }
                     //Si ha sido derrotado, muestra la ventana de derrota y deja de actualizar las unidades del jugador y suena la música de derrota
-                    else if (llIllI.llI1lll(llIlIl))
+                    else if (tablero.ComprobarDerrota(turno))
                     {
-                        ventanaInformacion = new VentanaInformacion(lll11I, lIlI11I.lIl1II1(CTex.Derrota), GenerarResumenPartida());
-                        estado = ll1IIl.ll11lI;
+                        ventanaInformacion = new VentanaInformacion(contenedor, Cadenas.Texto(CTex.Derrota), GenerarResumenPartida());
+                        estado = EstadoAccion.Derrota;
                         cancion.Stop(AudioStopOptions.Immediate);
-                        cancion = ll1l11I.ll1IlIl.GetCue("Derrota");
+                        cancion = ControlAudio.bancoSonido.GetCue("Derrota");
                         cancion.Play();
-                        llIllI.lIIlI1.Pausa();
+                        tablero.cronometro.Pausa();
                     }
                     //Si ha pulsado la tecla o el botón de retorno, abre el menú de pausa y detiene el cronómetro y la música
-                    else if (ll1II1I.ll11Ill(Keys.Escape) || ll1II1I.ll11Ill(Buttons.Start))
+                    else if (ControlEntrada.Pulsado(Keys.Escape) || ControlEntrada.Pulsado(Buttons.Start))
                     {
-                        estado = ll1IIl.ll1I1l;
-                        menuPartida = new MenuPartida(lll11I, this);
-                        llIllI.lIIlI1.Pausa();
+                        estado = EstadoAccion.MenuPausa;
+                        menuPartida = new MenuPartida(contenedor, this);
+                        tablero.cronometro.Pausa();
                         pausado = true;
                         cancion.Pause();
                     }
                     //Si ha pulsado la tecla o el botón para ver la información del mapa, lanzando la ventana de información correspondiente
-                    else if (ll1II1I.ll11Ill(Keys.I) || ll1II1I.ll11Ill(Buttons.Back))
+                    else if (ControlEntrada.Pulsado(Keys.I) || ControlEntrada.Pulsado(Buttons.Back))
                     {
-                        ventanaInformacion = new VentanaInformacion(lll11I, (descripcionObjetivos[(int)(short)lIlI11I.lIlI111]));
-                        estado = ll1IIl.ll1I1I;
+                        ventanaInformacion = new VentanaInformacion(contenedor, (descripcionObjetivos[(int)(short)Cadenas.idiomaActual]));
+                        estado = EstadoAccion.Objetivos;
                     }
                     //Si ha pulsado la tecla o el botón para ver el mapa general, cargando los componentes correspondiente de la clase Mapa
-                    else if (ll1II1I.ll11Ill(Keys.M) || ll1II1I.ll11Ill(Buttons.DPadUp))
+                    else if (ControlEntrada.Pulsado(Keys.M) || ControlEntrada.Pulsado(Buttons.DPadUp))
                     {
-                        mapa = new Mapa(llIllI);
-                        mapa.CargarTexturas(lll11I);
-                        estado = ll1IIl.lIllIl;
+                        mapa = new Mapa(tablero);
+                        mapa.CargarTexturas(contenedor);
+                        estado = EstadoAccion.MapaGeneral;
                     }
                     //Si ha pulsado la tecla o el botón de fin de turno, lanzando la ventana correspondiente
-                    else if (ll1II1I.ll11Ill(Keys.Enter) || ll1II1I.ll11Ill(Buttons.Y))
+                    else if (ControlEntrada.Pulsado(Keys.Enter) || ControlEntrada.Pulsado(Buttons.Y))
                     {
-                        ventanaAdvertencia = new VentanaAdvertencia(lll11I, lIlI11I.lIl1II1(CTex.AdvertenciaFinalizarTurno), lIlI11I.lIl1II1(CTex.Si), lIlI11I.lIl1II1(CTex.No));
-                        estado = ll1IIl.ll11l1;
+                        ventanaAdvertencia = new VentanaAdvertencia(contenedor, Cadenas.Texto(CTex.AdvertenciaFinalizarTurno), Cadenas.Texto(CTex.Si), Cadenas.Texto(CTex.No));
+                        estado = EstadoAccion.ConfirmarFinTurno;
                     }
                     //Si ha pulsado la tecla o el botón para ver los datos de la unidad clicada, lanzando la ventana correspondiente
-                    else if ((ll1II1I.ll11Ill(Keys.X) || ll1II1I.ll11Ill(Buttons.X)) && llIllI.lllllI1(llIllI.lIl1ll) != null && llIllI.llIIIll(llIllI.lIl1ll, 0))
+                    else if ((ControlEntrada.Pulsado(Keys.X) || ControlEntrada.Pulsado(Buttons.X)) && tablero.VerUnidadTierra(tablero.casillaSeleccionada) != null && tablero.EsVisible(tablero.casillaSeleccionada, 0))
                     {
-                        ventanaDetalles = new VentanaDetalles(lll11I, llIllI.lllllI1(llIllI.lIl1ll).tipoUnidad, llIllI.lllllI1(llIllI.lIl1ll).ejercito, llIllI.modoFacil);
-                        estado = ll1IIl.lIllII;
+                        ventanaDetalles = new VentanaDetalles(contenedor, tablero.VerUnidadTierra(tablero.casillaSeleccionada).tipoUnidad, tablero.VerUnidadTierra(tablero.casillaSeleccionada).ejercito, tablero.modoFacil);
+                        estado = EstadoAccion.Detalles;
                     }
                     //Si ha pulsado la tecla o el botón para ejecutar una acción en el punto marcado
-                    else if (ll1II1I.ll11Ill(Keys.Space) || ll1II1I.ll11Ill(Buttons.A))
+                    else if (ControlEntrada.Pulsado(Keys.Space) || ControlEntrada.Pulsado(Buttons.A))
                     {
                         //Si está clicando una unidad con la que hay que mover, lanza la clase correspondiente
-                        if (llIllI.lIl1lI != null && llIllI.l1llII(llIllI.lIl1ll).movimiento > 0)
+                        if (tablero.unidadSeleccionada != null && tablero.VerCasilla(tablero.casillaSeleccionada).movimiento > 0)
                         {
-                            llIllI.llll1ll();
-                            llIl1I = new Movimiento(llIllI.lIl1lI, llIllI.lIl1ll, llIllI, null);
-                            estado = ll1IIl.ll1I11;
+                            tablero.LimpiarMovimientos();
+                            movimiento = new Movimiento(tablero.unidadSeleccionada, tablero.casillaSeleccionada, tablero, null);
+                            estado = EstadoAccion.Moviendo;
                         }
                         //Si hay que atacar con la unidad activa sobre el objetivo clicado
-                        else if (Atacar.EsPosibleAtacar(llIllI))
+                        else if (Atacar.EsPosibleAtacar(tablero))
                         {
-                            llIlI1 = new Atacar(llIllI.lIl1lI, llIllI.lllllI1(llIllI.lIl1ll), llIllI);
-                            estado = ll1IIl.ll111l;
+                            ataque = new Atacar(tablero.unidadSeleccionada, tablero.VerUnidadTierra(tablero.casillaSeleccionada), tablero);
+                            estado = EstadoAccion.Atacando;
                         }
                         //Si hay que recoger recursos con la unidad activa sobre el objetivo clicado
-                        else if (RecogerRecurso.EsPosibleRecogerRecursos(llIllI))
+                        else if (RecogerRecurso.EsPosibleRecogerRecursos(tablero))
                         {
-                            llIl11 = new RecogerRecurso(llIllI.lIl1lI, llIllI.llIllII(llIllI.lIl1ll), llIllI);
-                            estado = ll1IIl.ll1111;
+                            recogerRecurso = new RecogerRecurso(tablero.unidadSeleccionada, tablero.VerEstructura(tablero.casillaSeleccionada), tablero);
+                            estado = EstadoAccion.Recogiendo;
                         }
                         //Si hay que curar a la unidad clicada
-                        else if (Curar.EsPosibleCurar(llIllI))
+                        else if (Curar.EsPosibleCurar(tablero))
                         {
-                            llIIll = new Curar(llIllI.lIl1lI, llIllI.lllllI1(llIllI.lIl1ll), llIllI);
-                            estado = ll1IIl.lIllll;
+                            curar = new Curar(tablero.unidadSeleccionada, tablero.VerUnidadTierra(tablero.casillaSeleccionada), tablero);
+                            estado = EstadoAccion.Curando;
                         }
                         //Si hay que atacar a distancia con la unidad activa sobre el objetivo clicado
-                        else if (AtacarADistancia.EsPosibleAtacar(llIllI))
+                        else if (AtacarADistancia.EsPosibleAtacar(tablero))
                         {
-                            llIl1l = new AtacarADistancia(llIllI.lIl1lI, llIllI.lllllI1(llIllI.lIl1ll), llIllI);
-                            estado = ll1IIl.ll111I;
+                            ataqueADistancia = new AtacarADistancia(tablero.unidadSeleccionada, tablero.VerUnidadTierra(tablero.casillaSeleccionada), tablero);
+                            estado = EstadoAccion.AtacandoADistancia;
                         }
                         //Si hay que ocupar un nido enemigo con la unidad activa sobre el nido seleccionado
-                        else if (ConquistarNido.EsPosibleAtacar(llIllI))
+                        else if (ConquistarNido.EsPosibleAtacar(tablero))
                         {
-                            llIIlI = new ConquistarNido(llIllI.lIl1lI, llIllI.llIllII(llIllI.lIl1ll), llIllI);
-                            estado = ll1IIl.lIllI1;
+                            conquistarNido = new ConquistarNido(tablero.unidadSeleccionada, tablero.VerEstructura(tablero.casillaSeleccionada), tablero);
+                            estado = EstadoAccion.Conquistando;
                         }
                         //Si no se ha cumplido ninguno de los casos anteriores, es el turno de seleccionar
-                        else if (llIllI.lllllI1(llIllI.lIl1ll) != null && llIllI.lllllI1(llIllI.lIl1ll).ejercito == 0)
+                        else if (tablero.VerUnidadTierra(tablero.casillaSeleccionada) != null && tablero.VerUnidadTierra(tablero.casillaSeleccionada).ejercito == 0)
                         {
-                            llIllI.lllllIl(llIllI.lllllI1(llIllI.lIl1ll));
-                            llIllI.lIl1l1 = null;
+                            tablero.SeleccionarUnidad(tablero.VerUnidadTierra(tablero.casillaSeleccionada));
+                            tablero.estructuraSeleccionada = null;
                         }
                         //Si hay seleccionada una estructura de nido del jugador en el que no se puede actuar (que no esté depositando) y se ha apretado el botón, lo selecciona
-                        else if (llIllI.llIllII(llIllI.lIl1ll) != null && (int)llIllI.llIllII(llIllI.lIl1ll).tipo == 0 && llIllI.llIllII(llIllI.lIl1ll).ejercito == 0)
+                        else if (tablero.VerEstructura(tablero.casillaSeleccionada) != null && (int)tablero.VerEstructura(tablero.casillaSeleccionada).tipo == 0 && tablero.VerEstructura(tablero.casillaSeleccionada).ejercito == 0)
                         {
-                            llIllI.llll1ll();
-                            llIllI.lIl1l1 = llIllI.llIllII(llIllI.lIl1ll);
-                            llIllI.lIl1lI = null;
-                            menuNido = new MenuNido(llIllI.lIl1l1.cantidad, llIllI.modoFacil);
-                            menuNido.CargarTexturas(lll11I);
-                            estado = ll1IIl.lIlllI;
+                            tablero.LimpiarMovimientos();
+                            tablero.estructuraSeleccionada = tablero.VerEstructura(tablero.casillaSeleccionada);
+                            tablero.unidadSeleccionada = null;
+                            menuNido = new MenuNido(tablero.estructuraSeleccionada.cantidad, tablero.modoFacil);
+                            menuNido.CargarTexturas(contenedor);
+                            estado = EstadoAccion.MenuNido;
                             //Se supone que si ha seleccionado un nido, ha clicado en el, por lo que no puede hacer mover más unidades
                             sinMovimientos = false;
                         }
                     }
 
                     //Como está en estado de espera, siempre actualiza la posición del curosr con la última entrada 
-                    llIllI.l11Ill(ll1II1I.lIlllll(), gameTime.ElapsedGameTime);
+                    tablero.MoverCursor(ControlEntrada.ThumbstickIzquierdo(), gameTime.ElapsedGameTime);
                     //Si ha apretado estas casillas, el cursor intentará desplazarse al octaedro más cercano en la dirección correspondiente
-                    if (ll1II1I.ll11I1l(Keys.Up))
-                        llIllI.l1lIIl(MovimientosHexagono.Arriba, gameTime.ElapsedGameTime);
-                    else if (ll1II1I.ll11I1l(Keys.Down))
-                        llIllI.l1lIIl(MovimientosHexagono.Abajo, gameTime.ElapsedGameTime);
-                    else if (ll1II1I.ll11I1l(Keys.Left))
-                        llIllI.l1lIIl(MovimientosHexagono.Izquierda, gameTime.ElapsedGameTime);
-                    else if (ll1II1I.ll11I1l(Keys.Right))
-                        llIllI.l1lIIl(MovimientosHexagono.Derecha, gameTime.ElapsedGameTime);
+                    if (ControlEntrada.Mantenido(Keys.Up))
+                        tablero.MoverCamara(MovimientosHexagono.Arriba, gameTime.ElapsedGameTime);
+                    else if (ControlEntrada.Mantenido(Keys.Down))
+                        tablero.MoverCamara(MovimientosHexagono.Abajo, gameTime.ElapsedGameTime);
+                    else if (ControlEntrada.Mantenido(Keys.Left))
+                        tablero.MoverCamara(MovimientosHexagono.Izquierda, gameTime.ElapsedGameTime);
+                    else if (ControlEntrada.Mantenido(Keys.Right))
+                        tablero.MoverCamara(MovimientosHexagono.Derecha, gameTime.ElapsedGameTime);
                     //Además, el cursor siempre actualiza su posición siguiendo la dirección de la palanca analógica izquierda del mando del jugador
-                    llIllI.l1lIIl(ll1II1I.ll11111(), gameTime.ElapsedGameTime);
+                    tablero.MoverCamara(ControlEntrada.ThumbstickDerecho(), gameTime.ElapsedGameTime);
 
                     //Si se ha pulsado el botón de centrar cámara, centrará la cámara sobre la unidad seleccionada o sobre el cursor
-                    if(ll1II1I.ll11Ill(Buttons.LeftStick))
+                    if(ControlEntrada.Pulsado(Buttons.LeftStick))
                     {
-                        if (llIllI.lIl1lI != null)
+                        if (tablero.unidadSeleccionada != null)
                         {
-                            llIllI.l1l1I1(llIllI.lIl1lI.posicion);
-                            llIllI.lIl1ll = llIllI.lIl1lI.posicion;
+                            tablero.CentrarCamara(tablero.unidadSeleccionada.posicion);
+                            tablero.casillaSeleccionada = tablero.unidadSeleccionada.posicion;
                         }
-                        else if (llIllI.lIl1l1 != null)
+                        else if (tablero.estructuraSeleccionada != null)
                         {
-                            llIllI.l1l1I1(llIllI.lIl1l1.posicion);
-                            llIllI.lIl1ll = llIllI.lIl1l1.posicion;
+                            tablero.CentrarCamara(tablero.estructuraSeleccionada.posicion);
+                            tablero.casillaSeleccionada = tablero.estructuraSeleccionada.posicion;
                         }
                         else
-                            llIllI.l1l1I1(llIllI.lIl1ll);
+                            tablero.CentrarCamara(tablero.casillaSeleccionada);
                     }
                     //Si el jugador ha pulsado el botón de reseteo de cámara, colocando al cursor sobre el octaedro que contiene el punto en el que está llendo a trazar la cámara
-                    if (ll1II1I.ll11Ill(Buttons.RightStick))
+                    if (ControlEntrada.Pulsado(Buttons.RightStick))
                     {
-                        llIllI.lIl1ll = new Point((int)(llIllI.lIIllI.X / llIllI.lIl1II) + 10, (int)(llIllI.lIIllI.Y / llIllI.lIl1I1) + 3);
+                        tablero.casillaSeleccionada = new Point((int)(tablero.camara.X / tablero.anchoCasilla) + 10, (int)(tablero.camara.Y / tablero.altoCasilla) + 3);
                     }
                     //Atiende la tecla o el botón de selección
-                    if (ll1II1I.ll11Ill(Keys.S) || ll1II1I.ll11Ill(Buttons.RightShoulder))
-                        llIllI.l111II();
+                    if (ControlEntrada.Pulsado(Keys.S) || ControlEntrada.Pulsado(Buttons.RightShoulder))
+                        tablero.SeleccionarSiguienteUnidad();
                     //Atiende la tecla o el botón de cancelación
-                    if (ll1II1I.ll11Ill(Keys.A) || ll1II1I.ll11Ill(Buttons.LeftShoulder))
-                        llIllI.l11111();
+                    if (ControlEntrada.Pulsado(Keys.A) || ControlEntrada.Pulsado(Buttons.LeftShoulder))
+                        tablero.SeleccionarUnidadAnterior();
 
                     //Comprueba qué sprite debe poner para indicar la acción que realizará el botón de acción si lo pulsa
-                    if (Atacar.EsPosibleAtacar(llIllI))
-                        llIllI.l1ll11(llIllI.lIl1ll, 0);
-                    else if (RecogerRecurso.EsPosibleRecogerRecursos(llIllI))
-                        llIllI.l1ll11(llIllI.lIl1ll, 1);
-                    else if (Curar.EsPosibleCurar(llIllI))
-                        llIllI.l1ll11(llIllI.lIl1ll, 2);
-                    else if (AtacarADistancia.EsPosibleAtacar(llIllI))
-                        llIllI.l1ll11(llIllI.lIl1ll, 3);
-                    else if (ConquistarNido.EsPosibleAtacar(llIllI))
-                        llIllI.l1ll11(llIllI.lIl1ll, 0);
+                    if (Atacar.EsPosibleAtacar(tablero))
+                        tablero.IniciarAnimacionAccion(tablero.casillaSeleccionada, 0);
+                    else if (RecogerRecurso.EsPosibleRecogerRecursos(tablero))
+                        tablero.IniciarAnimacionAccion(tablero.casillaSeleccionada, 1);
+                    else if (Curar.EsPosibleCurar(tablero))
+                        tablero.IniciarAnimacionAccion(tablero.casillaSeleccionada, 2);
+                    else if (AtacarADistancia.EsPosibleAtacar(tablero))
+                        tablero.IniciarAnimacionAccion(tablero.casillaSeleccionada, 3);
+                    else if (ConquistarNido.EsPosibleAtacar(tablero))
+                        tablero.IniciarAnimacionAccion(tablero.casillaSeleccionada, 0);
                     else
-                        llIllI.l1lIl1();
+                        tablero.DetenerAnimacionAccion();
 
                     //Si ha apretado el botón para abandonar selección, desactiva todas las selecciones posibles menos la de la casilla en la que está el cursor
-                    if (ll1II1I.ll11Ill(Keys.B) || ll1II1I.ll11Ill(Buttons.B))
+                    if (ControlEntrada.Pulsado(Keys.B) || ControlEntrada.Pulsado(Buttons.B))
                     {
-                        llIllI.llll1ll();
-                        llIllI.lIl1lI = null;
-                        llIllI.lIl1l1 = null;
+                        tablero.LimpiarMovimientos();
+                        tablero.unidadSeleccionada = null;
+                        tablero.estructuraSeleccionada = null;
                     }
 
                     //Si al atender la entrada del jugador, comprueba que ya no le queda ninguna unidad con movimientos por hacer, establece sinMovimientos como true
                     if (!sinMovimientos)
                     {
                         int i;
-                        for (i = 0; i < 100 && !(llIllI.lIlI1l[0, i] != null && llIllI.lIlI1l[0, i].puntosAccionVelocidadActual > 1 && llIllI.lIlI1l[0, i].numeroMovimientosActual != 0); i++);
+                        for (i = 0; i < 100 && !(tablero.unidades[0, i] != null && tablero.unidades[0, i].puntosAccionVelocidadActual > 1 && tablero.unidades[0, i].numeroMovimientosActual != 0); i++);
                         if (i == 100)
                             sinMovimientos = true;
                     }
 
                 }//Si estamos en estado de IA, seguimos los algortimos para su turno en la clase correspondiente
-                else if (estado == ll1IIl.ll1II1)
+                else if (estado == EstadoAccion.TurnoIA)
                 {
-                    estado = inteligenciaArtificial.lIIlIII(llIllI);
+                    estado = inteligenciaArtificial.CalcularTurno(tablero);
                 }
                 //Si estamos en estado de pausa, atendemos las instrucciones del jugador: reanudar, salir sin guardar o guardar y salir
-                else if (estado == ll1IIl.ll1I1l)
+                else if (estado == EstadoAccion.MenuPausa)
                 {
                     switch (menuPartida.Actualizar())
                     {
                         //Si ha elegido salir, lanzamos el estado de salida
                         case -1:
                             menuPartida = null;
-                            lll1I1.l1 = lIII.llllI;
+                            juego.modoJuego = ModoDeJuego.PartidaFin;
                             break;
                         //Si ha elegido reanudar, retroceemos el estado del juego y reiniciamos en cronómetro de juego
                         case 1:
                             menuPartida = null;
-                            estado = ll1IIl.ll1III;
-                            llIllI.lIIlI1.Reanudar();
+                            estado = EstadoAccion.EsperandoOrden;
+                            tablero.cronometro.Reanudar();
                             cancion.Resume();
                             pausado = false;
                             break;
                         //Si lo ha guardado y después ha salido, cambiamos el estado del juego
                         case -2:
                             menuPartida = null;
-                            lll1I1.l1 = lIII.llll1;
+                            juego.modoJuego = ModoDeJuego.PartidaReinicio;
                             break;
                     }
                 }
                 //Si estamos en estado de victoria o derrota, leemos la salida de la ventana correspondiente y actuamos en consecuencia
-                else if (estado == ll1IIl.ll11ll || estado == ll1IIl.ll11lI)
+                else if (estado == EstadoAccion.Victoria || estado == EstadoAccion.Derrota)
                 {
                     int opcion = ventanaInformacion.Actualizar();
                     //Si sigue siendo -1, no ha finalizado aún
                     if (!(opcion < 1))
                     {
                         //Si ha ganado y ha aceptado, marca el estado de salida
-                        if (estado == ll1IIl.ll11ll)
+                        if (estado == EstadoAccion.Victoria)
                         {
                             //Si ha aceptado volver al menú, cambia el nivel del juego por el siguiente y actualiza el estado del juego para la salida
                             if (opcion == 1)
                             {
-                                lll1I1.modoFacil = llIllI.modoFacil;
-                                if (lll1I1.l1I == "Level01")
+                                juego.modoFacil = tablero.modoFacil;
+                                if (juego.nivel == "Level01")
                                 {
-                                    lll1I1.l1I = "Level02";
-                                    lll1I1.l1 = lIII.llll1;
+                                    juego.nivel = "Level02";
+                                    juego.modoJuego = ModoDeJuego.PartidaReinicio;
                                 }
-                                else if (lll1I1.l1I == "Level02")
+                                else if (juego.nivel == "Level02")
                                 {
-                                    lll1I1.l1I = "Level03";
-                                    lll1I1.l1 = lIII.llll1;
+                                    juego.nivel = "Level03";
+                                    juego.modoJuego = ModoDeJuego.PartidaReinicio;
                                 }
-                                else if (lll1I1.l1I == "Level03" && !Guide.IsTrialMode)
+                                else if (juego.nivel == "Level03" && !Guide.IsTrialMode)
                                 {
-                                    lll1I1.l1I = "Level04";
-                                    lll1I1.l1 = lIII.llll1;
+                                    juego.nivel = "Level04";
+                                    juego.modoJuego = ModoDeJuego.PartidaReinicio;
                                 }
-                                else if (lll1I1.l1I == "Level04")
+                                else if (juego.nivel == "Level04")
                                 {
-                                    lll1I1.l1I = "Level05";
-                                    lll1I1.l1 = lIII.llll1;
+                                    juego.nivel = "Level05";
+                                    juego.modoJuego = ModoDeJuego.PartidaReinicio;
                                 }
-                                else if (lll1I1.l1I == "Level05")
+                                else if (juego.nivel == "Level05")
                                 {
-                                    lll1I1.l1I = "Level06";
-                                    lll1I1.l1 = lIII.llll1;
+                                    juego.nivel = "Level06";
+                                    juego.modoJuego = ModoDeJuego.PartidaReinicio;
                                 }
-                                else if (lll1I1.l1I == "Level06")
+                                else if (juego.nivel == "Level06")
                                 {
-                                    lll1I1.l1I = "Level07";
-                                    lll1I1.l1 = lIII.llll1;
+                                    juego.nivel = "Level07";
+                                    juego.modoJuego = ModoDeJuego.PartidaReinicio;
                                 }
-                                else if (lll1I1.l1I == "Level07")
+                                else if (juego.nivel == "Level07")
                                 {
-                                    lll1I1.l1I = "Level08";
-                                    lll1I1.l1 = lIII.llll1;
+                                    juego.nivel = "Level08";
+                                    juego.modoJuego = ModoDeJuego.PartidaReinicio;
                                 }
-                                else if (lll1I1.l1I == "Level08")
+                                else if (juego.nivel == "Level08")
                                 {
-                                    lll1I1.l1I = "Level09";
-                                    lll1I1.l1 = lIII.llll1;
+                                    juego.nivel = "Level09";
+                                    juego.modoJuego = ModoDeJuego.PartidaReinicio;
                                 }
-                                else if (lll1I1.l1I == "Level09")
+                                else if (juego.nivel == "Level09")
                                 {
-                                    lll1I1.l1I = "Level10";
-                                    lll1I1.l1 = lIII.llll1;
+                                    juego.nivel = "Level10";
+                                    juego.modoJuego = ModoDeJuego.PartidaReinicio;
                                 }
-                                else if (lll1I1.l1I == "Level10")
+                                else if (juego.nivel == "Level10")
                                 {
-                                    estado = ll1IIl.lIll1I;
-                                    pantallaFinal = new PantallaFinal(lll11I);
+                                    estado = EstadoAccion.FinCampana;
+                                    pantallaFinal = new PantallaFinal(contenedor);
                                     cancion.Stop(AudioStopOptions.Immediate);
                                 }
                                 else
                                 {
-                                    lll1I1.l1 = lIII.llllI;
-                                    estado = ll1IIl.ll11II;
+                                    juego.modoJuego = ModoDeJuego.PartidaFin;
+                                    estado = EstadoAccion.Terminada;
                                 }
                             }
                             else
-                                lll1I1.l1 = lIII.llll1;
+                                juego.modoJuego = ModoDeJuego.PartidaReinicio;
                         }
                         //Si está perdido
                         else
@@ -564,26 +564,26 @@ namespace AntGeneral
                             //Vuelve al menú principal
                             if (opcion == 1)
                             {
-                                lll1I1.l1 = lIII.llllI;
-                                estado = ll1IIl.ll11II;
+                                juego.modoJuego = ModoDeJuego.PartidaFin;
+                                estado = EstadoAccion.Terminada;
                                 ventanaInformacion = null;
                             }
                             else
-                                lll1I1.l1 = lIII.llll1;
+                                juego.modoJuego = ModoDeJuego.PartidaReinicio;
                         }
                     }
                 }
                 //Si la ventana informativa de nivel se ha cerrado, pasa a modo de espera y borra la ventana de memoria
-                else if (estado == ll1IIl.ll1I1I)
+                else if (estado == EstadoAccion.Objetivos)
                 {
                     if (ventanaInformacion.Actualizar() == 1)
                     {
-                        estado = ll1IIl.ll1III;
+                        estado = EstadoAccion.EsperandoOrden;
                         ventanaInformacion = null;
                     }
                 }
                 //Si el jugador ha elegido desbloquear el modo completo y se ha ganado, atenderemos lo que se marque en la ventana correspondiente
-                else if (estado == ll1IIl.lIll1l)
+                else if (estado == EstadoAccion.Desbloquear)
                 {
                     //Si el jugador ha elegido desbloquear el juego y tiene conexión, lanza la venta de compra de Xbox Live, siempre y cuando no esté aún abierta
                     switch(ventanaInformacion.Actualizar())
@@ -591,71 +591,71 @@ namespace AntGeneral
                         case 1:
                             try
                             {
-                                if (!Guide.IsVisible && Guide.IsTrialMode && (Gamer.SignedInGamers[ll1II1I.ll11lll] != null && Gamer.SignedInGamers[ll1II1I.ll11lll].IsSignedInToLive))
+                                if (!Guide.IsVisible && Guide.IsTrialMode && (Gamer.SignedInGamers[ControlEntrada.mandoActivo] != null && Gamer.SignedInGamers[ControlEntrada.mandoActivo].IsSignedInToLive))
                                 {
-                                    Guide.ShowMarketplace(ll1II1I.ll11lll);
+                                    Guide.ShowMarketplace(ControlEntrada.mandoActivo);
                                 }
                             }
                             catch { }
                             break;
                         //Si ha elegido cancelar, sale de la partida
                         case 2:
-                            lll1I1.l1 = lIII.llllI;
+                            juego.modoJuego = ModoDeJuego.PartidaFin;
                             ventanaInformacion = null;
-                            estado = ll1IIl.ll11II;
+                            estado = EstadoAccion.Terminada;
                             break;
                     }
                     //Si ha comprado el juego, vuelve a la ventana de victoria
                     if (!Guide.IsTrialMode)
                     {
-                        estado = ll1IIl.ll1III;
+                        estado = EstadoAccion.EsperandoOrden;
                         ventanaInformacion = null;
-                        lll1I1.l11 = 4;
+                        juego.ajusteJuego = 4;
                     }
                 }
                 //Si estamos viendo los detalles de la unidad seleccionada
-                else if (estado == ll1IIl.lIllII)
+                else if (estado == EstadoAccion.Detalles)
                 {
                     if(ventanaDetalles.Actualizar()==1)
                     {
-                        estado = ll1IIl.ll1III;
+                        estado = EstadoAccion.EsperandoOrden;
                         ventanaDetalles = null;
                     }
                 }
                 //Si estamos sobre un nido propio
-                else if (estado == ll1IIl.lIlllI)
+                else if (estado == EstadoAccion.MenuNido)
                 {
                     int unidadElegida = menuNido.Actualizar();
                     //Si el resultado es -1, hemos salido del menú sin elegir unidad y se marca el estado de espera
                     if (unidadElegida == -1)
                     {
-                        estado = ll1IIl.ll1III;
+                        estado = EstadoAccion.EsperandoOrden;
                         menuNido = null;
                     }
                     //Si hemos elegido una unidad y se tiene la cantidad de recursos necesaria, pasamos al estado de colocación de la unidad
-                    else if (unidadElegida >= 0 && llIllI.lIlI11[0] >= Unidad.PrecioUnidad((UnidadTipo)unidadElegida))
+                    else if (unidadElegida >= 0 && tablero.recursos[0] >= Unidad.PrecioUnidad((UnidadTipo)unidadElegida))
                     {
-                        estado = ll1IIl.lIlll1;
+                        estado = EstadoAccion.ColocandoUnidad;
                         tipoUnidadSeleccionada = (UnidadTipo)unidadElegida;
                         //Movemos el cursor a la posición de colocación y ajustamos la cámara
-                        llIllI.llIll11(llIllI.lIl1l1.posicion);
+                        tablero.MarcarCasillasCreacion(tablero.estructuraSeleccionada.posicion);
                     }
                 }
                 //En este estado, estamos esperando a que el jugador seleccione un octaedro en el que colocar una unidad
-                else if (estado == ll1IIl.lIlll1)
+                else if (estado == EstadoAccion.ColocandoUnidad)
                 {
                     //Si ha elegido cancelar la selección, vuelve al estado espera
-                    if (ll1II1I.ll11Ill(Keys.B) || ll1II1I.ll11Ill(Buttons.B))
+                    if (ControlEntrada.Pulsado(Keys.B) || ControlEntrada.Pulsado(Buttons.B))
                     {
-                        estado = ll1IIl.ll11II;
-                        llIllI.llll1ll();
+                        estado = EstadoAccion.Terminada;
+                        tablero.LimpiarMovimientos();
                         menuNido = null;
                     }
 
                     //Si la casilla es posible y se tiene la cantidad de recursos necesaria, coloca la unidad y finaliza su turno
-                    if (ll1II1I.ll11Ill(Keys.Space) || ll1II1I.ll11Ill(Buttons.A))
+                    if (ControlEntrada.Pulsado(Keys.Space) || ControlEntrada.Pulsado(Buttons.A))
                     {
-                        if (!(llIllI.l1llII(llIllI.lIl1ll).movimiento < 1))
+                        if (!(tablero.VerCasilla(tablero.casillaSeleccionada).movimiento < 1))
                         {
                             string nombreUnidad;
                             //Decide el nombre de la unidad en base al tipo seleccionado
@@ -674,149 +674,149 @@ namespace AntGeneral
                             else
                                 nombreUnidad = "";
                             //Crea la unidad y detrae el coste del nido
-                            llIllI.l11I11(new Unidad(0, llIllI.lIl1ll, MovimientosHexagono.Abajo, nombreUnidad, tipoUnidadSeleccionada));
-                            llIllI.lIlI11[0] -= Unidad.PrecioUnidad(tipoUnidadSeleccionada);
+                            tablero.AnadirUnidad(new Unidad(0, tablero.casillaSeleccionada, MovimientosHexagono.Abajo, nombreUnidad, tipoUnidadSeleccionada));
+                            tablero.recursos[0] -= Unidad.PrecioUnidad(tipoUnidadSeleccionada);
                             //Muestra el cambio de la cantidad de recursos
-                            llIllI.lIIlIl.Add(new IconosYTextos(llIllI.lIl1l1.posicion, new Vector2(70f, 5f), "-" + Unidad.PrecioUnidad(tipoUnidadSeleccionada), Color.Red, Color.Black, new Vector2(0f, -0.5f), 3f));
+                            tablero.iconosYTextos.Add(new IconosYTextos(tablero.estructuraSeleccionada.posicion, new Vector2(70f, 5f), "-" + Unidad.PrecioUnidad(tipoUnidadSeleccionada), Color.Red, Color.Black, new Vector2(0f, -0.5f), 3f));
                             //Pasa al estado de espera y termina su movimientos
-                            estado = ll1IIl.ll11II;
+                            estado = EstadoAccion.Terminada;
                             menuNido = null;
-                            llIllI.lllllI1(llIllI.lIl1ll).puntosAccionVelocidadActual = 0;
-                            llIllI.llll1ll();
+                            tablero.VerUnidadTierra(tablero.casillaSeleccionada).puntosAccionVelocidadActual = 0;
+                            tablero.LimpiarMovimientos();
 
                         }
                     }
 
                     //Actualiza la posición del cursor con la entrada del jugador y los desplazamientos de cámara necesarios
-                    llIllI.l11Ill(ll1II1I.lIlllll(), gameTime.ElapsedGameTime);
-                    llIllI.l1lIIl(ll1II1I.ll11111(), gameTime.ElapsedGameTime);
+                    tablero.MoverCursor(ControlEntrada.ThumbstickIzquierdo(), gameTime.ElapsedGameTime);
+                    tablero.MoverCamara(ControlEntrada.ThumbstickDerecho(), gameTime.ElapsedGameTime);
                 }
                 //En este estado se está moviendo una unidad
-                else if (estado == ll1IIl.ll1I11)
+                else if (estado == EstadoAccion.Moviendo)
                 {
-                    estado = llIl1I.Actualizar();
+                    estado = movimiento.Actualizar();
                     //Si se ha apretado el botón correspondiente, se finaliza el movimiento
-                    if (ll1II1I.ll11Ill(Keys.Space) || ll1II1I.ll11Ill(Buttons.A))
+                    if (ControlEntrada.Pulsado(Keys.Space) || ControlEntrada.Pulsado(Buttons.A))
                     {
-                        llIl1I.finalizarMovimiento();
-                        estado = ll1IIl.ll11II;
+                        movimiento.finalizarMovimiento();
+                        estado = EstadoAccion.Terminada;
                     }
                     //Si ha finalizado el movimiento, restaura tipo Movimiento y la permite seguir moviendo si le quedan puntos
-                    if (estado == ll1IIl.ll11II)
+                    if (estado == EstadoAccion.Terminada)
                     {
-                        llIl1I = null;
-                        if (llIllI.lIl1lI != null && llIllI.lIl1lI.numeroMovimientosActual > 0)
-                            llIllI.llllIl1(llIllI.lIl1lI);
+                        movimiento = null;
+                        if (tablero.unidadSeleccionada != null && tablero.unidadSeleccionada.numeroMovimientosActual > 0)
+                            tablero.MarcarMovimientos(tablero.unidadSeleccionada);
                     }
 
                     //Actualiza la posición del cursor con la entrada del jugador y los desplazamientos de cámara necesarios
-                    llIllI.l1lIIl(ll1II1I.ll11111(), gameTime.ElapsedGameTime);
+                    tablero.MoverCamara(ControlEntrada.ThumbstickDerecho(), gameTime.ElapsedGameTime);
                 }
                 //En este estado pasamos al ataque cuerpo a cuerpo
-                else if (estado == ll1IIl.ll111l)
+                else if (estado == EstadoAccion.Atacando)
                 {
-                    estado = llIlI1.Actualizar();
+                    estado = ataque.Actualizar();
                     //Cuando ha finalizado, deshabilita el tipo Atacar
-                    if (!(estado == ll1IIl.ll111l))
-                        llIlI1 = null;
-                    llIllI.l1lIIl(ll1II1I.ll11111(), gameTime.ElapsedGameTime);
+                    if (!(estado == EstadoAccion.Atacando))
+                        ataque = null;
+                    tablero.MoverCamara(ControlEntrada.ThumbstickDerecho(), gameTime.ElapsedGameTime);
                 }
                 //En este estado pasamos al ataque a distancia
-                else if (estado == ll1IIl.ll111I)
+                else if (estado == EstadoAccion.AtacandoADistancia)
                 {
-                    estado = llIl1l.Actualizar();
+                    estado = ataqueADistancia.Actualizar();
                     //Cuando ha finalizado, anula la referencia del ataque cuerpo a cuerpo
-                    if (!(estado == ll1IIl.ll111I))
-                        llIlI1 = null;
-                    llIllI.l1lIIl(ll1II1I.ll11111(), gameTime.ElapsedGameTime);
+                    if (!(estado == EstadoAccion.AtacandoADistancia))
+                        ataque = null;
+                    tablero.MoverCamara(ControlEntrada.ThumbstickDerecho(), gameTime.ElapsedGameTime);
                 }
                 //En este estado pasamos al recogido de recursos
-                else if (estado == ll1IIl.ll1111)
+                else if (estado == EstadoAccion.Recogiendo)
                 {
-                    estado = llIl11.Actualizar();
+                    estado = recogerRecurso.Actualizar();
                     //Cuando ha finalizado, anula la referencia del ataque cuerpo a cuerpo
-                    if (!(estado == ll1IIl.ll1111))
-                        llIlI1 = null;
-                    llIllI.l1lIIl(ll1II1I.ll11111(), gameTime.ElapsedGameTime);
+                    if (!(estado == EstadoAccion.Recogiendo))
+                        ataque = null;
+                    tablero.MoverCamara(ControlEntrada.ThumbstickDerecho(), gameTime.ElapsedGameTime);
                 }
                 //En este estado pasamos al curado
-                else if (estado == ll1IIl.lIllll)
+                else if (estado == EstadoAccion.Curando)
                 {
-                    estado = llIIll.Actualizar();
+                    estado = curar.Actualizar();
                     //Cuando ha finalizado, deshabilita el tipo Curar
-                    if (!(estado == ll1IIl.lIllll))
-                        llIIll = null;
-                    llIllI.l1lIIl(ll1II1I.ll11111(), gameTime.ElapsedGameTime);
+                    if (!(estado == EstadoAccion.Curando))
+                        curar = null;
+                    tablero.MoverCamara(ControlEntrada.ThumbstickDerecho(), gameTime.ElapsedGameTime);
                 }
                 //En este estado pasamos a la conquista de nidos
-                else if (estado == ll1IIl.lIllI1)
+                else if (estado == EstadoAccion.Conquistando)
                 {
-                    estado = llIIlI.Actualizar();
+                    estado = conquistarNido.Actualizar();
                     //Cuando ha finalizado, deshabilita el tipo ConquistarNido
-                    if (!(estado == ll1IIl.lIllI1))
-                        llIIlI = null;
-                    llIllI.l1lIIl(ll1II1I.ll11111(), gameTime.ElapsedGameTime);
+                    if (!(estado == EstadoAccion.Conquistando))
+                        conquistarNido = null;
+                    tablero.MoverCamara(ControlEntrada.ThumbstickDerecho(), gameTime.ElapsedGameTime);
                 }
                 //Si estamos en el estado de aviso de fin de turno
-                else if (estado == ll1IIl.ll11l1)
+                else if (estado == EstadoAccion.ConfirmarFinTurno)
                 {
                     switch (ventanaAdvertencia.Actualizar())
                     {
                         //Si se ha seleccionado aceptar, borra al memoria la ventana, canceela la selección y prepara el estado de finalización de turno
                         case 1:
-                            llIllI.llll1ll();
-                            llIllI.lIl1lI = null;
-                            llIllI.lIl1l1 = null;
-                            llIllI.l1lIl1();
-                            estado = ll1IIl.ll11Il;
+                            tablero.LimpiarMovimientos();
+                            tablero.unidadSeleccionada = null;
+                            tablero.estructuraSeleccionada = null;
+                            tablero.DetenerAnimacionAccion();
+                            estado = EstadoAccion.CambioTurno;
                             ventanaAdvertencia = null;
                             sinMovimientos = false;
                             fotogramaVentanaTurno = -9;
                             break;
                         //Si se ha elegido cancelar, borra la ventana y vuelve al estado de espera
                         case 2:
-                            estado = ll1IIl.ll11II;
+                            estado = EstadoAccion.Terminada;
                             ventanaAdvertencia = null;
                             break;
 
                     }
                 }
                 //En este estado se avanza al siguiente turno
-                else if (estado == ll1IIl.ll11Il)
+                else if (estado == EstadoAccion.CambioTurno)
                 {
                     //Si es turno del jugador, pasa las estructuras al ejecurito correspondiente y actualiza los datos y sus estadísticas con Iniciar Turno
                     //Después avanza el turno y establece el estado de inicio del presente turno
                     if (jugadorActivo == 1)
                     {
-                        Unidad.IniciarTurno(llIllI.lIlI1l, 0);
+                        Unidad.IniciarTurno(tablero.unidades, 0);
                         jugadorActivo = 0;
-                        llIllI.llIlI11(0);
-                        llIllI.llIlI11(1);
-                        llIlIl++;
-                        estado = ll1IIl.ll11I1;
+                        tablero.ActualizarNeblina(0);
+                        tablero.ActualizarNeblina(1);
+                        turno++;
+                        estado = EstadoAccion.AvisoTurno;
                         //Comprueba si hay que centrar la cámara en la unidad logística o en la primera unidad (una de uno de los extremos) en la que se podría actuar distinta de la activa
-                        if (!llIllI.l11lI1(llIllI.lIl1ll))
-                            llIllI.l1l11I(llIllI.lIl1ll);
-                        if (!llIllI.l11l1l(llIllI.lIl1ll))
-                            llIllI.l1Illl(llIllI.lIl1ll);
+                        if (!tablero.EstaEnZonaVisibleHorizontal(tablero.casillaSeleccionada))
+                            tablero.CentrarCamaraHorizontal(tablero.casillaSeleccionada);
+                        if (!tablero.EstaEnZonaVisibleVertical(tablero.casillaSeleccionada))
+                            tablero.CentrarCamaraVertical(tablero.casillaSeleccionada);
                         //Muestra la ventana que avisará del cambio de turno y restaura la posición de la misma
-                        ventanaAdvertencia = new VentanaAdvertencia(lll11I, lIlI11I.lIl1II1(CTex.Turno)+" "+llIlIl, lIlI11I.lIl1II1(CTex.Continuar), "");
+                        ventanaAdvertencia = new VentanaAdvertencia(contenedor, Cadenas.Texto(CTex.Turno)+" "+turno, Cadenas.Texto(CTex.Continuar), "");
                         fotogramaVentanaTurno = -10;
                     }
                     //Si es el turno de la IA, pasa las estructuras al ejecurito correspondiente y actualiza los datos y sus estadísticas con Iniciar Turno
                     //Después establece el jugador para el turno de IA y establece la posción del mapa en modo de espera para la IA
                     else
                     {
-                        Unidad.IniciarTurno(llIllI.lIlI1l, 1);
+                        Unidad.IniciarTurno(tablero.unidades, 1);
                         jugadorActivo = 1;
-                        estado = ll1IIl.ll1II1;
-                        llIllI.llIlI11(0);
-                        llIllI.llIlI11(1);
-                        llIllI.llIlIIl(1);
+                        estado = EstadoAccion.TurnoIA;
+                        tablero.ActualizarNeblina(0);
+                        tablero.ActualizarNeblina(1);
+                        tablero.CurarUnidadesJuntoAHormigueros(1);
                     }
                 }
                 //En este estado avanza la ventana de transición de fin de turno
-                else if (estado == ll1IIl.ll11I1)
+                else if (estado == EstadoAccion.AvisoTurno)
                 {
                     int resultado = ventanaAdvertencia.Actualizar();
                     //Mientras devuelva -1 la ventana aún no ha finalizado
@@ -826,42 +826,42 @@ namespace AntGeneral
                     //Cuando esta ha finalizado, se elimina la ventana de memoria y la cámara restaura su posición en el centro del mapa
                     else
                     {
-                        estado = ll1IIl.ll1III;
+                        estado = EstadoAccion.EsperandoOrden;
                         ventanaAdvertencia = null;
-                        llIllI.llIlIIl(0);
+                        tablero.CurarUnidadesJuntoAHormigueros(0);
                     }
                 }
                 //En este estado pasamos al modo de espera
-                else if (estado == ll1IIl.ll11II)
+                else if (estado == EstadoAccion.Terminada)
                 {
                     //Vuelve a la espera del jugador o de la IA según a quién le toque
                     if (jugadorActivo == 0)
-                        estado = ll1IIl.ll1III;
+                        estado = EstadoAccion.EsperandoOrden;
                     else
-                        estado = ll1IIl.ll1II1;
+                        estado = EstadoAccion.TurnoIA;
                 }
                 //Si el mapa general está abierto, elimina su referencia cuando vuelve al estado de espera
-                else if (estado == ll1IIl.lIllIl)
+                else if (estado == EstadoAccion.MapaGeneral)
                 {
                     if (mapa.Actualizar() == 0)
                     {
-                        estado = ll1IIl.ll11II;
+                        estado = EstadoAccion.Terminada;
                         mapa = null;
                     }
                 }
-                else if (estado == ll1IIl.lIll1I)
+                else if (estado == EstadoAccion.FinCampana)
                 {
                     switch (pantallaFinal.Actualizar())
                     {
                         case 1:
-                            lll1I1.l1 = lIII.llllI;
-                            estado = ll1IIl.ll11II;
+                            juego.modoJuego = ModoDeJuego.PartidaFin;
+                            estado = EstadoAccion.Terminada;
                             break;
                     }
                 }
                             
                 //Actualiza los el movimiento de la cámara y las animaciones
-                llIllI.lI1l11(gameTime.ElapsedGameTime);
+                tablero.Actualizar(gameTime.ElapsedGameTime);
                 //Si pasa la velocidad de aparición, reinicia la ventana de fin de turno
                 if (!(fotogramaVentanaTurno < -9))
                 {
@@ -869,12 +869,12 @@ namespace AntGeneral
                     if (!(fotogramaVentanaTurno < 45))
                         fotogramaVentanaTurno = 0;
                 }
-                if (cancion != null && cancion.IsStopped && estado != ll1IIl.ll11ll && estado != ll1IIl.ll11lI && estado != ll1IIl.lIll1I && cronometroMusica == null)
+                if (cancion != null && cancion.IsStopped && estado != EstadoAccion.Victoria && estado != EstadoAccion.Derrota && estado != EstadoAccion.FinCampana && cronometroMusica == null)
                 {
                     cronometroMusica = new Cronometro();
-                    cancion = ll1l11I.ll1IlIl.GetCue("Musica02");
+                    cancion = ControlAudio.bancoSonido.GetCue("Musica02");
                 }
-                else if (cronometroMusica != null && cronometroMusica.Tiempo().TotalSeconds > 2 && estado != ll1IIl.ll11ll && estado != ll1IIl.ll11lI && estado != ll1IIl.lIll1I && estado != ll1IIl.ll1I1l)
+                else if (cronometroMusica != null && cronometroMusica.Tiempo().TotalSeconds > 2 && estado != EstadoAccion.Victoria && estado != EstadoAccion.Derrota && estado != EstadoAccion.FinCampana && estado != EstadoAccion.MenuPausa)
                 {
                     cancion.Play();
                     cronometroMusica = null;
@@ -897,36 +897,36 @@ namespace AntGeneral
             base.GraphicsDevice.Clear(Color.Black);
             spriteBatch.Begin();
 
-	        llIllI.llI1lII(spriteBatch, fuentePequena);
+	        tablero.Dibujar(spriteBatch, fuentePequena);
 
-            hud.lI1lIl1(spriteBatch, llIlIl);
+            hud.Dibujar(spriteBatch, turno);
             
             //Si está en modo pausa, dibuja su menú
             if (menuPartida != null)
                 menuPartida.Dibujar(spriteBatch);
             
             //Si está vigente la ventana de información de inicio o final de nivel, la dibuja
-            else if (estado == ll1IIl.ll1I1I || estado==ll1IIl.ll11ll || estado==ll1IIl.ll11lI || estado==ll1IIl.lIll1l)
+            else if (estado == EstadoAccion.Objetivos || estado==EstadoAccion.Victoria || estado==EstadoAccion.Derrota || estado==EstadoAccion.Desbloquear)
             {
                 ventanaInformacion.Dibujar(spriteBatch);
             }
 
             //Si se está colocando una unidad, dibuja las opciones de cancelar y colocar junto con la frase de ayuda
-            if (estado == ll1IIl.lIlll1)
+            if (estado == EstadoAccion.ColocandoUnidad)
             {
-                spriteBatch.Draw(texturaBotones, new Vector2(280, 480), lIllllI.lIllI11(lIll1lI.lIll1Il), Color.White);
-                spriteBatch.DrawString(fuenteNormal, lIlI11I.lIl1II1(CTex.Cancelar), new Vector2(329f, 484f), Color.Black);
-                spriteBatch.DrawString(fuenteNormal, lIlI11I.lIl1II1(CTex.Cancelar), new Vector2(330f, 485f), Color.Red);
-                spriteBatch.Draw(texturaBotones, new Vector2(870, 480), lIllllI.lIllI11(lIll1lI.lIll1l1), Color.White);
-                spriteBatch.DrawString(fuenteNormal, lIlI11I.lIl1II1(CTex.Colocar), new Vector2(919f, 484f), Color.Black);
-                spriteBatch.DrawString(fuenteNormal, lIlI11I.lIl1II1(CTex.Colocar), new Vector2(920f, 485f), Color.Red);
-                spriteBatch.DrawString(fuenteNormal, lIlI11I.lIl1II1(CTex.FraseColocarUnidad), new Vector2(638f - fuenteNormal.MeasureString(lIlI11I.lIl1II1(CTex.FraseColocarUnidad)).X / 2f, 68f), Color.Black);
-                spriteBatch.DrawString(fuenteNormal, lIlI11I.lIl1II1(CTex.FraseColocarUnidad), new Vector2(638f - fuenteNormal.MeasureString(lIlI11I.lIl1II1(CTex.FraseColocarUnidad)).X / 2f, 70f), Color.Red);
+                spriteBatch.Draw(texturaBotones, new Vector2(280, 480), Rectangulos.RectanguloBoton(Acciones.BotonVolver), Color.White);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.Cancelar), new Vector2(329f, 484f), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.Cancelar), new Vector2(330f, 485f), Color.Red);
+                spriteBatch.Draw(texturaBotones, new Vector2(870, 480), Rectangulos.RectanguloBoton(Acciones.BotonAceptar), Color.White);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.Colocar), new Vector2(919f, 484f), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.Colocar), new Vector2(920f, 485f), Color.Red);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.FraseColocarUnidad), new Vector2(638f - fuenteNormal.MeasureString(Cadenas.Texto(CTex.FraseColocarUnidad)).X / 2f, 68f), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.FraseColocarUnidad), new Vector2(638f - fuenteNormal.MeasureString(Cadenas.Texto(CTex.FraseColocarUnidad)).X / 2f, 70f), Color.Red);
             }
             //Dibuja el menú del nido, el mapa general y las ventanas activas
-            if (estado == ll1IIl.lIlllI)
-                menuNido.Dibujar(spriteBatch, llIllI.lIlI11[0]);
-            if (estado == ll1IIl.lIllIl)
+            if (estado == EstadoAccion.MenuNido)
+                menuNido.Dibujar(spriteBatch, tablero.recursos[0]);
+            if (estado == EstadoAccion.MapaGeneral)
                 mapa.Dibujar(spriteBatch);
             if (ventanaAdvertencia != null)
                 ventanaAdvertencia.Dibujar(spriteBatch);
@@ -935,33 +935,33 @@ namespace AntGeneral
 
             //Si se ha seleccionado un octaedro en el que hay una unidad del jugador a la que no se le puede dar ninguna orden y en el estado de espera, dibuja el indicado
             //que lanzará la ventana de detalles correspondiente
-            if ((int)estado == 0 && ((llIllI.lllllI1(llIllI.lIl1ll) != null && llIllI.lllllI1(llIllI.lIl1ll).ejercito == 0 && llIllI.lllllI1(llIllI.lIl1ll) != llIllI.lIl1lI) ||
-                (llIllI.llIllII(llIllI.lIl1ll) != null && (int)llIllI.llIllII(llIllI.lIl1ll).tipo == 0 && llIllI.llIllII(llIllI.lIl1ll).ejercito == 0)) && !Curar.EsPosibleCurar(llIllI))
+            if ((int)estado == 0 && ((tablero.VerUnidadTierra(tablero.casillaSeleccionada) != null && tablero.VerUnidadTierra(tablero.casillaSeleccionada).ejercito == 0 && tablero.VerUnidadTierra(tablero.casillaSeleccionada) != tablero.unidadSeleccionada) ||
+                (tablero.VerEstructura(tablero.casillaSeleccionada) != null && (int)tablero.VerEstructura(tablero.casillaSeleccionada).tipo == 0 && tablero.VerEstructura(tablero.casillaSeleccionada).ejercito == 0)) && !Curar.EsPosibleCurar(tablero))
             {
-                spriteBatch.Draw(texturaBotones, new Vector2(870, 480), lIllllI.lIllI11(lIll1lI.lIll1l1), Color.White);
-                spriteBatch.DrawString(fuenteNormal, lIlI11I.lIl1II1(CTex.Seleccionar), new Vector2(919f, 484f), Color.Black);
-                spriteBatch.DrawString(fuenteNormal, lIlI11I.lIl1II1(CTex.Seleccionar), new Vector2(920f, 485f), Color.Red);
+                spriteBatch.Draw(texturaBotones, new Vector2(870, 480), Rectangulos.RectanguloBoton(Acciones.BotonAceptar), Color.White);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.Seleccionar), new Vector2(919f, 484f), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.Seleccionar), new Vector2(920f, 485f), Color.Red);
             }
             //En caso contrario, si hay clicada una unidad con movimientos en el estado de espera, incica la que podría mover en ese momento
-            else if ((int)estado == 0 && llIllI.l1llII(llIllI.lIl1ll).movimiento != 0)
+            else if ((int)estado == 0 && tablero.VerCasilla(tablero.casillaSeleccionada).movimiento != 0)
             {
-                spriteBatch.Draw(texturaBotones, new Vector2(870, 480), lIllllI.lIllI11(lIll1lI.lIll1l1), Color.White);
-                spriteBatch.DrawString(fuenteNormal, lIlI11I.lIl1II1(CTex.Mover), new Vector2(919f, 484f), Color.Black);
-                spriteBatch.DrawString(fuenteNormal, lIlI11I.lIl1II1(CTex.Mover), new Vector2(920f, 485f), Color.Red);
+                spriteBatch.Draw(texturaBotones, new Vector2(870, 480), Rectangulos.RectanguloBoton(Acciones.BotonAceptar), Color.White);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.Mover), new Vector2(919f, 484f), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.Mover), new Vector2(920f, 485f), Color.Red);
             }
             //Si no entra en ninguno de ellos y el jugador no puede mover más unidades, indica que se puede finalizar el turno
-            else if (sinMovimientos && llIllI.lIIIl1 == -1 && estado == ll1IIl.ll1III)
+            else if (sinMovimientos && tablero.fotogramaAccion == -1 && estado == EstadoAccion.EsperandoOrden)
             {
-                spriteBatch.Draw(texturaBotones, new Vector2(870, 480), lIllllI.lIllI11(lIll1lI.lIll1II), Color.White);
-                spriteBatch.DrawString(fuenteNormal, lIlI11I.lIl1II1(CTex.FinalizarTurno), new Vector2(919f, 484f), Color.Black);
-                spriteBatch.DrawString(fuenteNormal, lIlI11I.lIl1II1(CTex.FinalizarTurno), new Vector2(920f, 485f), Color.Red);
+                spriteBatch.Draw(texturaBotones, new Vector2(870, 480), Rectangulos.RectanguloBoton(Acciones.BotonCancelar), Color.White);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.FinalizarTurno), new Vector2(919f, 484f), Color.Black);
+                spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.FinalizarTurno), new Vector2(920f, 485f), Color.Red);
             }
 
             //Dibuja la ventana de fin de turno según la velocidad indicada a la misma
             if (!(fotogramaVentanaTurno < 0))
             {
-                spriteBatch.Draw(texturaPaneles, new Vector2(100, 100), new Rectangle(lIllllI.lIllI11(lIll1lI.lIlIIll).X + ((lIllllI.lIllI11(lIll1lI.lIlIIll).Width+1) * (fotogramaVentanaTurno / 5)),
-                    lIllllI.lIllI11(lIll1lI.lIlIIll).Y, lIllllI.lIllI11(lIll1lI.lIlIIll).Width, lIllllI.lIllI11(lIll1lI.lIlIIll).Height), Color.White);
+                spriteBatch.Draw(texturaPaneles, new Vector2(100, 100), new Rectangle(Rectangulos.RectanguloBoton(Acciones.VentanaTurno).X + ((Rectangulos.RectanguloBoton(Acciones.VentanaTurno).Width+1) * (fotogramaVentanaTurno / 5)),
+                    Rectangulos.RectanguloBoton(Acciones.VentanaTurno).Y, Rectangulos.RectanguloBoton(Acciones.VentanaTurno).Width, Rectangulos.RectanguloBoton(Acciones.VentanaTurno).Height), Color.White);
             }
 
             //Si se han completado los objetivos lanza la ventana de fin de partida
@@ -977,14 +977,14 @@ namespace AntGeneral
         /// </summary>
         protected override void UnloadContent()
         {
-            lll11I.Unload();
+            contenedor.Unload();
             base.UnloadContent();
         }
 
         /// <summary>
         /// Libera la música correspondiente a la fase
         /// </summary>
-        public void ll1IlI()
+        public void Terminar()
         {
             cancion.Stop(AudioStopOptions.Immediate);
             cancion = null;
@@ -997,7 +997,7 @@ namespace AntGeneral
         /// <returns></returns>
         private string GenerarResumenPartida()
         {
-            TimeSpan tiempoJuego = llIllI.lIIlI1.Tiempo();
+            TimeSpan tiempoJuego = tablero.cronometro.Tiempo();
             string minutos;
             string segundos;
             if (tiempoJuego.Minutes < 10)
@@ -1009,11 +1009,11 @@ namespace AntGeneral
             else
                 segundos = "" + tiempoJuego.Seconds;
                     
-            return "\n\n\n          " + lIlI11I.lIl1II1(CTex.Turnos) + ": " + llIlIl +
-                "                    " + lIlI11I.lIl1II1(CTex.Tiempo) + ": " + (int)tiempoJuego.TotalHours + ":" + minutos + ":" + segundos +
-                "\n\n          " + lIlI11I.lIl1II1(CTex.HormigasPerdidas) + ": " + llIllI.lIIlII.unidadesPerdidas +
-                "\n          " + lIlI11I.lIl1II1(CTex.HormigasEliminadas) + ": " + llIllI.lIIlII.unidadesEliminadas +
-                "\n\n          " + lIlI11I.lIl1II1(CTex.RecursosRecogidos) + ": " + llIllI.lIIlII.recursosRecogidos;
+            return "\n\n\n          " + Cadenas.Texto(CTex.Turnos) + ": " + turno +
+                "                    " + Cadenas.Texto(CTex.Tiempo) + ": " + (int)tiempoJuego.TotalHours + ":" + minutos + ":" + segundos +
+                "\n\n          " + Cadenas.Texto(CTex.HormigasPerdidas) + ": " + tablero.estadisticas.unidadesPerdidas +
+                "\n          " + Cadenas.Texto(CTex.HormigasEliminadas) + ": " + tablero.estadisticas.unidadesEliminadas +
+                "\n\n          " + Cadenas.Texto(CTex.RecursosRecogidos) + ": " + tablero.estadisticas.recursosRecogidos;
         }
     }
 }

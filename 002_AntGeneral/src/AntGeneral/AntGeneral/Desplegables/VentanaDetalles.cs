@@ -39,9 +39,9 @@ namespace AntGeneral
 
         public int Actualizar()
         {
-            if (Entrada.Pulsado(Keys.Enter) || Entrada.Pulsado(Keys.Space) || Entrada.Pulsado(Buttons.A) || Entrada.Pulsado(Buttons.Start))
+            if (ControlEntrada.Pulsado(Keys.Enter) || ControlEntrada.Pulsado(Keys.Space) || ControlEntrada.Pulsado(Buttons.A) || ControlEntrada.Pulsado(Buttons.Start))
             {
-                Sonido.bancoSonidos.PlayCue("MenuSeleccionar");
+                ControlAudio.bancoSonido.PlayCue("MenuSeleccionar");
                 return 1;
             }
             return 0;
@@ -50,41 +50,41 @@ namespace AntGeneral
         public void Dibujar(SpriteBatch coleccionSprites)
         {
             // En 1 se dibuja el fondo del panel.
-            coleccionSprites.Draw(texFondo, new Vector2( 640-Recortes.Rectangulo(Sprites.PanelDetalles).Width/2,80), Recortes.Rectangulo(Sprites.PanelDetalles), Color.White);
+            coleccionSprites.Draw(texFondo, new Vector2( 640-Rectangulos.RectanguloBoton(Acciones.PanelDetalles).Width/2,80), Rectangulos.RectanguloBoton(Acciones.PanelDetalles), Color.White);
             // En 2 se dibuja el nombre de la unidad
-            coleccionSprites.DrawString(fuente, Textos.NombreUnidad(unidad), new Vector2(640-fuente.MeasureString(Textos.NombreUnidad(unidad)).X/2-1, 110+1), Color.Gray);
-            coleccionSprites.DrawString(fuente, Textos.NombreUnidad(unidad), new Vector2(640-fuente.MeasureString(Textos.NombreUnidad(unidad)).X/2, 110), new Color(230, 210, 150,255));
+            coleccionSprites.DrawString(fuente, Cadenas.NombreUnidad(unidad), new Vector2(640-fuente.MeasureString(Cadenas.NombreUnidad(unidad)).X/2-1, 110+1), Color.Gray);
+            coleccionSprites.DrawString(fuente, Cadenas.NombreUnidad(unidad), new Vector2(640-fuente.MeasureString(Cadenas.NombreUnidad(unidad)).X/2, 110), new Color(230, 210, 150,255));
             // En 3 se dibuja la imagen de la Unidad
-            coleccionSprites.Draw(texFotos, new Vector2(520, 160), Recortes.FotoUnidad(unidad, ejercito), Color.White);
+            coleccionSprites.Draw(texFotos, new Vector2(520, 160), Rectangulos.RectanguloBarraVida(unidad, ejercito), Color.White);
             // En 4 se dibujan las caracteristicas
-            coleccionSprites.DrawString(fuenteDetalles, Textos.Texto(CTex.Vida), new Vector2(619, 161), Color.White);
-            coleccionSprites.DrawString(fuenteDetalles, Textos.Texto(CTex.Vida), new Vector2(620, 160), Color.Black);
-            coleccionSprites.DrawString(fuenteDetalles, Textos.Texto(CTex.PAccion), new Vector2(619, 178), Color.White);
-            coleccionSprites.DrawString(fuenteDetalles, Textos.Texto(CTex.PAccion), new Vector2(620, 177), Color.Black);
-            coleccionSprites.DrawString(fuenteDetalles, Textos.Texto(CTex.Resistencia), new Vector2(619, 193), Color.White);
-            coleccionSprites.DrawString(fuenteDetalles, Textos.Texto(CTex.Resistencia), new Vector2(620, 192), Color.Black);
+            coleccionSprites.DrawString(fuenteDetalles, Cadenas.Texto(CTex.Vida), new Vector2(619, 161), Color.White);
+            coleccionSprites.DrawString(fuenteDetalles, Cadenas.Texto(CTex.Vida), new Vector2(620, 160), Color.Black);
+            coleccionSprites.DrawString(fuenteDetalles, Cadenas.Texto(CTex.PAccion), new Vector2(619, 178), Color.White);
+            coleccionSprites.DrawString(fuenteDetalles, Cadenas.Texto(CTex.PAccion), new Vector2(620, 177), Color.Black);
+            coleccionSprites.DrawString(fuenteDetalles, Cadenas.Texto(CTex.Resistencia), new Vector2(619, 193), Color.White);
+            coleccionSprites.DrawString(fuenteDetalles, Cadenas.Texto(CTex.Resistencia), new Vector2(620, 192), Color.Black);
             coleccionSprites.DrawString(fuenteDetalles, ": "+Unidad.Caracteristicas(unidad).vidaMax, new Vector2(724,161), Color.White);
             coleccionSprites.DrawString(fuenteDetalles, ": "+Unidad.Caracteristicas(unidad).vidaMax, new Vector2(725,160), Color.Black);
             coleccionSprites.DrawString(fuenteDetalles, ": "+Unidad.Caracteristicas(unidad).puntosAccionVelocidadMax, new Vector2(724,178), Color.White);
             coleccionSprites.DrawString(fuenteDetalles, ": "+Unidad.Caracteristicas(unidad).puntosAccionVelocidadMax, new Vector2(725,177), Color.Black);
             coleccionSprites.DrawString(fuenteDetalles, ": "+Unidad.Caracteristicas(unidad).puntosAccionResistenciaMax, new Vector2(724,193), Color.White);
             coleccionSprites.DrawString(fuenteDetalles, ": "+Unidad.Caracteristicas(unidad).puntosAccionResistenciaMax, new Vector2(725,192), Color.Black);
-            coleccionSprites.DrawString(fuenteDetalles, Textos.Texto(CTex.Vision), new Vector2(519, 231), Color.White);
-            coleccionSprites.DrawString(fuenteDetalles, Textos.Texto(CTex.Vision), new Vector2(520, 230), Color.Black);
+            coleccionSprites.DrawString(fuenteDetalles, Cadenas.Texto(CTex.Vision), new Vector2(519, 231), Color.White);
+            coleccionSprites.DrawString(fuenteDetalles, Cadenas.Texto(CTex.Vision), new Vector2(520, 230), Color.Black);
             coleccionSprites.DrawString(fuenteDetalles, ": " + Unidad.Caracteristicas(unidad).rangoVision, new Vector2(639, 231), Color.White);
             coleccionSprites.DrawString(fuenteDetalles, ": " + Unidad.Caracteristicas(unidad).rangoVision, new Vector2(640, 230), Color.Black);
-            coleccionSprites.DrawString(fuenteDetalles, Textos.Texto(CTex.Ataques), new Vector2(519, 248), Color.White);
-            coleccionSprites.DrawString(fuenteDetalles, Textos.Texto(CTex.Ataques), new Vector2(520, 247), Color.Black);
-            coleccionSprites.DrawString(fuenteDetalles, Textos.Texto(CTex.Movimientos), new Vector2(519, 265), Color.White);
-            coleccionSprites.DrawString(fuenteDetalles, Textos.Texto(CTex.Movimientos), new Vector2(520, 264), Color.Black);
+            coleccionSprites.DrawString(fuenteDetalles, Cadenas.Texto(CTex.Ataques), new Vector2(519, 248), Color.White);
+            coleccionSprites.DrawString(fuenteDetalles, Cadenas.Texto(CTex.Ataques), new Vector2(520, 247), Color.Black);
+            coleccionSprites.DrawString(fuenteDetalles, Cadenas.Texto(CTex.Movimientos), new Vector2(519, 265), Color.White);
+            coleccionSprites.DrawString(fuenteDetalles, Cadenas.Texto(CTex.Movimientos), new Vector2(520, 264), Color.Black);
             coleccionSprites.DrawString(fuenteDetalles, ": " + Unidad.Caracteristicas(unidad).numeroAtaquesPorTurno,new Vector2(639, 248), Color.White);
             coleccionSprites.DrawString(fuenteDetalles, ": " + Unidad.Caracteristicas(unidad).numeroAtaquesPorTurno, new Vector2(640, 247), Color.Black);
             coleccionSprites.DrawString(fuenteDetalles, ": " + Unidad.Caracteristicas(unidad).numeroMovimientosPorTurno, new Vector2(639, 265), Color.White);
             coleccionSprites.DrawString(fuenteDetalles, ": " + Unidad.Caracteristicas(unidad).numeroMovimientosPorTurno, new Vector2(640, 264), Color.Black);
-            coleccionSprites.DrawString(fuenteDetalles, Textos.Texto(CTex.Ataque), new Vector2(519, 301), Color.White);
-            coleccionSprites.DrawString(fuenteDetalles, Textos.Texto(CTex.Ataque), new Vector2(520, 300), Color.Black);
-            coleccionSprites.DrawString(fuenteDetalles, Textos.Texto(CTex.Defensa), new Vector2(519, 318), Color.White);
-            coleccionSprites.DrawString(fuenteDetalles, Textos.Texto(CTex.Defensa), new Vector2(520, 317), Color.Black);
+            coleccionSprites.DrawString(fuenteDetalles, Cadenas.Texto(CTex.Ataque), new Vector2(519, 301), Color.White);
+            coleccionSprites.DrawString(fuenteDetalles, Cadenas.Texto(CTex.Ataque), new Vector2(520, 300), Color.Black);
+            coleccionSprites.DrawString(fuenteDetalles, Cadenas.Texto(CTex.Defensa), new Vector2(519, 318), Color.White);
+            coleccionSprites.DrawString(fuenteDetalles, Cadenas.Texto(CTex.Defensa), new Vector2(520, 317), Color.Black);
 
             int modificadorAtaque = Unidad.Caracteristicas(unidad).ataque.modificador;
             int modificadorDefensa = Unidad.Caracteristicas(unidad).defensa.modificador;
@@ -108,16 +108,16 @@ namespace AntGeneral
             coleccionSprites.DrawString(fuenteDetalles, ": " + Unidad.Caracteristicas(unidad).defensa.numeroDados + "D" + Unidad.Caracteristicas(unidad).defensa.carasDados + negativoDefensa + modificadorDefensa, new Vector2(619, 318), Color.White);
             coleccionSprites.DrawString(fuenteDetalles, ": " + Unidad.Caracteristicas(unidad).defensa.numeroDados + "D" + Unidad.Caracteristicas(unidad).defensa.carasDados + negativoDefensa + modificadorDefensa, new Vector2(620, 317), Color.Black);
 
-            DividirFrases(Textos.DescripcionUnidad(unidad), descripcion, 250);
+            DividirFrases(Cadenas.DescripcionUnidad(unidad), descripcion, 250);
 
             for (int cont = 0; cont < descripcion.Length && descripcion[cont] != null; cont++)
             {
                 coleccionSprites.DrawString(fuenteDetalles, descripcion[cont], new Vector2(519, 361 + 17 * cont), Color.White);
                 coleccionSprites.DrawString(fuenteDetalles, descripcion[cont], new Vector2(520, 360 + 17 * cont), Color.Black);
             }
-            coleccionSprites.Draw(texBotones, new Vector2(540, 475), Recortes.Rectangulo(Sprites.Boton), Color.White);
-            coleccionSprites.DrawString(fuenteBoton, Textos.Texto(CTex.Continuar), new Vector2(588, 482), Color.Black);
-            coleccionSprites.DrawString(fuenteBoton, Textos.Texto(CTex.Continuar), new Vector2(590, 480), Color.Red);
+            coleccionSprites.Draw(texBotones, new Vector2(540, 475), Rectangulos.RectanguloBoton(Acciones.BotonAceptar), Color.White);
+            coleccionSprites.DrawString(fuenteBoton, Cadenas.Texto(CTex.Continuar), new Vector2(588, 482), Color.Black);
+            coleccionSprites.DrawString(fuenteBoton, Cadenas.Texto(CTex.Continuar), new Vector2(590, 480), Color.Red);
         }
 
         private void DividirFrases(string frasesInicial, string[] lineas, int PixelesPorLinea){

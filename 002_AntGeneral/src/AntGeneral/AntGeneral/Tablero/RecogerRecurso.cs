@@ -19,28 +19,28 @@ namespace AntGeneral
             estado = 0;
         }
 
-        public EstadoSecuencia Actualizar()
+        public EstadoAccion Actualizar()
         {
             switch (estado)
             {
                 case 0: // El tablero manda la órden de preparar la secuencia control
                     if (!EsPosibleRecogerRecursos(unidad, tablero))
                     {
-                        return EstadoSecuencia.Terminada; // Si no, se termina la secuencia control
+                        return EstadoAccion.Terminada; // Si no, se termina la secuencia control
                     }
                     tiempo = new Cronometro();
                     estado = 1;
 
                     if (unidad.ejercito != 0 && tablero.EsVisible(unidad.posicion, 0)) tablero.CentrarCamara(unidad.posicion);
 
-                    if (!tablero.EsVisible(unidad.posicion, 0)) return EstadoSecuencia.Terminada;
+                    if (!tablero.EsVisible(unidad.posicion, 0)) return EstadoAccion.Terminada;
 
-                    tablero.PrepararAccion();
-                    return EstadoSecuencia.EnCurso;
+                    tablero.DetenerAnimacionAccion();
+                    return EstadoAccion.Recogiendo;
                 case 1:
                     if (tiempo.Tiempo().Seconds >= 1)
                     {
-                        Sonido.bancoSonidos.PlayCue("UnidadRecoger");
+                        ControlAudio.bancoSonido.PlayCue("UnidadRecoger");
                         int cantidadNueva = 5;
                         if (cantidadNueva >= recurso.cantidad)
                         {
@@ -57,30 +57,30 @@ namespace AntGeneral
 
                         if (unidad.numeroMovimientosActual > 0 && unidad.ejercito == 0)
                         {
-                            tablero.DeseleccionarUnidad();
+                            tablero.LimpiarMovimientos();
                             tablero.SeleccionarUnidad(unidad);
                         }
                         
                         tablero.iconosYTextos.Add(new IconosYTextos(unidad.posicion, new Vector2(70, 5), cantidadNueva + "", Color.Green, Color.Black, new Vector2(0, -0.5f), 3));
                         tablero.estadisticas.recursosRecogidos += cantidadNueva;
 
-                        return EstadoSecuencia.Terminada;
+                        return EstadoAccion.Terminada;
                     }
-                    return EstadoSecuencia.EnCurso;
+                    return EstadoAccion.Recogiendo;
                 default:
-                    return EstadoSecuencia.Terminada;
+                    return EstadoAccion.Terminada;
             }
         }
 
         public static bool EsPosibleRecogerRecursos(Tablero tablero) // Comprueba si la unidad seleccionada puede recoger el recurso de la casilla del cursor
         {
             if (tablero.unidadSeleccionada != null 
-                && tablero.unidadSeleccionada.tipoUnidad == UnidadTipo.Obrera 
-                && tablero.posicionCursor == tablero.unidadSeleccionada.posicion
-                && tablero.EstructuraEn(tablero.posicionCursor)!= null
-                && (tablero.EstructuraEn(tablero.posicionCursor).tipo == EstructurasTipos.RecursoPipas
-                || tablero.EstructuraEn(tablero.posicionCursor).tipo == EstructurasTipos.RecursoSemillas
-                || tablero.EstructuraEn(tablero.posicionCursor).tipo == EstructurasTipos.RecursoRestoHormiga)
+                && tablero.unidadSeleccionada.tipoUnidad == UnidadTipo.HormigaObrera 
+                && tablero.casillaSeleccionada == tablero.unidadSeleccionada.posicion
+                && tablero.VerEstructura(tablero.casillaSeleccionada)!= null
+                && (tablero.VerEstructura(tablero.casillaSeleccionada).tipo == EstructurasTipos.RecursoPipas
+                || tablero.VerEstructura(tablero.casillaSeleccionada).tipo == EstructurasTipos.RecursoSemillas
+                || tablero.VerEstructura(tablero.casillaSeleccionada).tipo == EstructurasTipos.RecursoRestoHormiga)
                 && tablero.unidadSeleccionada.numeroAtaquesActual > 0
                 && tablero.unidadSeleccionada.puntosAccionVelocidadActual >= Unidad.CosteAtaque(tablero.unidadSeleccionada)
                 )
@@ -92,11 +92,11 @@ namespace AntGeneral
         public static bool EsPosibleRecogerRecursos(Unidad unidad, Tablero tablero)
         {
             if (unidad != null
-                && unidad.tipoUnidad == UnidadTipo.Obrera
-                && tablero.EstructuraEn(unidad.posicion) != null
-                && (tablero.EstructuraEn(unidad.posicion).tipo == EstructurasTipos.RecursoPipas
-                || tablero.EstructuraEn(unidad.posicion).tipo == EstructurasTipos.RecursoSemillas
-                || tablero.EstructuraEn(unidad.posicion).tipo == EstructurasTipos.RecursoRestoHormiga)
+                && unidad.tipoUnidad == UnidadTipo.HormigaObrera
+                && tablero.VerEstructura(unidad.posicion) != null
+                && (tablero.VerEstructura(unidad.posicion).tipo == EstructurasTipos.RecursoPipas
+                || tablero.VerEstructura(unidad.posicion).tipo == EstructurasTipos.RecursoSemillas
+                || tablero.VerEstructura(unidad.posicion).tipo == EstructurasTipos.RecursoRestoHormiga)
                 && unidad.numeroAtaquesActual > 0
                 && unidad.puntosAccionVelocidadActual >= Unidad.CosteAtaque(unidad)
                 )

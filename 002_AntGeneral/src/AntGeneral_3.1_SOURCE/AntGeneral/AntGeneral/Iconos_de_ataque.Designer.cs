@@ -6,7 +6,7 @@ namespace AntGeneral
         private Microsoft.Xna.Framework.Graphics.Texture2D spriteGrafico2;
         private Microsoft.Xna.Framework.Graphics.SpriteFont spriteFuente;
 
-        private Controlador controller;
+        private Tablero controller;
 
         private Microsoft.Xna.Framework.Vector2 posicionIconos;
 
@@ -15,7 +15,7 @@ namespace AntGeneral
         private Microsoft.Xna.Framework.Color colorGrisHorm = Microsoft.Xna.Framework.Color.SlateGray;
 
         // Constructor
-        public IconosDeAtaque(Controlador control)
+        public IconosDeAtaque(Tablero control)
         {
             controller = control;
         }
@@ -28,7 +28,7 @@ namespace AntGeneral
             spriteGrafico2 = Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("Graficos/Fotos");
             spriteFuente = Content.Load<Microsoft.Xna.Framework.Graphics.SpriteFont>("Fuentes/NormalS14");
 
-            posicionIconos.X = 640 - RectangulosGraficos.RectanguloIcono(IconosInf.IconosAtaques).Width / 2;
+            posicionIconos.X = 640 - Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2;
             posicionIconos.Y = 525;
         }
 
@@ -36,69 +36,69 @@ namespace AntGeneral
         // Draws the information panel.
         public void Dibujar(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch, int turno)
         {
-            spriteBatch.Draw(spriteGrafico1, posicionIconos, RectangulosGraficos.RectanguloIcono(IconosInf.IconosAtaques), Microsoft.Xna.Framework.Color.White);
+            spriteBatch.Draw(spriteGrafico1, posicionIconos, Rectangulos.RectanguloBoton(Acciones.IconosAtaques), Microsoft.Xna.Framework.Color.White);
 
-            if (controller.casillaTactica != null)
+            if (controller.unidadSeleccionada != null)
             {
-                DibujarUnidad(spriteBatch, controller.casillaTactica, posicionIconos + new Microsoft.Xna.Framework.Vector2(25, 15), false);
+                DibujarUnidad(spriteBatch, controller.unidadSeleccionada, posicionIconos + new Microsoft.Xna.Framework.Vector2(25, 15), false);
             }
-            else if (controller.uniInfo != null)
+            else if (controller.estructuraSeleccionada != null)
             {
-                DibujarEstructura(spriteBatch, controller.uniInfo, posicionIconos + new Microsoft.Xna.Framework.Vector2(25, 15), false);
-            }
-
-            spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Terreno) + ": " + Textos.GetTerrString(controller.TipoTerreno(controller.inputCursor.casillaActual)), posicionIconos + new Microsoft.Xna.Framework.Vector2(RectangulosGraficos.RectanguloIcono(IconosInf.IconosAtaques).Width / 2 + 9, 74), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Terreno) + ": " + Textos.GetTerrString(controller.TipoTerreno(controller.inputCursor.casillaActual)), posicionIconos + new Microsoft.Xna.Framework.Vector2(RectangulosGraficos.RectanguloIcono(IconosInf.IconosAtaques).Width / 2 + 10, 75), colorSombraGeneral);
-            if (controller.UnidadEn(controller.inputCursor.casillaActual) != null && controller.CasillaVisible(controller.inputCursor.casillaActual, 0) && (object)controller.casillaTactica != (object)controller.UnidadEn(controller.inputCursor.casillaActual))
-            {
-                DibujarUnidad(spriteBatch, controller.UnidadEn(controller.inputCursor.casillaActual), posicionIconos + new Microsoft.Xna.Framework.Vector2(RectangulosGraficos.RectanguloIcono(IconosInf.IconosAtaques).Width - 25, 15), true);
+                DibujarEstructura(spriteBatch, controller.estructuraSeleccionada, posicionIconos + new Microsoft.Xna.Framework.Vector2(25, 15), false);
             }
 
-            if (controller.EstructuraEn(controller.inputCursor.casillaActual) != null)
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Terreno) + ": " + Cadenas.TextoTerreno(controller.VerTipoTerreno(controller.casillaSeleccionada)), posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 + 9, 74), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Terreno) + ": " + Cadenas.TextoTerreno(controller.VerTipoTerreno(controller.casillaSeleccionada)), posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 + 10, 75), colorSombraGeneral);
+            if (controller.VerUnidadTierra(controller.casillaSeleccionada) != null && controller.EsVisible(controller.casillaSeleccionada, 0) && (object)controller.unidadSeleccionada != (object)controller.VerUnidadTierra(controller.casillaSeleccionada))
             {
-                if (controller.EstructuraEn(controller.inputCursor.casillaActual).tipo == EstructurasTipos.ENTRADA && (object)controller.EstructuraEn(controller.inputCursor.casillaActual) != (object)controller.uniInfo)
+                DibujarUnidad(spriteBatch, controller.VerUnidadTierra(controller.casillaSeleccionada), posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width - 25, 15), true);
+            }
+
+            if (controller.VerEstructura(controller.casillaSeleccionada) != null)
+            {
+                if (controller.VerEstructura(controller.casillaSeleccionada).tipo == EstructurasTipos.Hormiguero && (object)controller.VerEstructura(controller.casillaSeleccionada) != (object)controller.estructuraSeleccionada)
                 {
-                    DibujarEstructura(spriteBatch, controller.EstructuraEn(controller.inputCursor.casillaActual), posicionIconos + new Microsoft.Xna.Framework.Vector2(RectangulosGraficos.RectanguloIcono(IconosInf.IconosAtaques).Width - 25, 15), true);
+                    DibujarEstructura(spriteBatch, controller.VerEstructura(controller.casillaSeleccionada), posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width - 25, 15), true);
                 }
-                else if (controller.CasillaVisible(controller.inputCursor.casillaActual, 0) && (controller.EstructuraEn(controller.inputCursor.casillaActual).tipo == EstructurasTipos.RecursoRestoHormiga || controller.EstructuraEn(controller.inputCursor.casillaActual).tipo == EstructurasTipos.RecursoSemillas || controller.EstructuraEn(controller.inputCursor.casillaActual).tipo == EstructurasTipos.RecursoPipas))
+                else if (controller.EsVisible(controller.casillaSeleccionada, 0) && (controller.VerEstructura(controller.casillaSeleccionada).tipo == EstructurasTipos.RecursoRestoHormiga || controller.VerEstructura(controller.casillaSeleccionada).tipo == EstructurasTipos.RecursoSemillas || controller.VerEstructura(controller.casillaSeleccionada).tipo == EstructurasTipos.RecursoPipas))
                 {
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Recursos) + ":" + controller.EstructuraEn(controller.inputCursor.casillaActual).cantidad, posicionIconos + new Microsoft.Xna.Framework.Vector2(RectangulosGraficos.RectanguloIcono(IconosInf.IconosAtaques).Width / 2 + 9, 94), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Recursos) + ":" + controller.EstructuraEn(controller.inputCursor.casillaActual).cantidad, posicionIconos + new Microsoft.Xna.Framework.Vector2(RectangulosGraficos.RectanguloIcono(IconosInf.IconosAtaques).Width / 2 + 10, 95), colorSombraGeneral);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Recursos) + ":" + controller.VerEstructura(controller.casillaSeleccionada).cantidad, posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 + 9, 94), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Recursos) + ":" + controller.VerEstructura(controller.casillaSeleccionada).cantidad, posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 + 10, 95), colorSombraGeneral);
                 }
             }
 
-            spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Turno) + ": " + turno, posicionIconos + new Microsoft.Xna.Framework.Vector2(RectangulosGraficos.RectanguloIcono(IconosInf.IconosAtaques).Width / 2 - spriteFuente.MeasureString(Textos.Texto(CTex.Turno) + ": " + turno).X / 2, 27), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Turno) + ": " + turno, posicionIconos + new Microsoft.Xna.Framework.Vector2(RectangulosGraficos.RectanguloIcono(IconosInf.IconosAtaques).Width / 2 - spriteFuente.MeasureString(Textos.Texto(CTex.Turno) + ": " + turno).X / 2, 28), colorSombraGeneral);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Turno) + ": " + turno, posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 - spriteFuente.MeasureString(Cadenas.Texto(CTex.Turno) + ": " + turno).X / 2, 27), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Turno) + ": " + turno, posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 - spriteFuente.MeasureString(Cadenas.Texto(CTex.Turno) + ": " + turno).X / 2, 28), colorSombraGeneral);
 
-            spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Recursos) + ": ", posicionIconos + new Microsoft.Xna.Framework.Vector2(269, 74), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Recursos) + ": ", posicionIconos + new Microsoft.Xna.Framework.Vector2(270, 75), colorSombraGeneral);
-            spriteBatch.DrawString(spriteFuente, "" + controller.recursos[0], posicionIconos + new Microsoft.Xna.Framework.Vector2(RectangulosGraficos.RectanguloIcono(IconosInf.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + controller.recursos[0]).X - 21, 74), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, "" + controller.recursos[0], posicionIconos + new Microsoft.Xna.Framework.Vector2(RectangulosGraficos.RectanguloIcono(IconosInf.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + controller.recursos[0]).X - 20, 75), colorSombraGeneral);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Recursos) + ": ", posicionIconos + new Microsoft.Xna.Framework.Vector2(269, 74), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Recursos) + ": ", posicionIconos + new Microsoft.Xna.Framework.Vector2(270, 75), colorSombraGeneral);
+            spriteBatch.DrawString(spriteFuente, "" + controller.recursos[0], posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + controller.recursos[0]).X - 21, 74), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, "" + controller.recursos[0], posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + controller.recursos[0]).X - 20, 75), colorSombraGeneral);
 
-            spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Hormigas) + ": ", posicionIconos + new Microsoft.Xna.Framework.Vector2(269, 94), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Hormigas) + ": ", posicionIconos + new Microsoft.Xna.Framework.Vector2(270, 95), colorSombraGeneral);
-            spriteBatch.DrawString(spriteFuente, "" + controller.inputCursor.numeroUnidades, posicionIconos + new Microsoft.Xna.Framework.Vector2(RectangulosGraficos.RectanguloIcono(IconosInf.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + controller.inputCursor.numeroUnidades).X - 21, 94), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, "" + controller.inputCursor.numeroUnidades, posicionIconos + new Microsoft.Xna.Framework.Vector2(RectangulosGraficos.RectanguloIcono(IconosInf.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + controller.inputCursor.numeroUnidades).X - 20, 95), colorSombraGeneral);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormigas) + ": ", posicionIconos + new Microsoft.Xna.Framework.Vector2(269, 94), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormigas) + ": ", posicionIconos + new Microsoft.Xna.Framework.Vector2(270, 95), colorSombraGeneral);
+            spriteBatch.DrawString(spriteFuente, "" + controller.estadisticas.numeroUnidades, posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + controller.estadisticas.numeroUnidades).X - 21, 94), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, "" + controller.estadisticas.numeroUnidades, posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + controller.estadisticas.numeroUnidades).X - 20, 95), colorSombraGeneral);
         }
 
         private void DibujarFichaUnidad(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch, Unidad unidin, Microsoft.Xna.Framework.Vector2 posiciononcita)
         {
-            spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 18), RectangulosGraficos.RectanguloUnidad(unidin.tipoUnidad, unidin.ejercito), Microsoft.Xna.Framework.Color.White);
+            spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 18), Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito), Microsoft.Xna.Framework.Color.White);
             if (unidin.ejercito == 0)
             {
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
             }
             else
             {
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
             }
-            spriteBatch.DrawString(spriteFuente, Textos.NombreUnidad(unidin.tipoUnidad) , posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 34), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, Textos.NombreUnidad(unidin.tipoUnidad) , posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 35), colorSombraGeneral);
+            spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidin.tipoUnidad) , posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 34), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidin.tipoUnidad) , posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 35), colorSombraGeneral);
 
-            spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Vida) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(32, 69), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Vida) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 70), colorSombraGeneral);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Vida) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(32, 69), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Vida) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 70), colorSombraGeneral);
             Microsoft.Xna.Framework.Color colorizacion;
             if (unidin.vida >= unidin.vidaMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
             else if (unidin.vida > unidin.vidaMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
@@ -114,8 +114,8 @@ namespace AntGeneral
                 else if (unidin.puntosAccionVelocidadActual > unidin.puntosAccionVelocidadMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
                 else if (unidin.puntosAccionVelocidadActual > unidin.puntosAccionVelocidadMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.PAccion) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(32, 84), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.PAccion) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 85), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.PAccion) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(32, 84), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.PAccion) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 85), colorSombraGeneral);
                 spriteBatch.DrawString(spriteFuente, "" + unidin.puntosAccionVelocidadActual, posiciononcita + new Microsoft.Xna.Framework.Vector2(164 - spriteFuente.MeasureString("" + unidin.puntosAccionVelocidadActual).X, 84), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, "" + unidin.puntosAccionVelocidadActual, posiciononcita + new Microsoft.Xna.Framework.Vector2(165 - spriteFuente.MeasureString("" + unidin.puntosAccionVelocidadActual).X, 85), colorizacion);
                 spriteBatch.DrawString(spriteFuente, "/" + unidin.puntosAccionVelocidadMax, posiciononcita + new Microsoft.Xna.Framework.Vector2(166, 84), colorGrisHorm);
@@ -125,8 +125,8 @@ namespace AntGeneral
                 else if (unidin.puntosAccionResistenciaActual > unidin.puntosAccionResistenciaMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
                 else if (unidin.puntosAccionResistenciaActual > unidin.puntosAccionResistenciaMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Resistencia) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(32, 99), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Resistencia) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 100), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Resistencia) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(32, 99), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Resistencia) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 100), colorSombraGeneral);
                 spriteBatch.DrawString(spriteFuente, "" + unidin.puntosAccionResistenciaActual, posiciononcita + new Microsoft.Xna.Framework.Vector2(164 - spriteFuente.MeasureString("" + unidin.puntosAccionResistenciaActual).X, 99), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, "" + unidin.puntosAccionResistenciaActual, posiciononcita + new Microsoft.Xna.Framework.Vector2(165 - spriteFuente.MeasureString("" + unidin.puntosAccionResistenciaActual).X, 100), colorizacion);
                 spriteBatch.DrawString(spriteFuente, "/" + unidin.puntosAccionResistenciaMax, posiciononcita + new Microsoft.Xna.Framework.Vector2(166, 99), colorGrisHorm);
@@ -138,8 +138,8 @@ namespace AntGeneral
                 else if (subMov > unidin.numeroMovimientosPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
                 else if (subMov > unidin.numeroMovimientosPorTurno / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Movimientos) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(202, 69), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Movimientos) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(203, 70), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Movimientos) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(202, 69), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Movimientos) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(203, 70), colorSombraGeneral);
                 spriteBatch.DrawString(spriteFuente, "" + subMov, posiciononcita + new Microsoft.Xna.Framework.Vector2(339 - spriteFuente.MeasureString("" + subMov).X, 69), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, "" + subMov, posiciononcita + new Microsoft.Xna.Framework.Vector2(340 - spriteFuente.MeasureString("" + subMov).X, 70), colorizacion);
                 spriteBatch.DrawString(spriteFuente, "/" + unidin.numeroMovimientosPorTurno, posiciononcita + new Microsoft.Xna.Framework.Vector2(341, 69), colorGrisHorm);
@@ -153,8 +153,8 @@ namespace AntGeneral
                 else if (subAt > unidin.numeroAtaquesPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
                 else if (subAt > unidin.numeroAtaquesPorTurno / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Ataques) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(202, 84), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Ataques) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(203, 85), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Ataques) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(202, 84), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Ataques) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(203, 85), colorSombraGeneral);
                 spriteBatch.DrawString(spriteFuente, "" + subAt, posiciononcita + new Microsoft.Xna.Framework.Vector2(339 - spriteFuente.MeasureString("" + subAt).X, 84), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, "" + subAt, posiciononcita + new Microsoft.Xna.Framework.Vector2(340 - spriteFuente.MeasureString("" + subAt).X, 85), colorizacion);
                 spriteBatch.DrawString(spriteFuente, "/" + unidin.numeroAtaquesPorTurno, posiciononcita + new Microsoft.Xna.Framework.Vector2(341, 84), colorGrisHorm);
@@ -166,18 +166,18 @@ namespace AntGeneral
         {
             if (estID.ejercito == 0)
             {
-                spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 18), RectangulosGraficos.RectanguloIconoEjercito(IconosInf.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
+                spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 18), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
             }
             else
             {
-                spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 18), RectangulosGraficos.RectanguloIconoEjercito(IconosInf.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
+                spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 18), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
             }
-            spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Hormiguero), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 34), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Hormiguero) , posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 35), colorSombraGeneral);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 34), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero) , posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 35), colorSombraGeneral);
         }
 
         private void DibujarUnidad(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch, Unidad unidin, Microsoft.Xna.Framework.Vector2 posiciononcita, bool reverseMode)
@@ -185,39 +185,39 @@ namespace AntGeneral
             Microsoft.Xna.Framework.Vector2 posin = posiciononcita + new Microsoft.Xna.Framework.Vector2(0, 0);
             if (!reverseMode)
             {
-                spriteBatch.Draw(spriteGrafico2, posin + new Microsoft.Xna.Framework.Vector2(0, 0), RectangulosGraficos.RectanguloUnidad(unidin.tipoUnidad, unidin.ejercito), Microsoft.Xna.Framework.Color.White);
+                spriteBatch.Draw(spriteGrafico2, posin + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito), Microsoft.Xna.Framework.Color.White);
                 if (unidin.ejercito == 0)
                 {
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(85, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(86, 1), colorSombraGeneral);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(85, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(86, 1), colorSombraGeneral);
                 }
                 else
                 {
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(85, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(86, 1), colorSombraGeneral);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(85, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(86, 1), colorSombraGeneral);
                 }
-                spriteBatch.DrawString(spriteFuente, Textos.NombreUnidad(unidin.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(85, 20), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Textos.NombreUnidad(unidin.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(86, 21), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidin.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(85, 20), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidin.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(86, 21), colorSombraGeneral);
             }
             else
             {
-                spriteBatch.Draw(spriteGrafico2, posin + new Microsoft.Xna.Framework.Vector2(-RectangulosGraficos.RectanguloUnidad(unidin.tipoUnidad, unidin.ejercito).Width, 0), RectangulosGraficos.RectanguloUnidad(unidin.tipoUnidad, unidin.ejercito), Microsoft.Xna.Framework.Color.White);
+                spriteBatch.Draw(spriteGrafico2, posin + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 0), Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito), Microsoft.Xna.Framework.Color.White);
                 if (unidin.ejercito == 0)
                 {
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Textos.Texto(CTex.FuerzasColonia)).X - RectangulosGraficos.RectanguloUnidad(unidin.tipoUnidad, unidin.ejercito).Width, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Textos.Texto(CTex.FuerzasColonia)).X - RectangulosGraficos.RectanguloUnidad(unidin.tipoUnidad, unidin.ejercito).Width, 1), colorSombraGeneral);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 1), colorSombraGeneral);
                 }
                 else
                 {
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Textos.Texto(CTex.FuerzasEnemigas)).X - RectangulosGraficos.RectanguloUnidad(unidin.tipoUnidad, unidin.ejercito).Width, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Textos.Texto(CTex.FuerzasEnemigas)).X - RectangulosGraficos.RectanguloUnidad(unidin.tipoUnidad, unidin.ejercito).Width, 1), colorSombraGeneral);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 1), colorSombraGeneral);
                 }
-                spriteBatch.DrawString(spriteFuente, Textos.NombreUnidad(unidin.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Textos.NombreUnidad(unidin.tipoUnidad)).X - RectangulosGraficos.RectanguloUnidad(unidin.tipoUnidad, unidin.ejercito).Width, 20), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Textos.NombreUnidad(unidin.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Textos.NombreUnidad(unidin.tipoUnidad)).X - RectangulosGraficos.RectanguloUnidad(unidin.tipoUnidad, unidin.ejercito).Width, 21), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidin.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.NombreUnidad(unidin.tipoUnidad)).X - Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 20), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidin.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.NombreUnidad(unidin.tipoUnidad)).X - Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 21), colorSombraGeneral);
                 posin.X -= 200;
             }
-            spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Abr_Vida) + ": ", posin + new Microsoft.Xna.Framework.Vector2(0, 55), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Abr_Vida) + ": ", posin + new Microsoft.Xna.Framework.Vector2(1, 56), colorSombraGeneral);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Vida) + ": ", posin + new Microsoft.Xna.Framework.Vector2(0, 55), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Vida) + ": ", posin + new Microsoft.Xna.Framework.Vector2(1, 56), colorSombraGeneral);
             Microsoft.Xna.Framework.Color colorizacion;
             if (unidin.vida >= unidin.vidaMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
             else if (unidin.vida > unidin.vidaMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
@@ -233,8 +233,8 @@ namespace AntGeneral
                 else if (unidin.puntosAccionVelocidadActual > unidin.puntosAccionVelocidadMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
                 else if (unidin.puntosAccionVelocidadActual > unidin.puntosAccionVelocidadMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Abr_PAccion) + ": ", posin + new Microsoft.Xna.Framework.Vector2(0, 70), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Abr_PAccion) + ": ", posin + new Microsoft.Xna.Framework.Vector2(1, 71), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_PAccion) + ": ", posin + new Microsoft.Xna.Framework.Vector2(0, 70), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_PAccion) + ": ", posin + new Microsoft.Xna.Framework.Vector2(1, 71), colorSombraGeneral);
                 spriteBatch.DrawString(spriteFuente, "" + unidin.puntosAccionVelocidadActual, posin + new Microsoft.Xna.Framework.Vector2(70 - spriteFuente.MeasureString("" + unidin.puntosAccionVelocidadActual).X, 70), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, "" + unidin.puntosAccionVelocidadActual, posin + new Microsoft.Xna.Framework.Vector2(71 - spriteFuente.MeasureString("" + unidin.puntosAccionVelocidadActual).X, 71), colorizacion);
                 spriteBatch.DrawString(spriteFuente, "/" + unidin.puntosAccionVelocidadMax, posin + new Microsoft.Xna.Framework.Vector2(70, 70), colorGrisHorm);
@@ -244,8 +244,8 @@ namespace AntGeneral
                 else if (unidin.puntosAccionResistenciaActual > unidin.puntosAccionResistenciaMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
                 else if (unidin.puntosAccionResistenciaActual > unidin.puntosAccionResistenciaMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Abr_Resistencia) + ": ", posin + new Microsoft.Xna.Framework.Vector2(0, 85), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Abr_Resistencia) + ": ", posin + new Microsoft.Xna.Framework.Vector2(1, 86), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Resistencia) + ": ", posin + new Microsoft.Xna.Framework.Vector2(0, 85), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Resistencia) + ": ", posin + new Microsoft.Xna.Framework.Vector2(1, 86), colorSombraGeneral);
                 spriteBatch.DrawString(spriteFuente, "" + unidin.puntosAccionResistenciaActual, posin + new Microsoft.Xna.Framework.Vector2(70 - spriteFuente.MeasureString("" + unidin.puntosAccionResistenciaActual).X, 85), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, "" + unidin.puntosAccionResistenciaActual, posin + new Microsoft.Xna.Framework.Vector2(71 - spriteFuente.MeasureString("" + unidin.puntosAccionResistenciaActual).X, 86), colorizacion);
                 spriteBatch.DrawString(spriteFuente, "/" + unidin.puntosAccionResistenciaMax, posin + new Microsoft.Xna.Framework.Vector2(70, 85), colorGrisHorm);
@@ -257,8 +257,8 @@ namespace AntGeneral
                 else if (subMov > unidin.numeroMovimientosPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
                 else if (subMov > unidin.numeroMovimientosPorTurno / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Abr_Movimientos) + ": ", posin + new Microsoft.Xna.Framework.Vector2(110, 55), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Abr_Movimientos) + ": ", posin + new Microsoft.Xna.Framework.Vector2(111, 56), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Movimientos) + ": ", posin + new Microsoft.Xna.Framework.Vector2(110, 55), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Movimientos) + ": ", posin + new Microsoft.Xna.Framework.Vector2(111, 56), colorSombraGeneral);
                 spriteBatch.DrawString(spriteFuente, "" + subMov, posin + new Microsoft.Xna.Framework.Vector2(180 - spriteFuente.MeasureString("" + subMov).X, 55), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, "" + subMov, posin + new Microsoft.Xna.Framework.Vector2(181 - spriteFuente.MeasureString("" + subMov).X, 56), colorizacion);
                 spriteBatch.DrawString(spriteFuente, "/" + unidin.numeroMovimientosPorTurno, posin + new Microsoft.Xna.Framework.Vector2(180, 55), colorGrisHorm);
@@ -272,8 +272,8 @@ namespace AntGeneral
                 else if (subAt > unidin.numeroAtaquesPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
                 else if (subAt > unidin.numeroAtaquesPorTurno / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Abr_Ataques) + ": ", posin + new Microsoft.Xna.Framework.Vector2(110, 70), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Abr_Ataques) + ": ", posin + new Microsoft.Xna.Framework.Vector2(111, 71), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Ataques) + ": ", posin + new Microsoft.Xna.Framework.Vector2(110, 70), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Ataques) + ": ", posin + new Microsoft.Xna.Framework.Vector2(111, 71), colorSombraGeneral);
                 spriteBatch.DrawString(spriteFuente, "" + subAt, posin + new Microsoft.Xna.Framework.Vector2(180 - spriteFuente.MeasureString("" + subAt).X, 70), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, "" + subAt, posin + new Microsoft.Xna.Framework.Vector2(181 - spriteFuente.MeasureString("" + subAt).X, 71), colorizacion);
                 spriteBatch.DrawString(spriteFuente, "/" + unidin.numeroAtaquesPorTurno, posin + new Microsoft.Xna.Framework.Vector2(180, 70), colorGrisHorm);
@@ -287,35 +287,35 @@ namespace AntGeneral
             {
                 if (estID.ejercito == 0)
                 {
-                    spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(0, 0), RectangulosGraficos.RectanguloIconoEjercito(IconosInf.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(80, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(81, 1), colorSombraGeneral);
+                    spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(80, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(81, 1), colorSombraGeneral);
                 }
                 else
                 {
-                    spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(0, 0), RectangulosGraficos.RectanguloIconoEjercito(IconosInf.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(80, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(81, 1), colorSombraGeneral);
+                    spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(80, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(81, 1), colorSombraGeneral);
                 }
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Hormiguero), posiciononcita + new Microsoft.Xna.Framework.Vector2(80 , 20), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Hormiguero), posiciononcita + new Microsoft.Xna.Framework.Vector2(81 , 21), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero), posiciononcita + new Microsoft.Xna.Framework.Vector2(80 , 20), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero), posiciononcita + new Microsoft.Xna.Framework.Vector2(81 , 21), colorSombraGeneral);
             }
             else
             {
                 if (estID.ejercito == 0)
                 {
-                    spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(-RectangulosGraficos.RectanguloIconoEjercito(IconosInf.Hormiguero, estID.ejercito).Width, 0), RectangulosGraficos.RectanguloIconoEjercito(IconosInf.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Textos.Texto(CTex.FuerzasColonia)).X - RectangulosGraficos.RectanguloIconoEjercito(IconosInf.Hormiguero, estID.ejercito).Width, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Textos.Texto(CTex.FuerzasColonia)).X - RectangulosGraficos.RectanguloIconoEjercito(IconosInf.Hormiguero, estID.ejercito).Width, 1), colorSombraGeneral);
+                    spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 1), colorSombraGeneral);
                 }
                 else
                 {
-                    spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(-RectangulosGraficos.RectanguloIconoEjercito(IconosInf.Hormiguero, estID.ejercito).Width, 0), RectangulosGraficos.RectanguloIconoEjercito(IconosInf.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Textos.Texto(CTex.FuerzasEnemigas)).X - RectangulosGraficos.RectanguloIconoEjercito(IconosInf.Hormiguero, estID.ejercito).Width, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Textos.Texto(CTex.FuerzasEnemigas)).X - RectangulosGraficos.RectanguloIconoEjercito(IconosInf.Hormiguero, estID.ejercito).Width, 1), colorSombraGeneral);
+                    spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 1), colorSombraGeneral);
                 }
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Hormiguero), posiciononcita + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Textos.Texto(CTex.Hormiguero)).X - RectangulosGraficos.RectanguloIconoEjercito(IconosInf.Hormiguero, estID.ejercito).Width, 20), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Textos.Texto(CTex.Hormiguero), posiciononcita + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Textos.Texto(CTex.Hormiguero)).X - RectangulosGraficos.RectanguloIconoEjercito(IconosInf.Hormiguero, estID.ejercito).Width, 21), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero), posiciononcita + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.Hormiguero)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 20), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero), posiciononcita + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.Hormiguero)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 21), colorSombraGeneral);
             }
         }
     }

@@ -4,25 +4,25 @@ namespace AntGeneral
 {
     class IAHormigas
     {
-        private lll1II jugador; private int indiceUnidad; private lIIIll1 caminoMovimiento; private lIIIll1 caminoActual;
-        private lIIIll1 caminoDistancia; private Unidad unidadActual; private bool puedeMoverse = false; private int estado = 0; private int indiceBusqueda;
+        private Partida jugador; private int indiceUnidad; private BuscadorCamino caminoMovimiento; private BuscadorCamino caminoActual;
+        private BuscadorCamino caminoDistancia; private Unidad unidadActual; private bool puedeMoverse = false; private int estado = 0; private int indiceBusqueda;
         private Point mejorPosicion; private int mejorCoste; private int indiceHerido; private Point[] mejorCamino; private int indiceObjetivo; private Point posicionObjetivo;
         private int valorObjetivo; private int casillaX; private int casillaY; private int mejorDistanciaHuida; private Point destinoHuida;
         private bool calculandoHuida = false; private int iteraciones = 0;
 
-        public IAHormigas(lll1II jugador)
+        public IAHormigas(Partida jugador)
         {
             this.jugador = jugador;
             indiceUnidad = 0;
 
         }
 
-        public ll1IIl CalcularTurno(lIll11 mapa)
+        public EstadoAccion CalcularTurno(Tablero mapa)
         {
-            if ((caminoMovimiento == null || caminoMovimiento.lII1lll())
-                && (caminoActual == null || calculandoHuida || caminoActual.lII1I1l())
-                && (caminoActual == null || !calculandoHuida || caminoActual.lII1I1I())
-                && (caminoDistancia == null || caminoDistancia.lII1I11()))
+            if ((caminoMovimiento == null || caminoMovimiento.CalcularCamino())
+                && (caminoActual == null || calculandoHuida || caminoActual.BuscarMejorAdyacente())
+                && (caminoActual == null || !calculandoHuida || caminoActual.BuscarMejorAdyacenteSinUnidad())
+                && (caminoDistancia == null || caminoDistancia.BuscarMejorADistanciaDos()))
             {
                 iteraciones = 0;
 
@@ -30,7 +30,7 @@ namespace AntGeneral
 
                 while (indiceUnidad < 100 && unidadActual == null)
                 {
-                    if (mapa.lIlI1l[(int)Ejercitos.Hormigas, indiceUnidad] != null) unidadActual = mapa.lIlI1l[(int)Ejercitos.Hormigas, indiceUnidad];
+                    if (mapa.unidades[(int)Ejercitos.Hormigas, indiceUnidad] != null) unidadActual = mapa.unidades[(int)Ejercitos.Hormigas, indiceUnidad];
                     indiceUnidad++;
                     estado = 0;
                 }
@@ -44,17 +44,17 @@ namespace AntGeneral
                             puedeMoverse = true;
                             MovimientosHexagono MovEntrada;
                             for (MovEntrada = MovimientosHexagono.Arriba; MovEntrada <= MovimientosHexagono.ArribaIzquierda; MovEntrada = (MovimientosHexagono)((int)MovEntrada + 1))
-                                if (mapa.llIllII(mapa.lI111l(unidadActual.posicion, MovEntrada)) != null && mapa.llIllII(mapa.lI111l(unidadActual.posicion, MovEntrada)).tipo == TipoFilas.Arriba
-                                    && mapa.llIllII(mapa.lI111l(unidadActual.posicion, MovEntrada)).ejercito == unidadActual.ejercito)
+                                if (mapa.VerEstructura(mapa.Vecino(unidadActual.posicion, MovEntrada)) != null && mapa.VerEstructura(mapa.Vecino(unidadActual.posicion, MovEntrada)).tipo == EstructurasTipos.Hormiguero
+                                    && mapa.VerEstructura(mapa.Vecino(unidadActual.posicion, MovEntrada)).ejercito == unidadActual.ejercito)
                                     break;
 
                             if (MovEntrada <= MovimientosHexagono.ArribaIzquierda)
                             {
                                 MovimientosHexagono MovSalida;
                                 for (MovSalida = MovimientosHexagono.Arriba; MovSalida <= MovimientosHexagono.ArribaIzquierda; MovSalida = (MovimientosHexagono)((int)MovSalida + 1))
-                                    if (mapa.lllllI1(mapa.lI111l(mapa.lI111l(unidadActual.posicion, MovEntrada), MovSalida)) != null
-                                        && mapa.lllllI1(mapa.lI111l(mapa.lI111l(unidadActual.posicion, MovEntrada), MovSalida)).ejercito == 1
-                                        && mapa.lllllI1(mapa.lI111l(mapa.lI111l(unidadActual.posicion, MovEntrada), MovSalida)) != unidadActual)
+                                    if (mapa.VerUnidadTierra(mapa.Vecino(mapa.Vecino(unidadActual.posicion, MovEntrada), MovSalida)) != null
+                                        && mapa.VerUnidadTierra(mapa.Vecino(mapa.Vecino(unidadActual.posicion, MovEntrada), MovSalida)).ejercito == 1
+                                        && mapa.VerUnidadTierra(mapa.Vecino(mapa.Vecino(unidadActual.posicion, MovEntrada), MovSalida)) != unidadActual)
                                         break;
 
                                 if (MovSalida > MovimientosHexagono.ArribaIzquierda) puedeMoverse = false;
@@ -75,23 +75,23 @@ namespace AntGeneral
                         case 2:
                             while (indiceBusqueda < 100)
                             {
-                                if (mapa.lIlI1l[(int)Ejercitos.Hormigas, indiceBusqueda] != null && mapa.lIlI1l[(int)Ejercitos.Hormigas, indiceBusqueda].vida < mapa.lIlI1l[(int)Ejercitos.Hormigas, indiceBusqueda].vidaMax
-                                    && mapa.lIlI1l[(int)Ejercitos.Hormigas, indiceBusqueda] != unidadActual && mapa.lI1Il1(unidadActual.posicion, mapa.lIlI1l[(int)Ejercitos.Hormigas, indiceBusqueda].posicion) <= 7)
+                                if (mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda] != null && mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda].vida < mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda].vidaMax
+                                    && mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda] != unidadActual && mapa.Distancia(unidadActual.posicion, mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda].posicion) <= 7)
                                 {
-                                    caminoActual = new lIIIll1(mapa, unidadActual.posicion, mapa.lIlI1l[(int)Ejercitos.Hormigas, indiceBusqueda].posicion, unidadActual, 30);
-                                    estado = 3; return ll1IIl.ll1II1;
+                                    caminoActual = new BuscadorCamino(mapa, unidadActual.posicion, mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda].posicion, unidadActual, 30);
+                                    estado = 3; return EstadoAccion.TurnoIA;
                                 }
                                 indiceBusqueda++;
                             }
                             estado = 4;
                             break;
                         case 3:
-                            if (caminoActual.lIIII1I != new Point(-1, -1) && caminoActual.lIIII1l < mejorCoste)
+                            if (caminoActual.mejorDestino != new Point(-1, -1) && caminoActual.mejorCoste < mejorCoste)
                             {
-                                mejorCoste = caminoActual.lIIII1l;
-                                mejorPosicion = caminoActual.lIIII1I;
+                                mejorCoste = caminoActual.mejorCoste;
+                                mejorPosicion = caminoActual.mejorDestino;
                                 indiceHerido = indiceBusqueda;
-                                mejorCamino = caminoActual.lIIIIII;
+                                mejorCamino = caminoActual.camino;
                             }
                             indiceBusqueda++; estado = 2; caminoActual = null;
                             break;
@@ -100,16 +100,16 @@ namespace AntGeneral
                             {
                                 if (mejorPosicion == unidadActual.posicion)
                                 {
-                                    jugador.llIIll = new Curar(unidadActual, mapa.lIlI1l[(int)Ejercitos.Hormigas, indiceHerido], mapa);
-                                    estado = 1; return ll1IIl.lIllll;
+                                    jugador.curar = new Curar(unidadActual, mapa.unidades[(int)Ejercitos.Hormigas, indiceHerido], mapa);
+                                    estado = 1; return EstadoAccion.Curando;
                                 }
                                 else
                                 {
                                     if (unidadActual.numeroMovimientosActual > 0 && unidadActual.puntosAccionVelocidadActual >= 2 && puedeMoverse)
                                     {
-                                        Point CasILibre = lIIIll1.lII11ll(mapa, unidadActual, mejorCamino);
-                                        jugador.llIl1I = new Movimiento(unidadActual, CasILibre, mapa, mejorCamino);
-                                        estado = 1; return ll1IIl.ll1I11;
+                                        Point CasILibre = BuscadorCamino.ObtenerPosicionAlcanzable(mapa, unidadActual, mejorCamino);
+                                        jugador.movimiento = new Movimiento(unidadActual, CasILibre, mapa, mejorCamino);
+                                        estado = 1; return EstadoAccion.Moviendo;
                                     }
                                 }
                             }
@@ -131,45 +131,45 @@ namespace AntGeneral
                         case 11:
                             while (indiceBusqueda < 100)
                             {
-                                if (mapa.lIlI1I[indiceBusqueda] != null && mapa.lIlI1I[indiceBusqueda].tipo == TipoFilas.Arriba && mapa.lIlI1I[indiceBusqueda].ejercito == 1
-                                    && mapa.lI1Il1(unidadActual.posicion, mapa.lIlI1I[indiceBusqueda].posicion) <= 15)
+                                if (mapa.estructuras[indiceBusqueda] != null && mapa.estructuras[indiceBusqueda].tipo == EstructurasTipos.Hormiguero && mapa.estructuras[indiceBusqueda].ejercito == 1
+                                    && mapa.Distancia(unidadActual.posicion, mapa.estructuras[indiceBusqueda].posicion) <= 15)
                                 {
-                                    caminoActual = new lIIIll1(mapa, unidadActual.posicion, mapa.lIlI1I[indiceBusqueda].posicion, unidadActual, 30);
-                                    estado = 12; indiceBusqueda++; return ll1IIl.ll1II1;
+                                    caminoActual = new BuscadorCamino(mapa, unidadActual.posicion, mapa.estructuras[indiceBusqueda].posicion, unidadActual, 30);
+                                    estado = 12; indiceBusqueda++; return EstadoAccion.TurnoIA;
                                 }
                                 else indiceBusqueda++;
                             }
                             estado = 13; indiceBusqueda = 0;
                             break;
                         case 12:
-                            if (caminoActual.lIIII1I != new Point(-1, -1) && caminoActual.lIIII1l < mejorCoste)
+                            if (caminoActual.mejorDestino != new Point(-1, -1) && caminoActual.mejorCoste < mejorCoste)
                             {
-                                mejorCoste = caminoActual.lIIII1l;
-                                mejorPosicion = caminoActual.lIIII1I;
-                                mejorCamino = caminoActual.lIIIIII;
+                                mejorCoste = caminoActual.mejorCoste;
+                                mejorPosicion = caminoActual.mejorDestino;
+                                mejorCamino = caminoActual.camino;
                             }
                             caminoActual = null; estado = 11;
                             break;
                         case 13:
                             while (indiceBusqueda < 100)
                             {
-                                if (mapa.lIlI1l[(int)Ejercitos.Hormigas, indiceBusqueda] != null
-                                    && mapa.lIlI1l[(int)Ejercitos.Hormigas, indiceBusqueda].tipoUnidad == UnidadTipo.HormigaMedico
-                                    && mapa.lI1Il1(unidadActual.posicion, mapa.lIlI1l[(int)Ejercitos.Hormigas, indiceBusqueda].posicion) <= 15)
+                                if (mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda] != null
+                                    && mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda].tipoUnidad == UnidadTipo.HormigaMedico
+                                    && mapa.Distancia(unidadActual.posicion, mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda].posicion) <= 15)
                                 {
-                                    caminoActual = new lIIIll1(mapa, unidadActual.posicion, mapa.lIlI1l[(int)Ejercitos.Hormigas, indiceBusqueda].posicion, unidadActual, 30);
-                                    estado = 14; indiceBusqueda++; return ll1IIl.ll1II1;
+                                    caminoActual = new BuscadorCamino(mapa, unidadActual.posicion, mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda].posicion, unidadActual, 30);
+                                    estado = 14; indiceBusqueda++; return EstadoAccion.TurnoIA;
                                 }
                                 else indiceBusqueda++;
                             }
                             estado = 15;
                             break;
                         case 14:
-                            if (caminoActual.lIIII1I != new Point(-1, -1) && caminoActual.lIIII1l < mejorCoste)
+                            if (caminoActual.mejorDestino != new Point(-1, -1) && caminoActual.mejorCoste < mejorCoste)
                             {
-                                mejorCoste = caminoActual.lIIII1l;
-                                mejorPosicion = caminoActual.lIIII1I;
-                                mejorCamino = caminoActual.lIIIIII;
+                                mejorCoste = caminoActual.mejorCoste;
+                                mejorPosicion = caminoActual.mejorDestino;
+                                mejorCamino = caminoActual.camino;
                             }
                             caminoActual = null;
                             estado = 13;
@@ -177,12 +177,12 @@ namespace AntGeneral
                         case 15:
                             if (mejorCoste < 999)
                             {
-                                Point DondeVoy = lIIIll1.lII11ll(mapa, unidadActual, mejorCamino);
+                                Point DondeVoy = BuscadorCamino.ObtenerPosicionAlcanzable(mapa, unidadActual, mejorCamino);
                                 if (DondeVoy != unidadActual.posicion && puedeMoverse)
                                 {
-                                    jugador.llIl1I = new Movimiento(unidadActual, DondeVoy, mapa, mejorCamino);
+                                    jugador.movimiento = new Movimiento(unidadActual, DondeVoy, mapa, mejorCamino);
                                     estado = 1;
-                                    return ll1IIl.ll1I11;
+                                    return EstadoAccion.Moviendo;
                                 }
                             }
                             estado = 20; break;
@@ -200,14 +200,14 @@ namespace AntGeneral
                         case 21:
                             while (indiceBusqueda < 100)
                             {
-                                if (mapa.lIlI1I[indiceBusqueda] != null && mapa.lIlI1I[indiceBusqueda].tipo == TipoFilas.Arriba && mapa.lIlI1I[indiceBusqueda].ejercito == (int)Ejercitos.Tierra
-                                    && !mapa.llll11I((int)Ejercitos.Hormigas, mapa.lIlI1I[indiceBusqueda].posicion)
+                                if (mapa.estructuras[indiceBusqueda] != null && mapa.estructuras[indiceBusqueda].tipo == EstructurasTipos.Hormiguero && mapa.estructuras[indiceBusqueda].ejercito == (int)Ejercitos.Tierra
+                                    && !mapa.HayEnemigoVisibleAdyacente((int)Ejercitos.Hormigas, mapa.estructuras[indiceBusqueda].posicion)
                                    )
                                 {
-                                    if (mapa.lI1Il1(unidadActual.posicion, mapa.lIlI1I[indiceBusqueda].posicion) <= unidadActual.puntosAccionVelocidadActual / 2 + 1)
+                                    if (mapa.Distancia(unidadActual.posicion, mapa.estructuras[indiceBusqueda].posicion) <= unidadActual.puntosAccionVelocidadActual / 2 + 1)
                                     {
-                                        caminoActual = new lIIIll1(mapa, unidadActual.posicion, mapa.lIlI1I[indiceBusqueda].posicion, unidadActual, 20);
-                                        estado = 22; return ll1IIl.ll1II1;
+                                        caminoActual = new BuscadorCamino(mapa, unidadActual.posicion, mapa.estructuras[indiceBusqueda].posicion, unidadActual, 20);
+                                        estado = 22; return EstadoAccion.TurnoIA;
                                     }
                                 }
                                 indiceBusqueda++;
@@ -215,11 +215,11 @@ namespace AntGeneral
                             estado = 23;
                             break;
                         case 22:
-                            if (caminoActual.lIIII1I != new Point(-1, -1) && caminoActual.lIIII1l < unidadActual.puntosAccionVelocidadActual)
+                            if (caminoActual.mejorDestino != new Point(-1, -1) && caminoActual.mejorCoste < unidadActual.puntosAccionVelocidadActual)
                             {
                                 indiceObjetivo = indiceBusqueda;
-                                posicionObjetivo = caminoActual.lIIII1I;
-                                mejorCamino = caminoActual.lIIIIII;
+                                posicionObjetivo = caminoActual.mejorDestino;
+                                mejorCamino = caminoActual.camino;
                             }
                             indiceBusqueda++;
                             caminoActual = null; estado = 21;
@@ -227,21 +227,21 @@ namespace AntGeneral
                         case 23:
                             if (indiceObjetivo >= 0)
                             {
-                                if (posicionObjetivo == unidadActual.posicion && !mapa.lllIlIl((int)Ejercitos.Hormigas, mapa.lIlI1I[indiceObjetivo].posicion))
+                                if (posicionObjetivo == unidadActual.posicion && !mapa.HayEnemigoAdyacente((int)Ejercitos.Hormigas, mapa.estructuras[indiceObjetivo].posicion))
                                 {
-                                    jugador.llIIlI = new ConquistarNido(unidadActual, mapa.lIlI1I[indiceObjetivo], mapa);
-                                    estado = 1; return ll1IIl.lIllI1;
+                                    jugador.conquistarNido = new ConquistarNido(unidadActual, mapa.estructuras[indiceObjetivo], mapa);
+                                    estado = 1; return EstadoAccion.Conquistando;
                                 }
                                 else
                                 {
                                     if (unidadActual.numeroMovimientosActual > 0 && unidadActual.puntosAccionVelocidadActual >= 2 && puedeMoverse)
                                     {
-                                        Point DondeVoy = lIIIll1.lII11ll(mapa, unidadActual, mejorCamino);
+                                        Point DondeVoy = BuscadorCamino.ObtenerPosicionAlcanzable(mapa, unidadActual, mejorCamino);
                                         if (DondeVoy != unidadActual.posicion)
                                         {
-                                            jugador.llIl1I = new Movimiento(unidadActual, DondeVoy, mapa, mejorCamino);
+                                            jugador.movimiento = new Movimiento(unidadActual, DondeVoy, mapa, mejorCamino);
                                             estado = 1;
-                                            return ll1IIl.ll1I11;
+                                            return EstadoAccion.Moviendo;
                                         }
                                     }
                                 }
@@ -262,15 +262,15 @@ namespace AntGeneral
                         case 31:
                             while (indiceBusqueda < 100)
                             {
-                                if (mapa.lIlI1l[0, indiceBusqueda] != null
-                                    && mapa.llIIIll(mapa.lIlI1l[0, indiceBusqueda].posicion, 1))
+                                if (mapa.unidades[0, indiceBusqueda] != null
+                                    && mapa.EsVisible(mapa.unidades[0, indiceBusqueda].posicion, 1))
                                 {
-                                    if ((mapa.lIlI1l[0, indiceBusqueda].tipoUnidad == UnidadTipo.HormigaGuerrera 
-                                        || ValorUnidad(mapa.lIlI1l[0, indiceBusqueda]) <= valorObjetivo)
-                                        && mapa.lI1Il1(unidadActual.posicion, mapa.lIlI1l[0, indiceBusqueda].posicion) <= unidadActual.puntosAccionVelocidadActual / 2 + 1)
+                                    if ((mapa.unidades[0, indiceBusqueda].tipoUnidad == UnidadTipo.HormigaGuerrera 
+                                        || ValorUnidad(mapa.unidades[0, indiceBusqueda]) <= valorObjetivo)
+                                        && mapa.Distancia(unidadActual.posicion, mapa.unidades[0, indiceBusqueda].posicion) <= unidadActual.puntosAccionVelocidadActual / 2 + 1)
                                     {
-                                        caminoDistancia = new lIIIll1(mapa, unidadActual.posicion, mapa.lIlI1l[0, indiceBusqueda].posicion, unidadActual, 14);
-                                        estado = 32; return ll1IIl.ll1II1;
+                                        caminoDistancia = new BuscadorCamino(mapa, unidadActual.posicion, mapa.unidades[0, indiceBusqueda].posicion, unidadActual, 14);
+                                        estado = 32; return EstadoAccion.TurnoIA;
                                     }
                                 }
                                 indiceBusqueda++;
@@ -278,14 +278,14 @@ namespace AntGeneral
                             estado = 33;
                             break;
                         case 32:
-                            if (caminoDistancia.lIIII1I != new Point(-1, -1) && caminoDistancia.lIIII1l <= unidadActual.puntosAccionVelocidadActual - Unidad.CosteAtaque(unidadActual.tipoUnidad)
-                                && unidadActual.numeroMovimientosActual > 0 || caminoDistancia.lIIII1I == unidadActual.posicion)
+                            if (caminoDistancia.mejorDestino != new Point(-1, -1) && caminoDistancia.mejorCoste <= unidadActual.puntosAccionVelocidadActual - Unidad.CosteAtaque(unidadActual.tipoUnidad)
+                                && unidadActual.numeroMovimientosActual > 0 || caminoDistancia.mejorDestino == unidadActual.posicion)
                             {
                                 indiceObjetivo = indiceBusqueda;
-                                if (mapa.lIlI1l[0, indiceBusqueda].tipoUnidad == UnidadTipo.HormigaGuerrera) valorObjetivo = mapa.lIlI1l[0, indiceBusqueda].vida;
-                                else valorObjetivo = ValorUnidad(mapa.lIlI1l[0, indiceBusqueda]);
-                                posicionObjetivo = caminoDistancia.lIIII1I;
-                                mejorCamino = caminoDistancia.lIIIIII;
+                                if (mapa.unidades[0, indiceBusqueda].tipoUnidad == UnidadTipo.HormigaGuerrera) valorObjetivo = mapa.unidades[0, indiceBusqueda].vida;
+                                else valorObjetivo = ValorUnidad(mapa.unidades[0, indiceBusqueda]);
+                                posicionObjetivo = caminoDistancia.mejorDestino;
+                                mejorCamino = caminoDistancia.camino;
                             }
                             indiceBusqueda++;
                             caminoDistancia = null; estado = 31;
@@ -295,20 +295,20 @@ namespace AntGeneral
                             {
                                 if (posicionObjetivo == unidadActual.posicion)
                                 {
-                                    jugador.llIl1l = new AtacarADistancia(unidadActual, mapa.lIlI1l[0, indiceObjetivo], mapa);
-                                    estado = 1; return ll1IIl.ll111I;
+                                    jugador.ataqueADistancia = new AtacarADistancia(unidadActual, mapa.unidades[0, indiceObjetivo], mapa);
+                                    estado = 1; return EstadoAccion.AtacandoADistancia;
                                 }
                                 else
                                 {
                                     if (unidadActual.numeroMovimientosActual > 0 && unidadActual.puntosAccionVelocidadActual >= 2
                                         && puedeMoverse)
                                     {
-                                        Point DondeVoy = lIIIll1.lII11ll(mapa, unidadActual, mejorCamino);
+                                        Point DondeVoy = BuscadorCamino.ObtenerPosicionAlcanzable(mapa, unidadActual, mejorCamino);
                                         if (DondeVoy != unidadActual.posicion)
                                         {
-                                            jugador.llIl1I = new Movimiento(unidadActual, DondeVoy, mapa, mejorCamino);
+                                            jugador.movimiento = new Movimiento(unidadActual, DondeVoy, mapa, mejorCamino);
                                             estado = 1; 
-                                            return ll1IIl.ll1I11;
+                                            return EstadoAccion.Moviendo;
                                         }
                                     }
                                 }
@@ -328,14 +328,14 @@ namespace AntGeneral
                         case 41:
                             while (indiceBusqueda < 100)
                             {
-                                if (mapa.lIlI1l[0, indiceBusqueda] != null
-                                    && mapa.llIIIll(mapa.lIlI1l[0, indiceBusqueda].posicion, 1))
+                                if (mapa.unidades[0, indiceBusqueda] != null
+                                    && mapa.EsVisible(mapa.unidades[0, indiceBusqueda].posicion, 1))
                                 {
-                                    if (ValorUnidad(mapa.lIlI1l[0, indiceBusqueda]) <= valorObjetivo
-                                        && mapa.lI1Il1(unidadActual.posicion, mapa.lIlI1l[0, indiceBusqueda].posicion) <= unidadActual.puntosAccionVelocidadActual / 2 + 1)
+                                    if (ValorUnidad(mapa.unidades[0, indiceBusqueda]) <= valorObjetivo
+                                        && mapa.Distancia(unidadActual.posicion, mapa.unidades[0, indiceBusqueda].posicion) <= unidadActual.puntosAccionVelocidadActual / 2 + 1)
                                     {
-                                        caminoActual = new lIIIll1(mapa, unidadActual.posicion, mapa.lIlI1l[0, indiceBusqueda].posicion, unidadActual, 14);
-                                        estado = 42; return ll1IIl.ll1II1;
+                                        caminoActual = new BuscadorCamino(mapa, unidadActual.posicion, mapa.unidades[0, indiceBusqueda].posicion, unidadActual, 14);
+                                        estado = 42; return EstadoAccion.TurnoIA;
                                     }
                                 }
                                 indiceBusqueda++;
@@ -343,10 +343,10 @@ namespace AntGeneral
                             estado = 43;
                             break;
                         case 42:
-                            if (caminoActual.lIIII1I != new Point(-1, -1) && caminoActual.lIIII1l <= unidadActual.puntosAccionVelocidadActual
-                                && unidadActual.numeroMovimientosActual > 0 || caminoActual.lIIII1I == unidadActual.posicion)
+                            if (caminoActual.mejorDestino != new Point(-1, -1) && caminoActual.mejorCoste <= unidadActual.puntosAccionVelocidadActual
+                                && unidadActual.numeroMovimientosActual > 0 || caminoActual.mejorDestino == unidadActual.posicion)
                             {
-                                indiceObjetivo = indiceBusqueda; valorObjetivo = ValorUnidad(mapa.lIlI1l[0, indiceBusqueda]); posicionObjetivo = caminoActual.lIIII1I; mejorCamino = caminoActual.lIIIIII;
+                                indiceObjetivo = indiceBusqueda; valorObjetivo = ValorUnidad(mapa.unidades[0, indiceBusqueda]); posicionObjetivo = caminoActual.mejorDestino; mejorCamino = caminoActual.camino;
                             }
                             indiceBusqueda++; caminoActual = null; estado = 41;
                             break;
@@ -355,19 +355,19 @@ namespace AntGeneral
                             {
                                 if (posicionObjetivo == unidadActual.posicion)
                                 {
-                                    jugador.llIlI1 = new Atacar(unidadActual, mapa.lIlI1l[0, indiceObjetivo], mapa);
-                                    estado = 1; return ll1IIl.ll111l;
+                                    jugador.ataque = new Atacar(unidadActual, mapa.unidades[0, indiceObjetivo], mapa);
+                                    estado = 1; return EstadoAccion.Atacando;
                                 }
                                 else
                                 {
                                     if (unidadActual.numeroMovimientosActual > 0 && unidadActual.puntosAccionVelocidadActual >= 2
                                         && puedeMoverse)
                                     {
-                                        Point DondeVoy = lIIIll1.lII11ll(mapa, unidadActual, mejorCamino);
+                                        Point DondeVoy = BuscadorCamino.ObtenerPosicionAlcanzable(mapa, unidadActual, mejorCamino);
                                         if (DondeVoy != unidadActual.posicion)
                                         {
-                                            jugador.llIl1I = new Movimiento(unidadActual, DondeVoy, mapa, mejorCamino);
-                                            estado = 1; return ll1IIl.ll1I11;
+                                            jugador.movimiento = new Movimiento(unidadActual, DondeVoy, mapa, mejorCamino);
+                                            estado = 1; return EstadoAccion.Moviendo;
                                         }
                                     }
                                 }
@@ -385,14 +385,14 @@ namespace AntGeneral
                         case 51:
                             while (indiceBusqueda < 100)
                             {
-                                if (mapa.lIlI1l[0, indiceBusqueda] != null
-                                    && mapa.llIIIll(mapa.lIlI1l[0, indiceBusqueda].posicion, 1))
+                                if (mapa.unidades[0, indiceBusqueda] != null
+                                    && mapa.EsVisible(mapa.unidades[0, indiceBusqueda].posicion, 1))
                                 {
-                                    if (ValorUnidad(mapa.lIlI1l[0, indiceBusqueda]) > valorObjetivo
-                                        && mapa.lI1Il1(unidadActual.posicion, mapa.lIlI1l[0, indiceBusqueda].posicion) <= 6)
+                                    if (ValorUnidad(mapa.unidades[0, indiceBusqueda]) > valorObjetivo
+                                        && mapa.Distancia(unidadActual.posicion, mapa.unidades[0, indiceBusqueda].posicion) <= 6)
                                     {
-                                        caminoActual = new lIIIll1(mapa, mapa.lIlI1l[0, indiceBusqueda].posicion, unidadActual.posicion, mapa.lIlI1l[0, indiceBusqueda], 10);
-                                        estado = 52; return ll1IIl.ll1II1;
+                                        caminoActual = new BuscadorCamino(mapa, mapa.unidades[0, indiceBusqueda].posicion, unidadActual.posicion, mapa.unidades[0, indiceBusqueda], 10);
+                                        estado = 52; return EstadoAccion.TurnoIA;
                                     }
                                 }
                                 indiceBusqueda++;
@@ -401,55 +401,55 @@ namespace AntGeneral
                             estado = 53;
                             break;
                         case 52:
-                            if (!(caminoActual.lIIII1l > mapa.lIlI1l[0, indiceBusqueda].puntosAccionVelocidadMax))
+                            if (!(caminoActual.mejorCoste > mapa.unidades[0, indiceBusqueda].puntosAccionVelocidadMax))
                             {
                                 indiceObjetivo = indiceBusqueda;
-                                valorObjetivo = ValorUnidad(mapa.lIlI1l[0, indiceBusqueda]);
-                                mejorCoste = caminoActual.lIIII1l; mejorCamino = caminoActual.lIIIIII;
+                                valorObjetivo = ValorUnidad(mapa.unidades[0, indiceBusqueda]);
+                                mejorCoste = caminoActual.mejorCoste; mejorCamino = caminoActual.camino;
                             }
                             indiceBusqueda++; caminoActual = null; estado = 51; mejorDistanciaHuida = mejorCoste; destinoHuida = new Point(-1, -1);
                             break;
                         case 53:
                             if (indiceObjetivo >= 0)
                             {
-                                mapa.llll1ll();
-                                mapa.llllIl1(unidadActual);
-                                while (casillaY < mapa.lIlIlI)
+                                mapa.LimpiarMovimientos();
+                                mapa.MarcarMovimientos(unidadActual);
+                                while (casillaY < mapa.alto)
                                 {
-                                    while (casillaX < mapa.lIlIll)
+                                    while (casillaX < mapa.ancho)
                                     {
-                                        if (mapa.l1llII(casillaX, casillaY).movimiento > 0)
+                                        if (mapa.VerCasilla(casillaX, casillaY).movimiento > 0)
                                         {
-                                            caminoActual = new lIIIll1(mapa, mapa.lIlI1l[0, indiceObjetivo].posicion, new Point(casillaX, casillaY), mapa.lIlI1l[0, indiceObjetivo], 20);
+                                            caminoActual = new BuscadorCamino(mapa, mapa.unidades[0, indiceObjetivo].posicion, new Point(casillaX, casillaY), mapa.unidades[0, indiceObjetivo], 20);
                                             estado = 54;
                                             calculandoHuida = true;
-                                            mapa.llll1ll();
-                                            return ll1IIl.ll1II1;
+                                            mapa.LimpiarMovimientos();
+                                            return EstadoAccion.TurnoIA;
                                         }
                                         casillaX++;
                                     }
                                     casillaX = 0;
                                     casillaY++;
                                 }
-                                mapa.llll1ll();
+                                mapa.LimpiarMovimientos();
                             }
                             calculandoHuida = false;
                             estado = 55;
                             break;
                         case 54:
-                            if (caminoActual.lIIII1l > mejorDistanciaHuida)
+                            if (caminoActual.mejorCoste > mejorDistanciaHuida)
                             {
-                                mejorDistanciaHuida = caminoActual.lIIII1l;
+                                mejorDistanciaHuida = caminoActual.mejorCoste;
                                 destinoHuida = new Point(casillaX, casillaY);
-                                mejorCamino = caminoActual.lIIIIII;
+                                mejorCamino = caminoActual.camino;
                             }
                             casillaX++; caminoActual = null; calculandoHuida = false; estado = 53;
                             break;
                         case 55:
                             if (destinoHuida != new Point(-1, -1) && puedeMoverse)
                             {
-                                caminoMovimiento = new lIIIll1(mapa, unidadActual.posicion, destinoHuida, unidadActual, 12);
-                                estado = 56; return ll1IIl.ll1II1;
+                                caminoMovimiento = new BuscadorCamino(mapa, unidadActual.posicion, destinoHuida, unidadActual, 12);
+                                estado = 56; return EstadoAccion.TurnoIA;
                             }
                             else
                             {
@@ -457,17 +457,17 @@ namespace AntGeneral
                             }
                             break;
                         case 56:
-                            jugador.llIl1I = new Movimiento(unidadActual, destinoHuida, mapa, caminoMovimiento.lIIIIII);
+                            jugador.movimiento = new Movimiento(unidadActual, destinoHuida, mapa, caminoMovimiento.camino);
                             caminoMovimiento = null;
-                            estado = 1; return ll1IIl.ll1I11;
+                            estado = 1; return EstadoAccion.Moviendo;
                         #endregion
                     }
-                    if (iteraciones >= 10)return ll1IIl.ll1II1; 
+                    if (iteraciones >= 10)return EstadoAccion.TurnoIA; 
                 }
-                if (unidadActual == null && indiceUnidad >= 100) { indiceUnidad = 0; return ll1IIl.ll11Il; }
-                else return ll1IIl.ll1II1;
+                if (unidadActual == null && indiceUnidad >= 100) { indiceUnidad = 0; return EstadoAccion.CambioTurno; }
+                else return EstadoAccion.TurnoIA;
             }
-            else return ll1IIl.ll1II1;
+            else return EstadoAccion.TurnoIA;
         }
 
         private int ValorUnidad(Unidad unidad)

@@ -82,25 +82,25 @@ namespace AntGeneral
 		public int Actualizar ()
 		{
 			// Aceptar
-			if (ControlInput.NuevaPulsacion (Keys.Enter) || ControlInput.NuevaPulsacion (Keys.Space) || ControlInput.NuevaPulsacion (Buttons.A) || ControlInput.NuevaPulsacion (Buttons.Start)) {
-				ConData.soundBank.PlayCue ("MenuSeleccionar");
+			if (ControlEntrada.Pulsado (Keys.Enter) || ControlEntrada.Pulsado (Keys.Space) || ControlEntrada.Pulsado (Buttons.A) || ControlEntrada.Pulsado (Buttons.Start)) {
+				ControlAudio.bancoSonido.PlayCue ("MenuSeleccionar");
 				return 1;
 			}
 			
 			// Aceptar Salir
-			else if (ControlInput.NuevaPulsacion (Keys.Y) || ControlInput.NuevaPulsacion (Buttons.Y)) {
-				ConData.soundBank.PlayCue ("MenuSeleccionar");
+			else if (ControlEntrada.Pulsado (Keys.Y) || ControlEntrada.Pulsado (Buttons.Y)) {
+				ControlAudio.bancoSonido.PlayCue ("MenuSeleccionar");
                 return 2;
 			}
 			
 			// Subir
-			else if ((ControlInput.PulsacionContinua (Buttons.LeftThumbstickUp) || ControlInput.PulsacionContinua (Keys.Up) || ControlInput.PulsacionContinua (Buttons.DPadUp)) && this.fila_inicio > 0) {
+			else if ((ControlEntrada.PulsadoRepetido (Buttons.LeftThumbstickUp) || ControlEntrada.PulsadoRepetido (Keys.Up) || ControlEntrada.PulsadoRepetido (Buttons.DPadUp)) && this.fila_inicio > 0) {
 				--this.fila_inicio;
 				--this.fila_intermedia;
 			}
 			
 			// Bajar
-			if ((ControlInput.PulsacionContinua (Buttons.LeftThumbstickDown) || ControlInput.PulsacionContinua (Keys.Down) || ControlInput.PulsacionContinua (Buttons.DPadDown)) && this.fila_intermedia < this.fila_final) {
+			if ((ControlEntrada.PulsadoRepetido (Buttons.LeftThumbstickDown) || ControlEntrada.PulsadoRepetido (Keys.Down) || ControlEntrada.PulsadoRepetido (Buttons.DPadDown)) && this.fila_intermedia < this.fila_final) {
 				++this.fila_inicio;
 				++this.fila_intermedia;
 			}
@@ -110,7 +110,7 @@ namespace AntGeneral
 		
 		public void Dibujar (SpriteBatch coleccionSprites)
 		{
-			coleccionSprites.Draw (this.texFondo, new Vector2 (640 - Sprites.Rectangulo (SpriteId.Panel).Width / 2, 20), Sprites.Rectangulo (SpriteId.Panel), Color.White);
+			coleccionSprites.Draw (this.texFondo, new Vector2 (640 - Rectangulos.RectanguloBoton (Acciones.Panel).Width / 2, 20), Rectangulos.RectanguloBoton (Acciones.Panel), Color.White);
 			
 			if (this.titulo != null) {
 				coleccionSprites.DrawString (this.fuenteTitulo, this.titulo, new Vector2(638 - this.fuenteTitulo.MeasureString (this.titulo).X / 2, 92), Color.Coral);
@@ -123,35 +123,35 @@ namespace AntGeneral
 			}
 			
 			if (this.titulo == null) {
-				coleccionSprites.Draw (this.texBotones, new Vector2(540, 485), Sprites.Rectangulo (SpriteId.BotonAceptar), Color.White);
+				coleccionSprites.Draw (this.texBotones, new Vector2(540, 485), Rectangulos.RectanguloBoton (Acciones.BotonAceptar), Color.White);
 				
-				coleccionSprites.DrawString (this.fuenteBoton, Idioma.Texto (CTex.Continuar), new Vector2(588, 492), Color.Black);
-				coleccionSprites.DrawString (this.fuenteBoton, Idioma.Texto (CTex.Continuar), new Vector2(590, 490), Color.Red);
+				coleccionSprites.DrawString (this.fuenteBoton, Cadenas.Texto (CTex.Continuar), new Vector2(588, 492), Color.Black);
+				coleccionSprites.DrawString (this.fuenteBoton, Cadenas.Texto (CTex.Continuar), new Vector2(590, 490), Color.Red);
 			}
 			else {
-				coleccionSprites.Draw (this.texBotones, new Vector2(320, 485), Sprites.Rectangulo (SpriteId.BotonAceptar), Color.White);
+				coleccionSprites.Draw (this.texBotones, new Vector2(320, 485), Rectangulos.RectanguloBoton (Acciones.BotonAceptar), Color.White);
 				
-				if (this.titulo == Idioma.Texto (CTex.Victoria))
+				if (this.titulo == Cadenas.Texto (CTex.Victoria))
 					{
-					coleccionSprites.DrawString (this.fuenteBoton, Idioma.Texto (CTex.Continuar), new Vector2(368, 492), Color.Black);
-					coleccionSprites.DrawString (this.fuenteBoton, Idioma.Texto (CTex.Continuar), new Vector2(370, 490), Color.Red);
-					coleccionSprites.Draw (this.texBotones, new Vector2(650, 485), Sprites.Rectangulo (SpriteId.BotonCancelar), Color.White);
-					coleccionSprites.DrawString (this.fuenteBoton, Idioma.Texto (CTex.ReiniciarNivel), new Vector2(698, 492), Color.Black);
-					coleccionSprites.DrawString (this.fuenteBoton, Idioma.Texto (CTex.ReiniciarNivel), new Vector2(700, 490), Color.Red);
+					coleccionSprites.DrawString (this.fuenteBoton, Cadenas.Texto (CTex.Continuar), new Vector2(368, 492), Color.Black);
+					coleccionSprites.DrawString (this.fuenteBoton, Cadenas.Texto (CTex.Continuar), new Vector2(370, 490), Color.Red);
+					coleccionSprites.Draw (this.texBotones, new Vector2(650, 485), Rectangulos.RectanguloBoton (Acciones.BotonCancelar), Color.White);
+					coleccionSprites.DrawString (this.fuenteBoton, Cadenas.Texto (CTex.ReiniciarNivel), new Vector2(698, 492), Color.Black);
+					coleccionSprites.DrawString (this.fuenteBoton, Cadenas.Texto (CTex.ReiniciarNivel), new Vector2(700, 490), Color.Red);
 				}
-				else if (this.titulo == Idioma.Texto (CTex.Derrota)){
-					coleccionSprites.DrawString (this.fuenteBoton, Idioma.Texto (CTex.SalirPartida), new Vector2(368, 492), Color.Black);
-					coleccionSprites.DrawString (this.fuenteBoton, Idioma.Texto (CTex.SalirPartida), new Vector2(370, 490), Color.Red);
-					coleccionSprites.Draw (this.texBotones, new Vector2(650, 485), Sprites.Rectangulo (SpriteId.BotonCancelar), Color.White);
-					coleccionSprites.DrawString (this.fuenteBoton, Idioma.Texto (CTex.ReiniciarNivel), new Vector2(698, 492), Color.Black);
-					coleccionSprites.DrawString (this.fuenteBoton, Idioma.Texto (CTex.ReiniciarNivel), new Vector2(700, 490), Color.Red);
+				else if (this.titulo == Cadenas.Texto (CTex.Derrota)){
+					coleccionSprites.DrawString (this.fuenteBoton, Cadenas.Texto (CTex.SalirPartida), new Vector2(368, 492), Color.Black);
+					coleccionSprites.DrawString (this.fuenteBoton, Cadenas.Texto (CTex.SalirPartida), new Vector2(370, 490), Color.Red);
+					coleccionSprites.Draw (this.texBotones, new Vector2(650, 485), Rectangulos.RectanguloBoton (Acciones.BotonCancelar), Color.White);
+					coleccionSprites.DrawString (this.fuenteBoton, Cadenas.Texto (CTex.ReiniciarNivel), new Vector2(698, 492), Color.Black);
+					coleccionSprites.DrawString (this.fuenteBoton, Cadenas.Texto (CTex.ReiniciarNivel), new Vector2(700, 490), Color.Red);
 				}
 				else{
-					coleccionSprites.DrawString (this.fuenteBoton, Idioma.Texto (CTex.DesbloquearJuego), new Vector2(368, 492), Color.Black);
-					coleccionSprites.DrawString (this.fuenteBoton, Idioma.Texto (CTex.DesbloquearJuego), new Vector2(370, 490), Color.Red);
-					coleccionSprites.Draw (this.texBotones, new Vector2(650, 485), Sprites.Rectangulo (SpriteId.BotonCancelar), Color.White);
-					coleccionSprites.DrawString (this.fuenteBoton, Idioma.Texto (CTex.SalirPartida), new Vector2(698, 492), Color.Black);
-					coleccionSprites.DrawString (this.fuenteBoton, Idioma.Texto (CTex.SalirPartida), new Vector2(700, 490), Color.Red);
+					coleccionSprites.DrawString (this.fuenteBoton, Cadenas.Texto (CTex.DesbloquearJuego), new Vector2(368, 492), Color.Black);
+					coleccionSprites.DrawString (this.fuenteBoton, Cadenas.Texto (CTex.DesbloquearJuego), new Vector2(370, 490), Color.Red);
+					coleccionSprites.Draw (this.texBotones, new Vector2(650, 485), Rectangulos.RectanguloBoton (Acciones.BotonCancelar), Color.White);
+					coleccionSprites.DrawString (this.fuenteBoton, Cadenas.Texto (CTex.SalirPartida), new Vector2(698, 492), Color.Black);
+					coleccionSprites.DrawString (this.fuenteBoton, Cadenas.Texto (CTex.SalirPartida), new Vector2(700, 490), Color.Red);
 				}
 			}
 			
@@ -159,23 +159,23 @@ namespace AntGeneral
 			bool flechaAbajo = false;
 			
 			if (this.fila_inicio > 0) {
-				coleccionSprites.Draw (this.texBotones, new Vector2(640 - Sprites.Rectangulo (SpriteId.FlechaPanel).Width / 2, 60), Sprites.Rectangulo (SpriteId.FlechaPanel), Color.White);
+				coleccionSprites.Draw (this.texBotones, new Vector2(640 - Rectangulos.RectanguloBoton (Acciones.FlechaPanel).Width / 2, 60), Rectangulos.RectanguloBoton (Acciones.FlechaPanel), Color.White);
 				flechaArriba = true;
 			}
 			if (this.fila_intermedia < this.fila_final) {
-				coleccionSprites.Draw (this.texBotones, new Vector2(640 - Sprites.Rectangulo (SpriteId.FlechaPanel).Width / 2, 440), Sprites.Rectangulo (SpriteId.FlechaPanel), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.FlipVertically, 1);
+				coleccionSprites.Draw (this.texBotones, new Vector2(640 - Rectangulos.RectanguloBoton (Acciones.FlechaPanel).Width / 2, 440), Rectangulos.RectanguloBoton (Acciones.FlechaPanel), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.FlipVertically, 1);
 				flechaAbajo = true;
 			}
 			if (flechaArriba)
-				coleccionSprites.Draw (this.texBotones, new Vector2(941, 206), Sprites.Rectangulo (SpriteId.FlechaArriba), Color.White);
+				coleccionSprites.Draw (this.texBotones, new Vector2(941, 206), Rectangulos.RectanguloBoton (Acciones.FlechaArriba), Color.White);
 			if (flechaAbajo)
-				coleccionSprites.Draw (this.texBotones, new Vector2(941, 321), Sprites.Rectangulo (SpriteId.FlechaAbajo), Color.White);
+				coleccionSprites.Draw (this.texBotones, new Vector2(941, 321), Rectangulos.RectanguloBoton (Acciones.FlechaAbajo), Color.White);
 			if (flechaArriba || flechaAbajo)
-				coleccionSprites.Draw (this.texBotones, new Vector2(940, 270), Sprites.Rectangulo (SpriteId.BotonLS), Color.White);
+				coleccionSprites.Draw (this.texBotones, new Vector2(940, 270), Rectangulos.RectanguloBoton (Acciones.BotonLS), Color.White);
 			
 			if (this.titulo == null) {
-				coleccionSprites.Draw (this.texFondo, new Vector2(645 + Sprites.Rectangulo (SpriteId.Panel).Width / 2, 70), Sprites.Rectangulo (SpriteId.PanelEsquina1), Color.White);
-				coleccionSprites.Draw (this.texFondo, new Vector2(663 + Sprites.Rectangulo (SpriteId.Panel).Width / 2, 85), Sprites.Rectangulo (SpriteId.PanelEsquina2), Color.White);
+				coleccionSprites.Draw (this.texFondo, new Vector2(645 + Rectangulos.RectanguloBoton (Acciones.Panel).Width / 2, 70), Rectangulos.RectanguloBoton (Acciones.PanelEsquina1), Color.White);
+				coleccionSprites.Draw (this.texFondo, new Vector2(663 + Rectangulos.RectanguloBoton (Acciones.Panel).Width / 2, 85), Rectangulos.RectanguloBoton (Acciones.PanelEsquina2), Color.White);
 			}
 		}
 		

@@ -1,5 +1,5 @@
 using Microsoft.Xna.Framework;
-using TiposDeDatosPersonalizados;
+using TiposDeDatosPersonalizadosXbox360;
 
 namespace AntGeneral
 {
@@ -21,25 +21,25 @@ namespace AntGeneral
             this.estado = 0;
         }
 
-        public Cerebro Actualizar ()
+        public EstadoAccion Actualizar ()
         {
             switch (this.estado) {
                 case 0:												// Curando
                     if (!Curar.EsPosibleCurar (this.medico, this.paciente, this.tablero)) {
-                        return Cerebro.Ninguna;
+                        return EstadoAccion.Terminada;
                     }
                     this.tiempo = new Cronometro ();
                     this.estado = 1;
-                    if (this.medico.ejercito != 0 && this.tablero.CeldaDentro (this.paciente.posicion, 0))
+                    if (this.medico.ejercito != 0 && this.tablero.EsVisible (this.paciente.posicion, 0))
                         {
-                        this.tablero.DesactivarCelda (this.medico.posicion);
+                        this.tablero.CentrarCamara (this.medico.posicion);
                     }
-                    this.tablero.LimpiarAlcance ();
-                    this.medico.direccion = this.tablero.Direccion (this.medico.posicion, this.paciente.posicion);
-                    return Cerebro.Terminada;
+                    this.tablero.DetenerAnimacionAccion ();
+                    this.medico.direccion = this.tablero.DireccionAdyacente (this.medico.posicion, this.paciente.posicion);
+                    return EstadoAccion.Curando;
                     
                 case 1:
-                    if (this.tiempo.Tiempo ().Seconds >= 1 || !this.tablero.CeldaDentro (this.paciente.posicion, 0)) {
+                    if (this.tiempo.Tiempo ().Seconds >= 1 || !this.tablero.EsVisible (this.paciente.posicion, 0)) {
                         int vidaCurada = 5;
                         if (this.paciente.vidaMax - this.paciente.vida <= vidaCurada)
                             {
@@ -51,20 +51,20 @@ namespace AntGeneral
                         this.medico.numeroAtaquesActual--;
                         if (this.medico.numeroMovimientosActual > 0 && this.medico.ejercito == 0)
                             {
-                            this.tablero.ConseguirPosibilidadMovimiento ();
-                            this.tablero.ConseguirPosibilidadAtaque (this.medico);
+                            this.tablero.LimpiarMovimientos ();
+                            this.tablero.MarcarMovimientos (this.medico);
                         }
-                        if (this.tablero.CeldaDentro (this.paciente.posicion, 0))
+                        if (this.tablero.EsVisible (this.paciente.posicion, 0))
                             {
-                            ConData.soundBank.PlayCue ("UnidadCurar");
-                            this.tablero.listaTextos.Add (new IconosYTextos(this.paciente.posicion, new Vector2(70, 5), "" + vidaCurada, Color.Green, Color.Black, new Vector2(0, -0.5f), 3));
+                            ControlAudio.bancoSonido.PlayCue ("UnidadCurar");
+                            this.tablero.iconosYTextos.Add (new IconosYTextos(this.paciente.posicion, new Vector2(70, 5), "" + vidaCurada, Color.Green, Color.Black, new Vector2(0, -0.5f), 3));
                         }
-                        return Cerebro.Ninguna;
+                        return EstadoAccion.Terminada;
                     }
-                    return Cerebro.Terminada;
+                    return EstadoAccion.Curando;
                     
                 default:
-                    return Cerebro.Ninguna;
+                    return EstadoAccion.Terminada;
             }
         }
         
@@ -72,12 +72,12 @@ namespace AntGeneral
         {
             if (tablero.unidadSeleccionada != null
                 && tablero.unidadSeleccionada.tipoUnidad == UnidadTipo.HormigaMedico
-                && tablero.DevolverUnidad (tablero.cursor) != null
-                && tablero.DevolverUnidad (tablero.cursor).ejercito == tablero.unidadSeleccionada.ejercito
+                && tablero.VerUnidadTierra (tablero.casillaSeleccionada) != null
+                && tablero.VerUnidadTierra (tablero.casillaSeleccionada).ejercito == tablero.unidadSeleccionada.ejercito
                 && tablero.unidadSeleccionada.numeroAtaquesActual > 0
                 && tablero.unidadSeleccionada.puntosAccionVelocidadActual >= Unidad.CosteAtaque (tablero.unidadSeleccionada)
-                && tablero.Distancia (tablero.unidadSeleccionada.posicion, tablero.cursor) == 1
-                && tablero.DevolverUnidad (tablero.cursor).vida < tablero.DevolverUnidad (tablero.cursor).vidaMax)
+                && tablero.Distancia (tablero.unidadSeleccionada.posicion, tablero.casillaSeleccionada) == 1
+                && tablero.VerUnidadTierra (tablero.casillaSeleccionada).vida < tablero.VerUnidadTierra (tablero.casillaSeleccionada).vidaMax)
                 {
                 return true;
             }

@@ -24,14 +24,14 @@ namespace AntGeneral
         private SpriteFont fuente;
 
         public int numeroOpciones;
-        private MenuControles controles;
+        private Ayuda controles;
 
         private VentanaCargarGuardar cargarGuardar;
         private VentanaAdvertencia ventanaAdvertencia;
         private ContentManager contenedor;
         private Creditos creditos;
 
-        private PartidaReal partidaActual;
+        private Partida partidaActual;
 
         private bool cambios;
         private IAsyncResult resul = null;
@@ -40,7 +40,7 @@ namespace AntGeneral
         private bool modoNumero = false;
         private bool realiz_salvar;
 
-        public MenuPartida(ContentManager conten, PartidaReal partida)
+        public MenuPartida(ContentManager conten, Partida partida)
         {
             opcion = 0;
             submenu = 0;
@@ -80,7 +80,7 @@ namespace AntGeneral
                 if (!Guide.IsVisible)
                 {
 
-                    resul2 = VentanaCargarGuardar.ElegirAlmacenamientoInicio(partidaActual.preferenciasJuego);
+                    resul2 = VentanaCargarGuardar.ElegirAlmacenamientoInicio(partidaActual.juego);
 
                     resul_ter = false;
                 }
@@ -89,22 +89,22 @@ namespace AntGeneral
             {
                 if (resul2.IsCompleted)
                 {
-                    partidaActual.preferenciasJuego.almacenamiento = StorageDevice.EndShowSelector(resul2);
+                    partidaActual.juego.storageDevice = StorageDevice.EndShowSelector(resul2);
                     resul2 = null;
 
-                    if (partidaActual.preferenciasJuego.almacenamiento != null && partidaActual.preferenciasJuego.almacenamiento.IsConnected)
+                    if (partidaActual.juego.storageDevice != null && partidaActual.juego.storageDevice.IsConnected)
                     {
 
                         if (realiz_salvar)
-                            cargarGuardar = new VentanaCargarGuardar(contenedor, 0, partidaActual.preferenciasJuego.almacenamiento);
+                            cargarGuardar = new VentanaCargarGuardar(contenedor, 0, partidaActual.juego.storageDevice);
                         else
-                            cargarGuardar = new VentanaCargarGuardar(contenedor, 1, partidaActual.preferenciasJuego.almacenamiento);
+                            cargarGuardar = new VentanaCargarGuardar(contenedor, 1, partidaActual.juego.storageDevice);
                     }
                 }
             }
             else if (ventanaAdvertencia != null && cargarGuardar != null)
             {
-                if (partidaActual.preferenciasJuego.almacenamiento == null || !partidaActual.preferenciasJuego.almacenamiento.IsConnected)
+                if (partidaActual.juego.storageDevice == null || !partidaActual.juego.storageDevice.IsConnected)
                 {
                     ventanaAdvertencia = null;
                     submenu = 0;
@@ -124,7 +124,7 @@ namespace AntGeneral
                     switch (ventanaAdvertencia.Actualizar())
                     {
                         case 1:
-                            partidaActual.preferenciasJuego.ultimoSave = cargarGuardar.NombreSave();
+                            partidaActual.juego.nivel = cargarGuardar.NombreSave();
                             cargarGuardar = null;
                             ventanaAdvertencia = null;
                             return -2;
@@ -178,17 +178,17 @@ namespace AntGeneral
                         cargarGuardar = null;
                         break;
                     case 1:
-                        if (cargarGuardar.GuardarPartida(partidaActual.preferenciasJuego.ultimoSave, partidaActual.mapaActual, partidaActual.datosPartida))
+                        if (cargarGuardar.GuardarPartida(partidaActual.juego.nivel, partidaActual.turno, partidaActual.tablero))
                         {
-                            ventanaAdvertencia = new VentanaAdvertencia(contenedor, Etiquetas.Texto(CTex.AdvertenciaPartidaGuardada), Etiquetas.Texto(CTex.Continuar), "");
+                            ventanaAdvertencia = new VentanaAdvertencia(contenedor, Cadenas.Texto(CTex.AdvertenciaPartidaGuardada), Cadenas.Texto(CTex.Continuar), "");
                         }
                         else
                         {
-                            ventanaAdvertencia = new VentanaAdvertencia(contenedor, Etiquetas.Texto(CTex.AdvertenciaNoPoderGuardar), Etiquetas.Texto(CTex.Continuar), "");
+                            ventanaAdvertencia = new VentanaAdvertencia(contenedor, Cadenas.Texto(CTex.AdvertenciaNoPoderGuardar), Cadenas.Texto(CTex.Continuar), "");
                         }
                         break;
                     case 2:
-                        ventanaAdvertencia = new VentanaAdvertencia(contenedor, Etiquetas.Texto(CTex.AdvertenciaAlCargarPartida), Etiquetas.Texto(CTex.Continuar), Etiquetas.Texto(CTex.Cancelar));
+                        ventanaAdvertencia = new VentanaAdvertencia(contenedor, Cadenas.Texto(CTex.AdvertenciaAlCargarPartida), Cadenas.Texto(CTex.Continuar), Cadenas.Texto(CTex.Cancelar));
                         break;
                 }
             }
@@ -202,26 +202,26 @@ namespace AntGeneral
             }
             else if (modoNumero)
             {
-                if (Entradas.EntradaNuevaX(Keys.Right) || Entradas.EntradaNuevaX(Keys.Left) || Entradas.EntradaNuevaX(Buttons.LeftThumbstickLeft) || Entradas.EntradaNuevaX(Buttons.LeftThumbstickRight) || Entradas.EntradaX(Buttons.DPadRight) || Entradas.EntradaX(Buttons.DPadLeft))
+                if (ControlEntrada.Pulsado(Keys.Right) || ControlEntrada.Pulsado(Keys.Left) || ControlEntrada.Pulsado(Buttons.LeftThumbstickLeft) || ControlEntrada.Pulsado(Buttons.LeftThumbstickRight) || ControlEntrada.PulsadoRepetido(Buttons.DPadRight) || ControlEntrada.PulsadoRepetido(Buttons.DPadLeft))
                 {
                     if (submenu == 1 && opcion == 1)
                     {
-                        if (Entradas.EntradaNuevaX(Keys.Right) || Entradas.EntradaNuevaX(Buttons.LeftThumbstickRight) || Entradas.EntradaX(Buttons.DPadRight))
-                            Sonidos.menuSubir();
-                        else if (Entradas.EntradaNuevaX(Keys.Left) || Entradas.EntradaNuevaX(Buttons.LeftThumbstickLeft) || Entradas.EntradaX(Buttons.DPadLeft))
-                            Sonidos.menuBajar();
+                        if (ControlEntrada.Pulsado(Keys.Right) || ControlEntrada.Pulsado(Buttons.LeftThumbstickRight) || ControlEntrada.PulsadoRepetido(Buttons.DPadRight))
+                            ControlAudio.SubirVolumenMusica();
+                        else if (ControlEntrada.Pulsado(Keys.Left) || ControlEntrada.Pulsado(Buttons.LeftThumbstickLeft) || ControlEntrada.PulsadoRepetido(Buttons.DPadLeft))
+                            ControlAudio.BajarVolumenMusica();
                         cambios = true;
                     }
                     else if (submenu == 1 && opcion == 2)
                     {
-                        if (Entradas.EntradaNuevaX(Keys.Right) || Entradas.EntradaNuevaX(Buttons.LeftThumbstickRight) || Entradas.EntradaX(Buttons.DPadRight))
-                            Sonidos.efectosSonidoSubir();
-                        else if (Entradas.EntradaNuevaX(Keys.Left) || Entradas.EntradaNuevaX(Buttons.LeftThumbstickLeft) || Entradas.EntradaX(Buttons.DPadLeft))
-                            Sonidos.efectosSonidoBajar();
+                        if (ControlEntrada.Pulsado(Keys.Right) || ControlEntrada.Pulsado(Buttons.LeftThumbstickRight) || ControlEntrada.PulsadoRepetido(Buttons.DPadRight))
+                            ControlAudio.SubirVolumenEfectos();
+                        else if (ControlEntrada.Pulsado(Keys.Left) || ControlEntrada.Pulsado(Buttons.LeftThumbstickLeft) || ControlEntrada.PulsadoRepetido(Buttons.DPadLeft))
+                            ControlAudio.BajarVolumenEfectos();
                         cambios = true;
                     }
                 }
-                if (Entradas.EntradaNuevaX(Buttons.A) || Entradas.EntradaNuevaX(Buttons.B) || Entradas.EntradaNuevaX(Buttons.Start))
+                if (ControlEntrada.Pulsado(Buttons.A) || ControlEntrada.Pulsado(Buttons.B) || ControlEntrada.Pulsado(Buttons.Start))
                 {
                     modoNumero = false;
                 }
@@ -230,55 +230,55 @@ namespace AntGeneral
             {
                 try
                 {
-                    if (Entradas.EntradaNuevaX(Buttons.Y) && Guide.IsVisible == false && Guide.IsTrialMode && Gamer.SignedInGamers[Entradas.jugadorIndex] != null && Gamer.SignedInGamers[Entradas.jugadorIndex].IsSignedInToLive == true)
+                    if (ControlEntrada.Pulsado(Buttons.Y) && Guide.IsVisible == false && Guide.IsTrialMode && Gamer.SignedInGamers[ControlEntrada.mandoActivo] != null && Gamer.SignedInGamers[ControlEntrada.mandoActivo].IsSignedInToLive == true)
                     {
-                        Guide.ShowMarketplace(Entradas.jugadorIndex);
+                        Guide.ShowMarketplace(ControlEntrada.mandoActivo);
                     }
                 }
                 catch
                 { }
 
-                if (Entradas.EntradaX(Keys.Up) || Entradas.EntradaX(Buttons.LeftThumbstickUp) || Entradas.EntradaX(Buttons.DPadUp))
+                if (ControlEntrada.PulsadoRepetido(Keys.Up) || ControlEntrada.PulsadoRepetido(Buttons.LeftThumbstickUp) || ControlEntrada.PulsadoRepetido(Buttons.DPadUp))
                 {
                     opcion--;
-                    Sonidos.bancoSonidos.PlayCue("MenuMover");
+                    ControlAudio.bancoSonido.PlayCue("MenuMover");
                 }
-                if (Entradas.EntradaX(Keys.Down) || Entradas.EntradaX(Buttons.LeftThumbstickDown) || Entradas.EntradaX(Buttons.DPadDown))
+                if (ControlEntrada.PulsadoRepetido(Keys.Down) || ControlEntrada.PulsadoRepetido(Buttons.LeftThumbstickDown) || ControlEntrada.PulsadoRepetido(Buttons.DPadDown))
                 {
                     opcion++;
-                    Sonidos.bancoSonidos.PlayCue("MenuMover");
+                    ControlAudio.bancoSonido.PlayCue("MenuMover");
                 }
 
 
-                if (Entradas.EntradaNuevaX(Keys.Enter) || Entradas.EntradaNuevaX(Keys.Space) || Entradas.EntradaNuevaX(Buttons.A) || Entradas.EntradaNuevaX(Buttons.Start))
+                if (ControlEntrada.Pulsado(Keys.Enter) || ControlEntrada.Pulsado(Keys.Space) || ControlEntrada.Pulsado(Buttons.A) || ControlEntrada.Pulsado(Buttons.Start))
                 {
-                    Sonidos.bancoSonidos.PlayCue("MenuSeleccionar");
+                    ControlAudio.bancoSonido.PlayCue("MenuSeleccionar");
                     if (submenu == 0)
                     {
                         if (opcion == 0 && !Guide.IsTrialMode)
                         {
-                            if (partidaActual.preferenciasJuego.almacenamiento == null || !partidaActual.preferenciasJuego.almacenamiento.IsConnected)
+                            if (partidaActual.juego.storageDevice == null || !partidaActual.juego.storageDevice.IsConnected)
                             {
-                                resul = VentanaCargarGuardar.DispositivoNoDisponibleMensaje(partidaActual.preferenciasJuego);
+                                resul = VentanaCargarGuardar.DispositivoNoDisponibleMensaje(partidaActual.juego);
                                 realiz_salvar = false;
                             }
 
-                            if (partidaActual.preferenciasJuego.almacenamiento != null && partidaActual.preferenciasJuego.almacenamiento.IsConnected)
+                            if (partidaActual.juego.storageDevice != null && partidaActual.juego.storageDevice.IsConnected)
                             {
-                                cargarGuardar = new VentanaCargarGuardar(contenedor, 1, partidaActual.preferenciasJuego.almacenamiento);
+                                cargarGuardar = new VentanaCargarGuardar(contenedor, 1, partidaActual.juego.storageDevice);
                             }
                         }
                         if (opcion == 1 && !Guide.IsTrialMode)
                         {
-                            if (partidaActual.preferenciasJuego.almacenamiento == null || !partidaActual.preferenciasJuego.almacenamiento.IsConnected)
+                            if (partidaActual.juego.storageDevice == null || !partidaActual.juego.storageDevice.IsConnected)
                             {
-                                resul = VentanaCargarGuardar.DispositivoNoDisponibleMensaje(partidaActual.preferenciasJuego);
+                                resul = VentanaCargarGuardar.DispositivoNoDisponibleMensaje(partidaActual.juego);
                                 realiz_salvar = true;
                             }
 
-                            if (partidaActual.preferenciasJuego.almacenamiento != null && partidaActual.preferenciasJuego.almacenamiento.IsConnected)
+                            if (partidaActual.juego.storageDevice != null && partidaActual.juego.storageDevice.IsConnected)
                             {
-                                cargarGuardar = new VentanaCargarGuardar(contenedor, 0, partidaActual.preferenciasJuego.almacenamiento);
+                                cargarGuardar = new VentanaCargarGuardar(contenedor, 0, partidaActual.juego.storageDevice);
                             }
                         }
                         else if (opcion == 2)
@@ -289,17 +289,17 @@ namespace AntGeneral
                         }
                         else if (opcion == 3)
                         {
-                            ventanaAdvertencia = new VentanaAdvertencia(contenedor, Etiquetas.Texto(CTex.AdvertenciaSalirPartida), Etiquetas.Texto(CTex.Salir), Etiquetas.Texto(CTex.Volver));
+                            ventanaAdvertencia = new VentanaAdvertencia(contenedor, Cadenas.Texto(CTex.AdvertenciaSalirPartida), Cadenas.Texto(CTex.Salir), Cadenas.Texto(CTex.Volver));
                         }
                     }
                     else if (submenu == 1)
                     {
                         if (opcion == 0)
                         {
-                            if (Etiquetas.idioma == Etiquetas.Idiomas.Español)
-                                Etiquetas.cambiarIdioma(Etiquetas.Idiomas.Ingles);
+                            if (Cadenas.idiomaActual == Cadenas.Idiomas.Español)
+                                Cadenas.CambiarIdioma(Cadenas.Idiomas.Ingles);
                             else
-                                Etiquetas.cambiarIdioma(Etiquetas.Idiomas.Español);
+                                Cadenas.CambiarIdioma(Cadenas.Idiomas.Español);
                             cambios = true;
                         }
                         else if (opcion == 1 || opcion == 2)
@@ -308,7 +308,7 @@ namespace AntGeneral
                         }
                         else if (opcion == 3)
                         {
-                            partidaActual.datosPartida.modoFacil = !partidaActual.datosPartida.modoFacil;
+                            partidaActual.tablero.modoFacil = !partidaActual.tablero.modoFacil;
                         }
                     }
                     else if (submenu == 2)
@@ -321,7 +321,7 @@ namespace AntGeneral
                         }
                         else if (opcion == 1)
                         {
-                            controles = new MenuControles(contenedor);
+                            controles = new Ayuda(contenedor);
                         }
                         else if (opcion == 2)
                         {
@@ -329,13 +329,13 @@ namespace AntGeneral
                         }
                         else if (opcion == 3)
                         {
-                            ventanaAdvertencia = new VentanaAdvertencia(contenedor, Etiquetas.Texto(CTex.AdvertenciaAlCargarPartida), Etiquetas.Texto(CTex.Continuar), Etiquetas.Texto(CTex.Volver));
+                            ventanaAdvertencia = new VentanaAdvertencia(contenedor, Cadenas.Texto(CTex.AdvertenciaAlCargarPartida), Cadenas.Texto(CTex.Continuar), Cadenas.Texto(CTex.Volver));
                         }
                     }
                 }
-                else if (Entradas.EntradaNuevaX(Keys.B) || Entradas.EntradaNuevaX(Buttons.B))
+                else if (ControlEntrada.Pulsado(Keys.B) || ControlEntrada.Pulsado(Buttons.B))
                 {
-                    Sonidos.bancoSonidos.PlayCue("MenuSeleccionar");
+                    ControlAudio.bancoSonido.PlayCue("MenuSeleccionar");
                     if (submenu == 0)
                     {
                         return 1;
@@ -354,7 +354,7 @@ namespace AntGeneral
                         if (cambios)
                         {
                             cambios = false;
-                            partidaActual.preferenciasJuego.guardarCambios();
+                            partidaActual.juego.GuardarConfiguracion();
                         }
                     }
                 }
@@ -374,13 +374,13 @@ namespace AntGeneral
                 switch (numero)
                 {
                     case 0:
-                        return Etiquetas.Texto(CTex.GuardarPartida);
+                        return Cadenas.Texto(CTex.GuardarPartida);
                     case 1:
-                        return Etiquetas.Texto(CTex.CargarPartida);
+                        return Cadenas.Texto(CTex.CargarPartida);
                     case 2:
-                        return Etiquetas.Texto(CTex.AyudaYopciones);
+                        return Cadenas.Texto(CTex.AyudaYopciones);
                     case 3:
-                        return Etiquetas.Texto(CTex.SalirPartida);
+                        return Cadenas.Texto(CTex.SalirPartida);
 
                 }
             }
@@ -390,45 +390,45 @@ namespace AntGeneral
                 {
 
                     case 0:
-                        if (Etiquetas.idioma == Etiquetas.Idiomas.Español)
-                            return Etiquetas.Texto(CTex.Idioma) + ": " + Etiquetas.Texto(CTex.Español);
+                        if (Cadenas.idiomaActual == Cadenas.Idiomas.Español)
+                            return Cadenas.Texto(CTex.Idioma) + ": " + Cadenas.Texto(CTex.Español);
                         else
-                            return Etiquetas.Texto(CTex.Idioma) + ": " + Etiquetas.Texto(CTex.Ingles);
+                            return Cadenas.Texto(CTex.Idioma) + ": " + Cadenas.Texto(CTex.Ingles);
                     case 1:
                         if (modoNumero && opcion == 1)
                         {
-                            if (Sonidos.volumenMusica == 10)
-                                return Etiquetas.Texto(CTex.Musica) + ": < " + Sonidos.volumenMusica + " >";
+                            if (ControlAudio.volumenMusica == 10)
+                                return Cadenas.Texto(CTex.Musica) + ": < " + ControlAudio.volumenMusica + " >";
                             else
-                                return Etiquetas.Texto(CTex.Musica) + ": < " + Sonidos.volumenMusica + " >";
+                                return Cadenas.Texto(CTex.Musica) + ": < " + ControlAudio.volumenMusica + " >";
                         }
                         else
                         {
-                            if (Sonidos.volumenMusica == 10)
-                                return Etiquetas.Texto(CTex.Musica) + ": " + Sonidos.volumenMusica;
+                            if (ControlAudio.volumenMusica == 10)
+                                return Cadenas.Texto(CTex.Musica) + ": " + ControlAudio.volumenMusica;
                             else
-                                return Etiquetas.Texto(CTex.Musica) + ":  " + Sonidos.volumenMusica;
+                                return Cadenas.Texto(CTex.Musica) + ":  " + ControlAudio.volumenMusica;
                         }
                     case 2:
                         if (modoNumero && opcion == 2)
                         {
-                            if (Sonidos.volumenSonidos == 10)
-                                return Etiquetas.Texto(CTex.EfectosSonido) + ": < " + Sonidos.volumenSonidos + " >";
+                            if (ControlAudio.volumenEfectos == 10)
+                                return Cadenas.Texto(CTex.EfectosSonido) + ": < " + ControlAudio.volumenEfectos + " >";
                             else
-                                return Etiquetas.Texto(CTex.EfectosSonido) + ": < " + Sonidos.volumenSonidos + " >";
+                                return Cadenas.Texto(CTex.EfectosSonido) + ": < " + ControlAudio.volumenEfectos + " >";
                         }
                         else
                         {
-                            if (Sonidos.volumenSonidos == 10)
-                                return Etiquetas.Texto(CTex.EfectosSonido) + ": " + Sonidos.volumenSonidos;
+                            if (ControlAudio.volumenEfectos == 10)
+                                return Cadenas.Texto(CTex.EfectosSonido) + ": " + ControlAudio.volumenEfectos;
                             else
-                                return Etiquetas.Texto(CTex.EfectosSonido) + ":  " + Sonidos.volumenSonidos;
+                                return Cadenas.Texto(CTex.EfectosSonido) + ":  " + ControlAudio.volumenEfectos;
                         }
                     case 3:
-                        string textoDificultad = Etiquetas.Texto(CTex.Normal);
-                        if(partidaActual.datosPartida.modoFacil)
-                            textoDificultad = Etiquetas.Texto(CTex.Facil);
-                        return Etiquetas.Texto(CTex.Dificultad)+": "+textoDificultad;
+                        string textoDificultad = Cadenas.Texto(CTex.Normal);
+                        if(partidaActual.tablero.modoFacil)
+                            textoDificultad = Cadenas.Texto(CTex.Facil);
+                        return Cadenas.Texto(CTex.Dificultad)+": "+textoDificultad;
 
                 }
             }
@@ -438,13 +438,13 @@ namespace AntGeneral
                 {
 
                     case 0:
-                        return Etiquetas.Texto(CTex.Configuracion);
+                        return Cadenas.Texto(CTex.Configuracion);
                     case 1:
-                        return Etiquetas.Texto(CTex.Controles);
+                        return Cadenas.Texto(CTex.Controles);
                     case 2:
-                        return Etiquetas.Texto(CTex.Creditos);
+                        return Cadenas.Texto(CTex.Creditos);
                     case 3:
-                        return Etiquetas.Texto(CTex.ReiniciarNivel);
+                        return Cadenas.Texto(CTex.ReiniciarNivel);
                 }
             }
             return "";
@@ -453,7 +453,7 @@ namespace AntGeneral
         public void Dibujar(SpriteBatch coleccionSprites)
         {
 
-            coleccionSprites.Draw(texVentana, new Vector2((int)(640 - ExtensionesRectangulo.fuenteSprites(ModoGrafico.PanelGrandeOp).Width / 2), 80), ExtensionesRectangulo.fuenteSprites(ModoGrafico.PanelGrandeOp), Color.White);
+            coleccionSprites.Draw(texVentana, new Vector2((int)(640 - Rectangulos.RectanguloBoton(Acciones.PanelGrandeOp).Width / 2), 80), Rectangulos.RectanguloBoton(Acciones.PanelGrandeOp), Color.White);
             Color color;
             for (int i = 0; i < numeroOpciones; i++)
             {
@@ -476,21 +476,21 @@ namespace AntGeneral
             }
 
             //Boton Volver
-            coleccionSprites.Draw(texBotones, new Vector2(580, 460), ExtensionesRectangulo.fuenteSprites(ModoGrafico.BotonSalirO), Color.White);
-            coleccionSprites.DrawString(fuente, Etiquetas.Texto(CTex.Volver), new Vector2(628, 472), Color.Black);
-            coleccionSprites.DrawString(fuente, Etiquetas.Texto(CTex.Volver), new Vector2(630, 470), Color.Red);
+            coleccionSprites.Draw(texBotones, new Vector2(580, 460), Rectangulos.RectanguloBoton(Acciones.BotonVolver), Color.White);
+            coleccionSprites.DrawString(fuente, Cadenas.Texto(CTex.Volver), new Vector2(628, 472), Color.Black);
+            coleccionSprites.DrawString(fuente, Cadenas.Texto(CTex.Volver), new Vector2(630, 470), Color.Red);
 
             //Comprador Trial
             if (Guide.IsTrialMode)
             {
-                coleccionSprites.Draw(texVentana, new Vector2(790, 130), ExtensionesRectangulo.fuenteSprites(ModoGrafico.PanelPequenoP), Color.White, 0f, new Vector2(0, 0), 0.5f, SpriteEffects.None, 1.0f);
-                coleccionSprites.Draw(texBotones, new Vector2(810, 165), ExtensionesRectangulo.fuenteSprites(ModoGrafico.BotonDesbloquearO), Color.White);
-                coleccionSprites.DrawString(fuente, Etiquetas.Texto(CTex.DesbloquearLinea1), new Vector2(870, 142), Color.Black);
-                coleccionSprites.DrawString(fuente, Etiquetas.Texto(CTex.DesbloquearLinea1), new Vector2(870, 140), Color.White);
-                coleccionSprites.DrawString(fuente, Etiquetas.Texto(CTex.DesbloquearLinea2), new Vector2(870, 172), Color.Black);
-                coleccionSprites.DrawString(fuente, Etiquetas.Texto(CTex.DesbloquearLinea2), new Vector2(870, 170), Color.White);
-                coleccionSprites.DrawString(fuente, Etiquetas.Texto(CTex.DesbloquearLinea3), new Vector2(870, 202), Color.Black);
-                coleccionSprites.DrawString(fuente, Etiquetas.Texto(CTex.DesbloquearLinea3), new Vector2(870, 200), Color.White);
+                coleccionSprites.Draw(texVentana, new Vector2(790, 130), Rectangulos.RectanguloBoton(Acciones.Panelito), Color.White, 0f, new Vector2(0, 0), 0.5f, SpriteEffects.None, 1.0f);
+                coleccionSprites.Draw(texBotones, new Vector2(810, 165), Rectangulos.RectanguloBoton(Acciones.BotonCancelar), Color.White);
+                coleccionSprites.DrawString(fuente, Cadenas.Texto(CTex.DesbloquearLinea1), new Vector2(870, 142), Color.Black);
+                coleccionSprites.DrawString(fuente, Cadenas.Texto(CTex.DesbloquearLinea1), new Vector2(870, 140), Color.White);
+                coleccionSprites.DrawString(fuente, Cadenas.Texto(CTex.DesbloquearLinea2), new Vector2(870, 172), Color.Black);
+                coleccionSprites.DrawString(fuente, Cadenas.Texto(CTex.DesbloquearLinea2), new Vector2(870, 170), Color.White);
+                coleccionSprites.DrawString(fuente, Cadenas.Texto(CTex.DesbloquearLinea3), new Vector2(870, 202), Color.Black);
+                coleccionSprites.DrawString(fuente, Cadenas.Texto(CTex.DesbloquearLinea3), new Vector2(870, 200), Color.White);
             }
 
             //Otros dibujables

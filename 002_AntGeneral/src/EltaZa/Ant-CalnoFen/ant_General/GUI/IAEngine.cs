@@ -82,11 +82,11 @@ namespace AntGeneral
                 int nextBest = 9999;
                 for (int i = 0; i < nodos.Count; i++)
                 {
-                    if ((!nodos[i].visitado) && (nodos[i].pasos < 20) &&
-                        (nodos[i].coste < costeLimite))
+                    if ((!nodos[i].cerrado) && (nodos[i].estimacion < 20) &&
+                        (nodos[i].distancia < costeLimite))
                     {
-                        int tempjei = nodos[i].coste;
-                        if (tablero.EnZonaEnemiga(unidad.ejercito, nodos[i].posicion) && i != 0)
+                        int tempjei = nodos[i].distancia;
+                        if (tablero.HayEnemigoVisibleAdyacente(unidad.ejercito, nodos[i].posicion) && i != 0)
                             tempjei += unidad.puntosAccionVelocidadMax;
                         if (tempjei < nextBest)
                         {
@@ -97,22 +97,22 @@ namespace AntGeneral
                 }
                 if (indiceMejor != -1)
                 {
-                    nodos[indiceMejor].visitado = true;
+                    nodos[indiceMejor].cerrado = true;
                     for (MovimientosHexagono direccion = MovimientosHexagono.Arriba; direccion <= MovimientosHexagono.ArribaIzquierda; direccion++)
                     {
-                        Point n = tablero.Adyacente(nodos[indiceMejor].posicion, direccion);
+                        Point n = tablero.Vecino(nodos[indiceMejor].posicion, direccion);
                         //coste unidad
-                        int nTest = nodos[indiceMejor].coste + tablero.CosteMovimiento(nodos[indiceMejor].posicion, unidad.tipoUnidad, direccion);
+                        int nTest = nodos[indiceMejor].distancia + tablero.CosteMovimiento(nodos[indiceMejor].posicion, unidad.tipoUnidad, direccion);
                         // donde n es el nodo adyacente a la posicion actual en direccion
                         // para crear la estructura NodoCamino asociada a cada uno de los posibles pasos
-                        NodoCamino nuevo = new NodoCamino(n, nTest, nodos[indiceMejor].pasos + 1,
+                        NodoCamino nuevo = new NodoCamino(n, nTest, nodos[indiceMejor].estimacion + 1,
                             nodos[indiceMejor]);
-                        if (tablero.EnZonaEnemiga(unidad.ejercito, nuevo.posicion) &&
-                            tablero.EnZonaEnemiga(unidad.ejercito, nodos[indiceMejor].posicion) &&
+                        if (tablero.HayEnemigoVisibleAdyacente(unidad.ejercito, nuevo.posicion) &&
+                            tablero.HayEnemigoVisibleAdyacente(unidad.ejercito, nodos[indiceMejor].posicion) &&
                             tablero.CosteMovimiento(nodos[indiceMejor].posicion, unidad.tipoUnidad, direccion) < unidad.puntosAccionVelocidadMax)
-                            nuevo.coste += unidad.puntosAccionVelocidadMax - tablero.CosteMovimiento(nodos[indiceMejor].posicion, unidad.tipoUnidad, direccion);
+                            nuevo.distancia += unidad.puntosAccionVelocidadMax - tablero.CosteMovimiento(nodos[indiceMejor].posicion, unidad.tipoUnidad, direccion);
                         // Si esta ocupado nos saltamos el paso
-                        if (!(tablero.CasillaBloqueada(nuevo.posicion, unidad)))
+                        if (!(tablero.EsCasillaBloqueada(nuevo.posicion, unidad)))
                         {
                             // Si el nodo existe nos saltamos el paso
                             int j = 0;
@@ -140,10 +140,10 @@ namespace AntGeneral
             // Si se llego al final se insertan spots
             if (llegado)
             {
-                costeCamino = nodos[nodos.Count - 1].coste;
-                camino = new Point[nodos[nodos.Count - 1].pasos + 1];
+                costeCamino = nodos[nodos.Count - 1].distancia;
+                camino = new Point[nodos[nodos.Count - 1].estimacion + 1];
                 NodoCamino temp = nodos[nodos.Count - 1];
-                for (int i = nodos[nodos.Count - 1].pasos; i >= 0; i--)
+                for (int i = nodos[nodos.Count - 1].estimacion; i >= 0; i--)
                 {
                     camino[i] = temp.posicion;
                     temp = temp.padre;
@@ -169,7 +169,7 @@ namespace AntGeneral
         public Boolean CalcularCaminoSinUnidad()
         {
             // quitamos la unidad si no da fallo porque choca con su propia unidad
-            tablero.ObtenerCasilla(unidad.posicion).unidadTierra = null;
+            tablero.VerCasilla(unidad.posicion).unidadTierra = null;
 
             // tenemos que decirle donde estamos para que no choque con las unidades
             tablero.sinUnidadPropia = true;
@@ -193,11 +193,11 @@ namespace AntGeneral
                 int nextBest = 9999;
                 for (int i = 0; i < nodos.Count; i++)
                 {
-                    if ((!nodos[i].visitado) && (nodos[i].pasos < 20) &&
-                        (nodos[i].coste < costeLimite))
+                    if ((!nodos[i].cerrado) && (nodos[i].estimacion < 20) &&
+                        (nodos[i].distancia < costeLimite))
                     {
-                        int tempjei = nodos[i].coste;
-                        if (tablero.EnZonaEnemiga(unidad.ejercito, nodos[i].posicion) && i != 0)
+                        int tempjei = nodos[i].distancia;
+                        if (tablero.HayEnemigoVisibleAdyacente(unidad.ejercito, nodos[i].posicion) && i != 0)
                             tempjei += unidad.puntosAccionVelocidadMax;
                         if (tempjei < nextBest)
                         {
@@ -208,22 +208,22 @@ namespace AntGeneral
                 }
                 if (indiceMejor != -1)
                 {
-                    nodos[indiceMejor].visitado = true;
+                    nodos[indiceMejor].cerrado = true;
                     for (MovimientosHexagono direccion = MovimientosHexagono.Arriba; direccion <= MovimientosHexagono.ArribaIzquierda; direccion++)
                     {
-                        Point n = tablero.Adyacente(nodos[indiceMejor].posicion, direccion);
+                        Point n = tablero.Vecino(nodos[indiceMejor].posicion, direccion);
                         //coste unidad
-                        int nTest = nodos[indiceMejor].coste + tablero.CosteMovimiento(nodos[indiceMejor].posicion, unidad.tipoUnidad, direccion);
+                        int nTest = nodos[indiceMejor].distancia + tablero.CosteMovimiento(nodos[indiceMejor].posicion, unidad.tipoUnidad, direccion);
                         // donde n es el nodo adyacente a la posicion actual en direccion
                         // para crear la estructura NodoCamino asociada a cada uno de los posibles pasos
-                        NodoCamino nuevo = new NodoCamino(n, nTest, nodos[indiceMejor].pasos + 1,
+                        NodoCamino nuevo = new NodoCamino(n, nTest, nodos[indiceMejor].estimacion + 1,
                             nodos[indiceMejor]);
-                        if (tablero.EnZonaEnemiga(unidad.ejercito, nuevo.posicion) &&
-                            tablero.EnZonaEnemiga(unidad.ejercito, nodos[indiceMejor].posicion) &&
+                        if (tablero.HayEnemigoVisibleAdyacente(unidad.ejercito, nuevo.posicion) &&
+                            tablero.HayEnemigoVisibleAdyacente(unidad.ejercito, nodos[indiceMejor].posicion) &&
                             tablero.CosteMovimiento(nodos[indiceMejor].posicion, unidad.tipoUnidad, direccion) < unidad.puntosAccionVelocidadMax)
-                            nuevo.coste += unidad.puntosAccionVelocidadMax - tablero.CosteMovimiento(nodos[indiceMejor].posicion, unidad.tipoUnidad, direccion);
+                            nuevo.distancia += unidad.puntosAccionVelocidadMax - tablero.CosteMovimiento(nodos[indiceMejor].posicion, unidad.tipoUnidad, direccion);
                         // Si esta ocupado nos saltamos el paso
-                        if (!(tablero.CasillaBloqueada(nuevo.posicion, unidad)))
+                        if (!(tablero.EsCasillaBloqueada(nuevo.posicion, unidad)))
                         {
                             // Si el nodo existe nos saltamos el paso
                             int j = 0;
@@ -251,15 +251,15 @@ namespace AntGeneral
             // Si se llego al final se insertan spots
             if (llegado)
             {
-                costeCamino = nodos[nodos.Count - 1].coste;
-                camino = new Point[nodos[nodos.Count - 1].pasos + 1];
+                costeCamino = nodos[nodos.Count - 1].distancia;
+                camino = new Point[nodos[nodos.Count - 1].estimacion + 1];
                 NodoCamino temp = nodos[nodos.Count - 1];
-                for (int i = nodos[nodos.Count - 1].pasos; i >= 0; i--)
+                for (int i = nodos[nodos.Count - 1].estimacion; i >= 0; i--)
                 {
                     camino[i] = temp.posicion;
                     temp = temp.padre;
                 }
-                tablero.ObtenerCasilla(unidad.posicion).unidadTierra = unidad;
+                tablero.VerCasilla(unidad.posicion).unidadTierra = unidad;
                 tablero.sinUnidadPropia = false;
                 return true;
 
@@ -267,12 +267,12 @@ namespace AntGeneral
             // Si no llegamos hemos salido por no poder continuar la cola
             else if (indiceMejor == -1)
             {
-                tablero.ObtenerCasilla(unidad.posicion).unidadTierra = unidad;
+                tablero.VerCasilla(unidad.posicion).unidadTierra = unidad;
                 tablero.sinUnidadPropia = false;
                 return true;
             }
             // Si no es que nos hemos ciclado
-            tablero.ObtenerCasilla(unidad.posicion).unidadTierra = unidad;
+            tablero.VerCasilla(unidad.posicion).unidadTierra = unidad;
             tablero.sinUnidadPropia = false;
             return false;
         }
@@ -305,9 +305,9 @@ namespace AntGeneral
                     case Estados.recorrido:
                         while (direccionActual <= MovimientosHexagono.ArribaIzquierda)
                         {
-                            if (tablero.Adyacente(fin, direccionActual) != fin&&
-                                !tablero.CasillaOcupada(tablero.Adyacente(fin, direccionActual), unidad)) {
-                                candidato = tablero.Adyacente(fin, direccionActual);
+                            if (tablero.Vecino(fin, direccionActual) != fin&&
+                                !tablero.EsCasillaNoTransitable(tablero.Vecino(fin, direccionActual), unidad)) {
+                                candidato = tablero.Vecino(fin, direccionActual);
                                 // creamos la IA que calculara camino desde inicio
                                 // hasta este candidato final, ahora en el paso 2
                                 //  se verificará si el camino es el más optimo.
@@ -375,9 +375,9 @@ namespace AntGeneral
                     case Estados.recorrido:
                         while (direccionActual <= MovimientosHexagono.ArribaIzquierda)
                         {
-                            if (tablero.Adyacente(fin, direccionActual) != fin&&
-                                !tablero.CasillaOcupada(tablero.Adyacente(fin, direccionActual), unidad)) {
-                                candidato = tablero.Adyacente(fin, direccionActual);
+                            if (tablero.Vecino(fin, direccionActual) != fin&&
+                                !tablero.EsCasillaNoTransitable(tablero.Vecino(fin, direccionActual), unidad)) {
+                                candidato = tablero.Vecino(fin, direccionActual);
                                 // creamos la IA que calculara camino desde inicio
                                 // hasta este candidato final, ahora en el paso 2
                                 //  se verificará si el camino es el más optimo.
@@ -450,16 +450,16 @@ namespace AntGeneral
                                    ((paso == 1) && (direccionActual==MovimientosHexagono.AbajoIzquierda)
                                     &&((fin.X % 2 != 0) ))  ){
 
-                                    candidato = tablero.Adyacente(tablero.Adyacente(fin, direccionActual+1), direccionActual); 
+                                    candidato = tablero.Vecino(tablero.Vecino(fin, direccionActual+1), direccionActual); 
                                
                                 } else if (paso == 1 && direccionActual==MovimientosHexagono.ArribaIzquierda) {
-                                    candidato = tablero.Adyacente(tablero.Adyacente(fin, direccionActual), MovimientosHexagono.Arriba);
+                                    candidato = tablero.Vecino(tablero.Vecino(fin, direccionActual), MovimientosHexagono.Arriba);
                                 } else {
-                                    candidato = tablero.Adyacente(tablero.Adyacente(fin,direccionActual),direccionActual+paso);
+                                    candidato = tablero.Vecino(tablero.Vecino(fin,direccionActual),direccionActual+paso);
                                 }
 
                                 if(tablero.Distancia(fin,candidato)==2 && 
-                                   !tablero.CasillaOcupada(candidato, unidad)){
+                                   !tablero.EsCasillaNoTransitable(candidato, unidad)){
                                     // creamos la IA que calculara camino desde inicio
                                     // hasta este candidato final, ahora en el paso 2
                                     //  se verificará si el camino es el más optimo.
@@ -515,22 +515,22 @@ namespace AntGeneral
                 //para calcular si podemos alcanzar la posición deseada en
                 //los movimientos deseados
                 int indice = 1;
-                int costeAcumulado = tableroJuego.CosteMovimiento(ruta[0], unidadMovida.tipoUnidad, tableroJuego.Direccion(ruta[0], ruta[1]));
+                int costeAcumulado = tableroJuego.CosteMovimiento(ruta[0], unidadMovida.tipoUnidad, tableroJuego.DireccionAdyacente(ruta[0], ruta[1]));
                 bool secounter = false;
 
                 // si se esta dentro del coste y ademas sigue habiendo pasos calculados
                 while (unidadMovida.puntosAccionVelocidadActual >= costeAcumulado && ruta[indice] != objetivo && !secounter)
                 {
                     // si hay unidades nos moveremos hasta esa unidad
-                    if (tableroJuego.EnZonaEnemiga(unidadMovida.ejercito, ruta[indice])) { secounter = true; }
-                    else { costeAcumulado += tableroJuego.CosteMovimiento(ruta[indice], unidadMovida.tipoUnidad, tableroJuego.Direccion(ruta[indice], ruta[indice + 1])); indice++; }
+                    if (tableroJuego.HayEnemigoVisibleAdyacente(unidadMovida.ejercito, ruta[indice])) { secounter = true; }
+                    else { costeAcumulado += tableroJuego.CosteMovimiento(ruta[indice], unidadMovida.tipoUnidad, tableroJuego.DireccionAdyacente(ruta[indice], ruta[indice + 1])); indice++; }
                 }
                 // el ultimo paso no me lo puedo pasar
                 if (costeAcumulado > unidadMovida.puntosAccionVelocidadActual) indice--;
 
                 // sino me puedo situar en esa posición quiero ir para atras hasta llegar a
                 // una posion en la cual pueda situarme
-                while (0 != indice && tableroJuego.CasillaOcupada(ruta[indice], unidadMovida))
+                while (0 != indice && tableroJuego.EsCasillaNoTransitable(ruta[indice], unidadMovida))
                     --indice;
                 // se devuelve la posición a la que se moverá la unidad
                 return ruta[indice];
@@ -610,9 +610,9 @@ namespace AntGeneral
             try
             {
                     // Cuando se pulsa el boton en el controlador se pide iniciar sesion si no hay perfil valido
-                    if (Mando.BotonPulsado() && !esperandoPerfil && !esperandoDispositivo)
+                    if (ControlEntrada.DetectarMando() && !esperandoPerfil && !esperandoDispositivo)
                     {
-                        jugador = Gamer.SignedInGamers[Mando.JugadorActivo];
+                        jugador = Gamer.SignedInGamers[ControlEntrada.mandoActivo];
                         if (jugador == null || jugador.IsGuest)
                             if (!Guide.IsVisible) Guide.ShowSignIn(1, false);
                         esperandoPerfil = true;
@@ -621,7 +621,7 @@ namespace AntGeneral
                     if (esperandoPerfil && (jugador == null || jugador.IsGuest))
                         if (!Guide.IsVisible)
                         {
-                            jugador = Gamer.SignedInGamers[Mando.JugadorActivo];
+                            jugador = Gamer.SignedInGamers[ControlEntrada.mandoActivo];
                             if (jugador == null || jugador.IsGuest)
                             {
                                 jugador = null;
@@ -635,17 +635,17 @@ namespace AntGeneral
                     {
                         esperandoDispositivo = true;
                         esperandoPerfil = false;
-                        resultadoSelector = Microsoft.Xna.Framework.Storage.StorageDevice.BeginShowSelector(Mando.JugadorActivo, null, null);
+                        resultadoSelector = Microsoft.Xna.Framework.Storage.StorageDevice.BeginShowSelector(ControlEntrada.mandoActivo, null, null);
                     }
 
                     // Acabamos con el selector y cambiamos de estado
                     if (esperandoDispositivo && resultadoSelector.IsCompleted)
                     {
 
-                        juego.dispositivoAlmacenamiento = Microsoft.Xna.Framework.Storage.StorageDevice.EndShowSelector(resultadoSelector);
-                        if (juego.dispositivoAlmacenamiento != null)
-                            if (juego.dispositivoAlmacenamiento.IsConnected)
-                                juego.estado = EstadoJuego.MenuPrincipal;
+                        juego.storageDevice = Microsoft.Xna.Framework.Storage.StorageDevice.EndShowSelector(resultadoSelector);
+                        if (juego.storageDevice != null)
+                            if (juego.storageDevice.IsConnected)
+                                juego.modoJuego = ModoDeJuego.PantallaInicioFin;
                         esperandoDispositivo = false;
                     }
 
@@ -700,10 +700,10 @@ namespace AntGeneral
             //  Representamos la textura del juego (Logo + fondo)
             spriteBatch.Draw(fondo, new Vector2(0, 0), Color.White);
 
-            spriteBatch.DrawString(fuente, Textos.Obtener(CTex.PantallaElegirPerfil), new Vector2(639, 361), Color.Black, 0f,
-                fuente.MeasureString(Textos.Obtener(CTex.PantallaElegirPerfil)) / 2, escala, SpriteEffects.None, 1);
-            spriteBatch.DrawString(fuente, Textos.Obtener(CTex.PantallaElegirPerfil), new Vector2(640, 360), new Color(256, 0, 0, 256), 0f,
-                fuente.MeasureString(Textos.Obtener(CTex.PantallaElegirPerfil)) / 2, escala, SpriteEffects.None, 1);
+            spriteBatch.DrawString(fuente, Cadenas.Texto(CTex.PantallaElegirPerfil), new Vector2(639, 361), Color.Black, 0f,
+                fuente.MeasureString(Cadenas.Texto(CTex.PantallaElegirPerfil)) / 2, escala, SpriteEffects.None, 1);
+            spriteBatch.DrawString(fuente, Cadenas.Texto(CTex.PantallaElegirPerfil), new Vector2(640, 360), new Color(256, 0, 0, 256), 0f,
+                fuente.MeasureString(Cadenas.Texto(CTex.PantallaElegirPerfil)) / 2, escala, SpriteEffects.None, 1);
 
             spriteBatch.End();
         }
