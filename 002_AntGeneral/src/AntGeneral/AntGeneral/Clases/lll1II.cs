@@ -94,7 +94,7 @@ namespace AntGeneral
                 else
                 {
                     cargaFallida = true;
-                    datosNivel = contenedor.Load<DatosNivel>("Niveles/level01");
+                    datosNivel = contenedor.Load<DatosNivel>("Niveles/Level01");
                 }
             }
             //Si no, carga los datos de mapa correspondientes
