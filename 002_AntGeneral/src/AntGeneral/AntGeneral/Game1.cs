@@ -129,7 +129,7 @@ namespace AntGeneral
                         {
                             ajusteJuego = datosConfiguracion[0];
                             Cadenas.idiomaActual = (Cadenas.Idiomas)datosConfiguracion[1];
-                            ControlAudio.EstablecerVolumenes(datosConfiguracion[2], datosConfiguracion[3]);
+                            ControlAudio.EstablecerVolumenes(datosConfiguracion[3], datosConfiguracion[2]);
                         }
                         else
                         {

@@ -610,7 +610,7 @@ namespace AntGeneral
             try
             {
                     // Cuando se pulsa el boton en el controlador se pide iniciar sesion si no hay perfil valido
-                    if (ControlEntrada.DetectarMando() && !esperandoPerfil && !esperandoDispositivo)
+                    if ((ControlEntrada.DetectarMando() || ControlEntrada.Pulsado(Keys.Enter)) && !esperandoPerfil && !esperandoDispositivo)
                     {
                         jugador = Gamer.SignedInGamers[ControlEntrada.mandoActivo];
                         if (jugador == null || jugador.IsGuest)

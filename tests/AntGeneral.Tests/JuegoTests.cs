@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using AntGeneral;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace AntGeneral.Tests
+{
+    [CollectionDefinition("Juego", DisableParallelization = true)]
+    public class ColeccionJuego { }
+
+    // El Game1 real bajo Xvfb, con el teclado que leería MonoGame
+    internal static class Jugador
+    {
+        static readonly FieldInfo campoTeclas = typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static);
+
+        static List<Keys> teclas
+        {
+            get
+            {
+                if (campoTeclas.GetValue(null) == null) campoTeclas.SetValue(null, new List<Keys>());
+                return (List<Keys>)campoTeclas.GetValue(null);
+            }
+        }
+
+        public static Game1 Arrancar(string almacenamiento, string cultura = "en-US")
+        {
+            Directory.CreateDirectory(almacenamiento);
+            Environment.SetEnvironmentVariable("ANTGENERAL_ALMACENAMIENTO", almacenamiento);
+            CultureInfo.CurrentCulture = new CultureInfo(cultura);
+            teclas.Clear();
+            return new Game1();
+        }
+
+        public static void Pulsar(Game1 juego, params Keys[] secuencia)
+        {
+            foreach (Keys tecla in secuencia)
+            {
+                teclas.Add(tecla);
+                juego.RunOneFrame();
+                teclas.Remove(tecla);
+                juego.RunOneFrame();
+            }
+        }
+
+        public static void Esperar(Game1 juego, Func<bool> condicion, int fotogramas = 900)
+        {
+            for (int i = 0; i < fotogramas && !condicion(); i++)
+                juego.RunOneFrame();
+            Assert.True(condicion(), "modo " + juego.modoJuego);
+        }
+
+        // Del logo al menú principal, como un jugador: Escape salta el logo, Intro pasa la pantalla de inicio
+        public static Game1 HastaElMenu(string almacenamiento, string cultura = "en-US")
+        {
+            Game1 juego = Arrancar(almacenamiento, cultura);
+            Esperar(juego, () => juego.modoJuego == ModoDeJuego.IndicadoresPartidaInicio);
+            Pulsar(juego, Keys.Escape);
+            Esperar(juego, () => juego.modoJuego == ModoDeJuego.PantallaInicioEnMarcha);
+            Pulsar(juego, Keys.Enter);
+            Esperar(juego, () => juego.modoJuego == ModoDeJuego.MenuPrincipioInicio);
+            return juego;
+        }
+
+        public static MenuPrincipal Menu(Game1 juego)
+        {
+            return juego.Components.OfType<MenuPrincipal>().Single();
+        }
+    }
+
+    [Collection("Juego")]
+    public class ArranqueTests
+    {
+        [Fact]
+        public void ArrancaHastaElMenuYLaSegundaVezLeeConfigDat()
+        {
+            string almacenamiento = Path.Combine(Path.GetTempPath(), "antgeneral-arranque-" + Guid.NewGuid());
+            // Sin Dispose: MonoGame cierra OpenAL al terminar un Game y no lo abre de nuevo en el mismo proceso
+            Game1 primero = Jugador.HastaElMenu(almacenamiento, "es-ES");
+            {
+                Game1 juego = primero;
+                Assert.NotNull(Jugador.Menu(juego));
+                Assert.Equal(Cadenas.Idiomas.Español, Cadenas.idiomaActual);
+                Assert.Equal(3, juego.ajusteJuego);
+                // Lo que guardaría el menú de opciones
+                juego.ajusteJuego = 5;
+                Cadenas.CambiarIdioma(Cadenas.Idiomas.Ingles);
+                ControlAudio.volumenMusica = 4;
+                ControlAudio.volumenEfectos = 7;
+                juego.GuardarConfiguracion();
+            }
+            Assert.True(File.Exists(Path.Combine(almacenamiento, "Ant General Save", "config.dat")));
+            ControlAudio.volumenMusica = ControlAudio.volumenEfectos = 10;
+
+            {
+                Game1 juego = Jugador.HastaElMenu(almacenamiento, "es-ES");
+                Assert.Equal(5, juego.ajusteJuego);
+                Assert.Equal(Cadenas.Idiomas.Ingles, Cadenas.idiomaActual);
+                Assert.Equal(4, ControlAudio.volumenMusica);
+                Assert.Equal(7, ControlAudio.volumenEfectos);
+            }
+        }
+    }
+}
