@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using AntGeneral;
+using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -33,17 +34,23 @@ namespace AntGeneral.Tests
             Environment.SetEnvironmentVariable("ANTGENERAL_ALMACENAMIENTO", almacenamiento);
             CultureInfo.CurrentCulture = new CultureInfo(cultura);
             teclas.Clear();
-            return new Game1();
+            // MonoGame cierra OpenAL al liberar un Game y no lo abre de nuevo en el mismo proceso
+            FieldInfo estadoAudio = typeof(SoundEffect).GetField("_systemState", BindingFlags.NonPublic | BindingFlags.Static);
+            estadoAudio.SetValue(null, Enum.ToObject(estadoAudio.FieldType, 0));
+            SoundEffect.Initialize();
+            // Un Update por fotograma: sin paso fijo, RunOneFrame no repite Updates para recuperar tiempo
+            return new Game1 { IsFixedTimeStep = false };
         }
 
         public static void Pulsar(Game1 juego, params Keys[] secuencia)
         {
+            // Un fotograma sin teclas antes de cada pulsación, para que cuente como nueva
             foreach (Keys tecla in secuencia)
             {
+                juego.RunOneFrame();
                 teclas.Add(tecla);
                 juego.RunOneFrame();
                 teclas.Remove(tecla);
-                juego.RunOneFrame();
             }
         }
 
@@ -79,10 +86,8 @@ namespace AntGeneral.Tests
         public void ArrancaHastaElMenuYLaSegundaVezLeeConfigDat()
         {
             string almacenamiento = Path.Combine(Path.GetTempPath(), "antgeneral-arranque-" + Guid.NewGuid());
-            // Sin Dispose: MonoGame cierra OpenAL al terminar un Game y no lo abre de nuevo en el mismo proceso
-            Game1 primero = Jugador.HastaElMenu(almacenamiento, "es-ES");
+            using (Game1 juego = Jugador.HastaElMenu(almacenamiento, "es-ES"))
             {
-                Game1 juego = primero;
                 Assert.NotNull(Jugador.Menu(juego));
                 Assert.Equal(Cadenas.Idiomas.Español, Cadenas.idiomaActual);
                 Assert.Equal(3, juego.ajusteJuego);
@@ -96,8 +101,8 @@ namespace AntGeneral.Tests
             Assert.True(File.Exists(Path.Combine(almacenamiento, "Ant General Save", "config.dat")));
             ControlAudio.volumenMusica = ControlAudio.volumenEfectos = 10;
 
+            using (Game1 juego = Jugador.HastaElMenu(almacenamiento, "es-ES"))
             {
-                Game1 juego = Jugador.HastaElMenu(almacenamiento, "es-ES");
                 Assert.Equal(5, juego.ajusteJuego);
                 Assert.Equal(Cadenas.Idiomas.Ingles, Cadenas.idiomaActual);
                 Assert.Equal(4, ControlAudio.volumenMusica);
