@@ -311,10 +311,15 @@ namespace AntGeneral
             return estadoMandoActual.ThumbSticks.Right;
         }
 
-        //Devuelve el thumbstick izquierdo
+        //Devuelve el thumbstick izquierdo; sin mando, las flechas del teclado hacen de palanca
         public static Vector2 ThumbstickIzquierdo()
         {
-            return estadoMandoActual.ThumbSticks.Left;
+            Vector2 palanca = estadoMandoActual.ThumbSticks.Left;
+            if (estadoTecladoActual.IsKeyDown(Keys.Left)) palanca.X = -1;
+            if (estadoTecladoActual.IsKeyDown(Keys.Right)) palanca.X = 1;
+            if (estadoTecladoActual.IsKeyDown(Keys.Up)) palanca.Y = 1;
+            if (estadoTecladoActual.IsKeyDown(Keys.Down)) palanca.Y = -1;
+            return palanca;
         }
 
         public static PlayerIndex mandoActivo = 0;
