@@ -57,7 +57,10 @@ namespace AntGeneral.Tests
         public static void Esperar(Game1 juego, Func<bool> condicion, int fotogramas = 900)
         {
             for (int i = 0; i < fotogramas && !condicion(); i++)
+            {
+                if (i % 10 != 0) juego.SuppressDraw(); // se dibuja uno de cada diez fotogramas: esperar es más rápido
                 juego.RunOneFrame();
+            }
             Assert.True(condicion(), "modo " + juego.modoJuego);
         }
 
