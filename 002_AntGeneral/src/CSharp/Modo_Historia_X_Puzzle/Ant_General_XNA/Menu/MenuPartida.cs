@@ -221,7 +221,8 @@ namespace AntGeneral
                         cambios = true;
                     }
                 }
-                if (ControlEntrada.Pulsado(Buttons.A) || ControlEntrada.Pulsado(Buttons.B) || ControlEntrada.Pulsado(Buttons.Start))
+                if (ControlEntrada.Pulsado(Buttons.A) || ControlEntrada.Pulsado(Buttons.B) || ControlEntrada.Pulsado(Buttons.Start) ||
+                    ControlEntrada.Pulsado(Keys.Enter) || ControlEntrada.Pulsado(Keys.Space) || ControlEntrada.Pulsado(Keys.B))
                 {
                     modoNumero = false;
                 }
