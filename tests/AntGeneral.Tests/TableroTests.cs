@@ -6,6 +6,7 @@ using Xunit;
 namespace AntGeneral.Tests
 {
     // Reglas del tablero en las que descansa el movimiento, sobre un Tablero construido como lo hace Partida
+    [Collection("Juego")]
     public class TableroTests
     {
         internal const int Tierra = 0, HierbaAlta = 20, Piedra = 30;
@@ -92,6 +93,57 @@ namespace AntGeneral.Tests
             for (int i = 1; i < camino.Length; i++)
                 Assert.Equal(1, tablero.Distancia(camino[i - 1], camino[i]));
             Assert.Equal(5, camino.Length);
+        }
+
+        [Fact]
+        public void LasUnidadesVisiblesBloqueanSalvoMientrasSeCalculaSinUnidadPropia()
+        {
+            Tablero tablero = NuevoTablero(8, 6);
+            Unidad soldado = new Unidad(0, new Point(1, 1), MovimientosHexagono.Abajo, "soldado", UnidadTipo.HormigaSoldado);
+            Unidad enemigo = new Unidad(1, new Point(3, 2), MovimientosHexagono.Abajo, "soldado", UnidadTipo.HormigaSoldado);
+            tablero.AnadirUnidad(soldado);
+            tablero.AnadirUnidad(enemigo);
+            tablero.AnadirEstructura(new Estructura(new Point(2, 3), 1, EstructurasTipos.Hormiguero, 0));
+            tablero.ActualizarNeblina(0);
+
+            Assert.True(tablero.EsCasillaBloqueada(enemigo.posicion, soldado));
+            Assert.True(tablero.EsCasillaNoTransitable(enemigo.posicion, soldado));
+            Assert.False(tablero.EsCasillaNoTransitable(soldado.posicion, soldado));   // su propia casilla
+            tablero.sinUnidadPropia = true;
+            Assert.False(tablero.EsCasillaBloqueada(enemigo.posicion, soldado));
+            Assert.False(tablero.EsCasillaNoTransitable(enemigo.posicion, soldado));
+            Assert.True(tablero.EsCasillaBloqueada(new Point(2, 3), soldado));         // los nidos bloquean siempre
+        }
+
+        [Fact]
+        public void AvanzarSeParaJuntoAUnEnemigoVisibleYCaeEnEmboscadaJuntoAUnoOculto()
+        {
+            Cadenas.Cargar(ContenidoTests.NuevoContenedor());                          // el aviso de emboscada
+            Tablero tablero = NuevoTablero(12, 4);
+            Unidad soldadoEmboscado = new Unidad(0, new Point(0, 1), MovimientosHexagono.Abajo, "soldado", UnidadTipo.HormigaSoldado);
+            Unidad oculto = new Unidad(1, new Point(4, 0), MovimientosHexagono.Abajo, "soldado", UnidadTipo.HormigaSoldado);
+            tablero.AnadirUnidad(soldadoEmboscado);
+            tablero.AnadirUnidad(oculto);
+            tablero.ActualizarNeblina(0);
+            Assert.False(tablero.EsVisible(oculto.posicion, 0));
+            Point[] camino = Enumerable.Range(0, 10).Select(x => new Point(x, 1)).ToArray();
+            int resultado;
+            while ((resultado = tablero.AvanzarPaso(soldadoEmboscado, camino, camino.Last())) == 0) ;
+            Assert.Equal(3, resultado);                                             // emboscada
+            Assert.Equal(new Point(4, 1), soldadoEmboscado.posicion);
+            Assert.Equal(0, soldadoEmboscado.numeroAtaquesActual);
+            Assert.Equal(0, soldadoEmboscado.numeroMovimientosActual);
+
+            Tablero otro = NuevoTablero(12, 4);
+            Unidad soldado = new Unidad(0, new Point(0, 1), MovimientosHexagono.Abajo, "soldado", UnidadTipo.HormigaSoldado);
+            Unidad visto = new Unidad(1, new Point(3, 0), MovimientosHexagono.Abajo, "soldado", UnidadTipo.HormigaSoldado);
+            otro.AnadirUnidad(soldado);
+            otro.AnadirUnidad(visto);
+            otro.ActualizarNeblina(0);
+            while ((resultado = otro.AvanzarPaso(soldado, camino, new Point(4, 1))) == 0) ;
+            Assert.Equal(2, resultado);                                             // se detiene al lado
+            Assert.Equal(1, otro.Distancia(soldado.posicion, visto.posicion));
+            Assert.Equal(soldado.numeroAtaquesPorTurno, soldado.numeroAtaquesActual);      // y aún puede atacar
         }
     }
 }
