@@ -52,9 +52,7 @@ namespace AntGeneral.Tests
 
             Jugador.Pulsar(juego, Keys.Enter);                                   // aceptar: siguiente nivel
             Assert.Equal("Level04", juego.nivel);
-            Partida siguiente = null;
-            Jugador.Esperar(juego, () => (siguiente = juego.Components.OfType<Partida>().SingleOrDefault()) != null
-                && siguiente != partida && juego.modoJuego == ModoDeJuego.PartidaEnMarcha);
+            Partida siguiente = Jugador.EsperarPartida(juego, partida);
             Assert.Equal(1, siguiente.turno);
         }
 
@@ -67,9 +65,7 @@ namespace AntGeneral.Tests
             Jugador.Esperar(juego, () => EnPartida.Estado(partida) == EstadoAccion.Derrota);
 
             Jugador.Pulsar(juego, Keys.Y);                                       // reiniciar el nivel
-            Partida otra = null;
-            Jugador.Esperar(juego, () => (otra = juego.Components.OfType<Partida>().SingleOrDefault()) != null
-                && otra != partida && juego.modoJuego == ModoDeJuego.PartidaEnMarcha);
+            Partida otra = Jugador.EsperarPartida(juego, partida);
             Assert.Equal("Level01", juego.nivel);
             Jugador.Esperar(juego, () => EnPartida.Estado(otra) == EstadoAccion.Objetivos);
             Jugador.Pulsar(juego, Keys.Enter);

@@ -76,6 +76,21 @@ namespace AntGeneral.Tests
             return juego;
         }
 
+        // La partida que Game1 pone en marcha (otra que la anterior, si la hay)
+        public static Partida EsperarPartida(Game1 juego, Partida anterior = null)
+        {
+            Partida partida = null;
+            Esperar(juego, () => (partida = juego.Components.OfType<Partida>().SingleOrDefault()) != null
+                && partida != anterior && juego.modoJuego == ModoDeJuego.PartidaEnMarcha);
+            return partida;
+        }
+
+        // El estado privado de un componente del juego
+        public static object Campo(object objeto, string nombre)
+        {
+            return objeto.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(objeto);
+        }
+
         public static MenuPrincipal Menu(Game1 juego)
         {
             return juego.Components.OfType<MenuPrincipal>().Single();

@@ -23,12 +23,7 @@ namespace AntGeneral.Tests
 
         static object Menu(Partida partida)
         {
-            return typeof(Partida).GetField("menuPartida", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(partida);
-        }
-
-        static object Campo(object objeto, string nombre)
-        {
-            return objeto.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objeto);
+            return Jugador.Campo(partida, "menuPartida");
         }
 
         static Partida Pausar(Game1 juego, int nivel)
@@ -37,14 +32,6 @@ namespace AntGeneral.Tests
             Jugador.Pulsar(juego, Keys.Escape);
             Assert.Equal(EstadoAccion.MenuPausa, EnPartida.Estado(partida));
             return partida;
-        }
-
-        static Partida NuevaPartida(Game1 juego, Partida anterior)
-        {
-            Partida nueva = null;
-            Jugador.Esperar(juego, () => (nueva = juego.Components.OfType<Partida>().SingleOrDefault()) != null
-                && nueva != anterior && juego.modoJuego == ModoDeJuego.PartidaEnMarcha);
-            return nueva;
         }
 
         [Fact]
@@ -68,9 +55,9 @@ namespace AntGeneral.Tests
             using Game1 juego = Jugador.HastaElMenu(almacenamiento);
             Partida partida = Pausar(juego, 1);
             Jugador.Pulsar(juego, Keys.Enter);
-            Assert.Null(Campo(Menu(partida), "cargarGuardar"));
+            Assert.Null(Jugador.Campo(Menu(partida), "cargarGuardar"));
             Jugador.Pulsar(juego, Keys.Down, Keys.Enter);
-            Assert.Null(Campo(Menu(partida), "cargarGuardar"));
+            Assert.Null(Jugador.Campo(Menu(partida), "cargarGuardar"));
             Assert.Empty(Directory.GetFiles(almacenamiento, "*.sav", SearchOption.AllDirectories));
         }
 
@@ -93,11 +80,11 @@ namespace AntGeneral.Tests
             string antes = Foto(partida);
 
             Jugador.Pulsar(juego, Keys.Escape, Keys.Enter);                              // guardar
-            Assert.NotNull(Campo(Menu(partida), "cargarGuardar"));
+            Assert.NotNull(Jugador.Campo(Menu(partida), "cargarGuardar"));
             Jugador.Pulsar(juego, Keys.Enter);                                           // ranura 1, vacía
             Jugador.Pulsar(juego, Keys.Space);                                           // "partida guardada"
             Jugador.Pulsar(juego, Keys.Enter);                                           // ranura 1 otra vez: pregunta
-            Assert.NotNull(Campo(Campo(Menu(partida), "cargarGuardar"), "ventanaAdvertencia"));
+            Assert.NotNull(Jugador.Campo(Jugador.Campo(Menu(partida), "cargarGuardar"), "ventanaAdvertencia"));
             Jugador.Pulsar(juego, Keys.Space, Keys.Space, Keys.B, Keys.B);              // sobrescribir, aceptar, volver, reanudar
             Assert.Equal(EstadoAccion.EsperandoOrden, EnPartida.Estado(partida));
             Assert.Single(Directory.GetFiles(almacenamiento, "*.sav", SearchOption.AllDirectories));
@@ -106,7 +93,7 @@ namespace AntGeneral.Tests
             tablero.recursos[0] = 0;
             Jugador.Pulsar(juego, Keys.Escape, Keys.Down, Keys.Enter);                   // cargar
             Jugador.Pulsar(juego, Keys.Enter, Keys.Space);                               // ranura 1, continuar
-            Partida cargada = NuevaPartida(juego, partida);
+            Partida cargada = Jugador.EsperarPartida(juego, partida);
             Assert.Equal("Level04", juego.nivel);
             Assert.Equal(antes, Foto(cargada));
         }
@@ -147,13 +134,13 @@ namespace AntGeneral.Tests
             ControlAudio.EstablecerVolumenes(10, 10);
 
             Jugador.Pulsar(juego, Keys.Down, Keys.Enter);                                // controles
-            Assert.NotNull(Campo(Menu(partida), "controles"));
+            Assert.NotNull(Jugador.Campo(Menu(partida), "controles"));
             Jugador.Pulsar(juego, Keys.Enter, Keys.Enter);
-            Assert.Null(Campo(Menu(partida), "controles"));
+            Assert.Null(Jugador.Campo(Menu(partida), "controles"));
             Jugador.Pulsar(juego, Keys.Down, Keys.Down, Keys.Enter);                     // créditos
-            Assert.NotNull(Campo(Menu(partida), "creditos"));
+            Assert.NotNull(Jugador.Campo(Menu(partida), "creditos"));
             Jugador.Pulsar(juego, Keys.Enter);
-            Assert.Null(Campo(Menu(partida), "creditos"));
+            Assert.Null(Jugador.Campo(Menu(partida), "creditos"));
         }
 
         [Fact]
@@ -165,7 +152,7 @@ namespace AntGeneral.Tests
             Jugador.Pulsar(juego, Keys.B);                                                 // volver: sigue en pausa
             Assert.Equal(EstadoAccion.MenuPausa, EnPartida.Estado(partida));
             Jugador.Pulsar(juego, Keys.Enter, Keys.Space);
-            Partida reiniciada = NuevaPartida(juego, partida);
+            Partida reiniciada = Jugador.EsperarPartida(juego, partida);
             Assert.Equal("Level02", juego.nivel);
 
             Jugador.Esperar(juego, () => EnPartida.Estado(reiniciada) == EstadoAccion.Objetivos);

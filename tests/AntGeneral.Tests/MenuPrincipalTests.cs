@@ -23,20 +23,9 @@ namespace AntGeneral.Tests
             Guide.IsTrialMode = true;
         }
 
-        static object Campo(object objeto, string nombre)
-        {
-            return objeto.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(objeto);
-        }
-
         static string Estado(Game1 juego)
         {
-            return Campo(Jugador.Menu(juego), "estado").ToString();
-        }
-
-        internal static Partida EsperarPartida(Game1 juego)
-        {
-            Jugador.Esperar(juego, () => juego.modoJuego == ModoDeJuego.PartidaEnMarcha);
-            return juego.Components.OfType<Partida>().Single();
+            return Jugador.Campo(Jugador.Menu(juego), "estado").ToString();
         }
 
         [Fact]
@@ -47,12 +36,12 @@ namespace AntGeneral.Tests
             Jugador.Pulsar(juego, Keys.Enter);                                       // Nueva partida
             Assert.Equal("NuevaPartida", Estado(juego));
             Jugador.Pulsar(juego, Keys.Down, Keys.Enter, Keys.Right, Keys.Right, Keys.Right, Keys.Right, Keys.Enter); // nivel < n >
-            Assert.Equal(3, Campo(Jugador.Menu(juego), "nivelSeleccionado"));        // en prueba, nunca más allá del 3
+            Assert.Equal(3, Jugador.Campo(Jugador.Menu(juego), "nivelSeleccionado"));        // en prueba, nunca más allá del 3
             Jugador.Pulsar(juego, Keys.Down, Keys.Enter);                            // dificultad: fácil
             Assert.True(juego.modoFacil);
             Jugador.Pulsar(juego, Keys.Up, Keys.Up, Keys.Enter);                     // nueva campaña
 
-            Partida partida = EsperarPartida(juego);
+            Partida partida = Jugador.EsperarPartida(juego);
             Assert.Equal("Level03", juego.nivel);
             Assert.True(partida.tablero.modoFacil);
             Assert.Equal(1, partida.turno);
@@ -64,7 +53,7 @@ namespace AntGeneral.Tests
             using Game1 juego = Jugador.HastaElMenu(almacenamiento);
             Jugador.Pulsar(juego, Keys.Down, Keys.Enter);
             Assert.Equal("Principal", Estado(juego));
-            Assert.Null(Campo(Jugador.Menu(juego), "ventanaCargarGuardar"));
+            Assert.Null(Jugador.Campo(Jugador.Menu(juego), "ventanaCargarGuardar"));
 
             // Una partida guardada en la segunda ranura, como la escribe VentanaCargarGuardar
             Tablero tablero = TableroTests.NuevoTablero(12, 8);
@@ -81,7 +70,7 @@ namespace AntGeneral.Tests
             Assert.Equal(ModoDeJuego.MenuPrincipioInicio, juego.modoJuego);
             Jugador.Pulsar(juego, Keys.Up, Keys.Enter);
 
-            Partida partida = EsperarPartida(juego);
+            Partida partida = Jugador.EsperarPartida(juego);
             Assert.Equal("Level02", juego.nivel);
             Assert.Equal(7, partida.turno);
             Assert.Equal(UnidadTipo.HormigaSoldado, partida.tablero.VerUnidadTierra(new Point(2, 2)).tipoUnidad);

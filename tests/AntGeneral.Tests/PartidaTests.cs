@@ -29,7 +29,7 @@ namespace AntGeneral.Tests
             Jugador.Pulsar(juego, Keys.Enter, Keys.Down, Keys.Enter);
             for (int i = 1; i < nivel; i++) Jugador.Pulsar(juego, Keys.Right);
             Jugador.Pulsar(juego, Keys.Enter, Keys.Up, Keys.Enter);
-            Partida partida = MenuPrincipalTests.EsperarPartida(juego);
+            Partida partida = Jugador.EsperarPartida(juego);
             Jugador.Esperar(juego, () => Estado(partida) == EstadoAccion.Objetivos);
             Jugador.Pulsar(juego, Keys.Enter);
             Assert.Equal(EstadoAccion.EsperandoOrden, Estado(partida));
