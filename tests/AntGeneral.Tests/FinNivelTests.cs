@@ -10,15 +10,8 @@ namespace AntGeneral.Tests
 {
     // Victoria, derrota, campaña y fin de la prueba, con Partida y Game1 como los une el programa
     [Collection("Juego")]
-    public class FinNivelTests : IDisposable
+    public class FinNivelTests : PruebaDeJuego
     {
-        readonly string almacenamiento = Path.Combine(Path.GetTempPath(), "antgeneral-fin-" + Guid.NewGuid());
-
-        public void Dispose()
-        {
-            Guide.IsTrialMode = true;
-        }
-
         static void EliminarEjercito(Tablero tablero, int ejercito)
         {
             foreach (Unidad unidad in Enumerable.Range(0, 100).Select(i => tablero.unidades[ejercito, i]).Where(u => u != null).ToList())

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using AntGeneral;
 using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -97,13 +98,24 @@ namespace AntGeneral.Tests
         }
     }
 
+    // Cada prueba con el juego tiene su propio almacenamiento y deja la prueba (trial) en vigor al terminar
     [Collection("Juego")]
-    public class ArranqueTests
+    public abstract class PruebaDeJuego : IDisposable
+    {
+        protected readonly string almacenamiento = Path.Combine(Path.GetTempPath(), "antgeneral-" + Guid.NewGuid());
+
+        public void Dispose()
+        {
+            Guide.IsTrialMode = true;
+        }
+    }
+
+    [Collection("Juego")]
+    public class ArranqueTests : PruebaDeJuego
     {
         [Fact]
         public void ArrancaHastaElMenuYLaSegundaVezLeeConfigDat()
         {
-            string almacenamiento = Path.Combine(Path.GetTempPath(), "antgeneral-arranque-" + Guid.NewGuid());
             using (Game1 juego = Jugador.HastaElMenu(almacenamiento, "es-ES"))
             {
                 Assert.NotNull(Jugador.Menu(juego));

@@ -12,15 +12,8 @@ namespace AntGeneral.Tests
 {
     // El menú de pausa de una partida, desde el teclado, con MenuPartida y Partida como los une el programa
     [Collection("Juego")]
-    public class MenuPartidaTests : IDisposable
+    public class MenuPartidaTests : PruebaDeJuego
     {
-        readonly string almacenamiento = Path.Combine(Path.GetTempPath(), "antgeneral-pausa-" + Guid.NewGuid());
-
-        public void Dispose()
-        {
-            Guide.IsTrialMode = true;
-        }
-
         static object Menu(Partida partida)
         {
             return Jugador.Campo(partida, "menuPartida");

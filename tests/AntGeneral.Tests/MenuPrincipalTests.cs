@@ -14,15 +14,8 @@ namespace AntGeneral.Tests
 {
     // Cada opción del menú principal desde el teclado, con MenuPrincipal y Game1 como los une el programa
     [Collection("Juego")]
-    public class MenuPrincipalTests : IDisposable
+    public class MenuPrincipalTests : PruebaDeJuego
     {
-        readonly string almacenamiento = Path.Combine(Path.GetTempPath(), "antgeneral-menu-" + Guid.NewGuid());
-
-        public void Dispose()
-        {
-            Guide.IsTrialMode = true;
-        }
-
         static string Estado(Game1 juego)
         {
             return Jugador.Campo(Jugador.Menu(juego), "estado").ToString();

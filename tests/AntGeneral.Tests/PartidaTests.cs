@@ -78,18 +78,11 @@ namespace AntGeneral.Tests
     }
 
     [Collection("Juego")]
-    public class PartidaTests : IDisposable
+    public class PartidaTests : PruebaDeJuego
     {
-        readonly string almacenamiento = Path.Combine(Path.GetTempPath(), "antgeneral-partida-" + Guid.NewGuid());
-
         public PartidaTests()
         {
             Aleatorio.generador = new Random(7);
-        }
-
-        public void Dispose()
-        {
-            Guide.IsTrialMode = true;
         }
 
         [Fact]

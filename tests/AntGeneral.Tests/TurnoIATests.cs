@@ -9,10 +9,8 @@ using Xunit;
 namespace AntGeneral.Tests
 {
     [Collection("Juego")]
-    public class TurnoIATests
+    public class TurnoIATests : PruebaDeJuego
     {
-        readonly string almacenamiento = Path.Combine(Path.GetTempPath(), "antgeneral-ia-" + Guid.NewGuid());
-
         [Fact]
         public void ElEnemigoSeAcercaAtacaYDevuelveElTurno()
         {
