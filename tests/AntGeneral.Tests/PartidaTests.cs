@@ -155,7 +155,7 @@ namespace AntGeneral.Tests
         public void RecogerMenguaLaEstructuraYSumaRecursos()
         {
             using Game1 juego = Jugador.HastaElMenu(almacenamiento);
-            Partida partida = EnPartida.Empezar(juego, 1);
+            Partida partida = EnPartida.Empezar(juego, 2);
             Tablero tablero = partida.tablero;
             Estructura semillas = tablero.estructuras.First(e => e != null && e.tipo == EstructurasTipos.RecursoSemillas);
             int cantidad = semillas.cantidad, recursos = tablero.recursos[0];
@@ -168,6 +168,15 @@ namespace AntGeneral.Tests
             Assert.True(semillas.cantidad < cantidad);
             Assert.Equal(recursos + cantidad - semillas.cantidad, tablero.recursos[0]);
             Assert.Equal(0, obrera.numeroAtaquesActual);
+
+            // Una obrera enemiga recoge en la niebla: sin animación, pero recoge igual
+            Estructura oculta = tablero.estructuras.First(e => e != null && e != semillas && e.tipo != EstructurasTipos.Hormiguero
+                && !tablero.EsVisible(e.posicion, 0) && tablero.VerUnidadTierra(e.posicion) == null);
+            cantidad = oculta.cantidad; recursos = tablero.recursos[1];
+            Unidad enemiga = EnPartida.Poner(partida, 1, UnidadTipo.HormigaObrera, oculta.posicion);
+            Assert.Equal(EstadoAccion.Terminada, new RecogerRecurso(enemiga, oculta, tablero).Actualizar());
+            Assert.Equal(recursos + Math.Min(5, cantidad), tablero.recursos[1]);
+            Assert.Equal(enemiga.numeroAtaquesPorTurno - 1, enemiga.numeroAtaquesActual);
         }
 
         [Fact]

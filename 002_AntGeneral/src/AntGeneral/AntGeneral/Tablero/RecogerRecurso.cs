@@ -33,12 +33,12 @@ namespace AntGeneral
 
                     if (unidad.ejercito != 0 && tablero.EsVisible(unidad.posicion, 0)) tablero.CentrarCamara(unidad.posicion);
 
-                    if (!tablero.EsVisible(unidad.posicion, 0)) return EstadoAccion.Terminada;
+                    if (!tablero.EsVisible(unidad.posicion, 0)) return Actualizar(); // Sin animación: recoge ya
 
                     tablero.DetenerAnimacionAccion();
                     return EstadoAccion.Recogiendo;
                 case 1:
-                    if (tiempo.Tiempo().Seconds >= 1)
+                    if (tiempo.Tiempo().Seconds >= 1 || !tablero.EsVisible(unidad.posicion, 0))
                     {
                         ControlAudio.bancoSonido.PlayCue("UnidadRecoger");
                         int cantidadNueva = 5;
