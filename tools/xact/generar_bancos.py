@@ -4,12 +4,12 @@ Banco Sonido.xsb) como marcadores de posicion SILENCIOSOS: cada cue que nombra
 el codigo reproduce la misma onda PCM muda de 0,1 s (22050 Hz, mono, 16 bits).
 Las disposiciones binarias siguen al lector XACT de MonoGame 3.8.3
 (MonoGame.Framework/Audio/Xact/AudioEngine.cs, WaveBank.cs, SoundBank.cs, XactSound.cs).
-Uso: python3 tools/xact/generar_bancos.py   (escribe en 002_AntGeneral/Content/Audio/).
+Uso: python3 tools/xact/generar_bancos.py   (escribe en AntGeneral/Content/Audio/).
 Solo hace falta volver a ejecutarlo si cambian las cues; los tres ficheros van en el repositorio."""
 import os
 import struct
 
-SALIDA = os.path.join(os.path.dirname(os.path.abspath(__file__)), "..", "..", "002_AntGeneral", "Content", "Audio")
+SALIDA = os.path.join(os.path.dirname(os.path.abspath(__file__)), "..", "..", "AntGeneral", "Content", "Audio")
 CATEGORIAS = ["Global", "Default", "Music", "Menu", "Fx"]  # Global/Default/Music: las fijas de XACT
 CUES = {"Musica02": "Music", "Musica04": "Music", "Victoria": "Music", "Derrota": "Music",
         "MenuMover": "Menu", "MenuSeleccionar": "Menu", "UnidadAndar": "Fx", "UnidadAtacar": "Fx",
