@@ -64,8 +64,8 @@ namespace AntGeneral
 					y++;
 				}
 			}
-			this.unidades = new Unidad[this.numeroEjercitos, 100];
-			this.estructuras = new Estructura[100];
+			this.unidades = new Unidad[this.numeroEjercitos, MaxUnidades];
+			this.estructuras = new Estructura[MaxEstructuras];
 			this.recursos = new int[ejercitos];
 			this.unidadSeleccionada = null;
 			this.estructuraSeleccionada = null;
@@ -93,8 +93,8 @@ namespace AntGeneral
 					this.casillas[x, y].terreno = aleatorio.Next(6);
 				}
 			}
-			this.unidades = new Unidad[this.numeroEjercitos, 100];
-			this.estructuras = new Estructura[100];
+			this.unidades = new Unidad[this.numeroEjercitos, MaxUnidades];
+			this.estructuras = new Estructura[MaxEstructuras];
 			this.recursos = new int[ejercitos];
 			this.unidadSeleccionada = null;
 			this.estructuraSeleccionada = null;
@@ -614,14 +614,14 @@ namespace AntGeneral
 		public bool AnadirUnidad(Unidad unidad)
 		{
 			int indice;
-			for (indice = 0; indice < 100; indice++)
+			for (indice = 0; indice < MaxUnidades; indice++)
 			{
 				if (this.unidades[unidad.ejercito, indice] == null)
 				{
 					break;
 				}
 			}
-			if (indice != 100)
+			if (indice != MaxUnidades)
 			{
 				if (unidad.clase == UnidadClase.Tierra)
 				{
@@ -703,7 +703,7 @@ namespace AntGeneral
 			}
 			this.unidadSeleccionada = null;
 			int indice = inicio + 1;
-			if (indice == 100)
+			if (indice == MaxUnidades)
 			{
 				indice = 0;
 			}
@@ -723,7 +723,7 @@ namespace AntGeneral
 					}
 				}
 				indice++;
-				if (indice == 100)
+				if (indice == MaxUnidades)
 				{
 					indice = 0;
 				}
@@ -1099,14 +1099,14 @@ namespace AntGeneral
 		public bool AnadirEstructura(Estructura estructura)
 		{
 			int indice;
-			for (indice = 0; indice < 100; indice++)
+			for (indice = 0; indice < MaxEstructuras; indice++)
 			{
 				if (this.estructuras[indice] == null)
 				{
 					break;
 				}
 			}
-			if (indice != 100)
+			if (indice != MaxEstructuras)
 			{
 				if (this.VerCasilla(estructura.posicion).estructura != null)
 				{
@@ -1151,11 +1151,11 @@ namespace AntGeneral
 		public void CurarUnidadesJuntoAHormigueros(int ejercito)
 		{
 			int curado = 0;
-			for (int indiceEstructura = 0; indiceEstructura < 100; indiceEstructura++)
+			for (int indiceEstructura = 0; indiceEstructura < MaxEstructuras; indiceEstructura++)
 			{
 				if (this.estructuras[indiceEstructura] != null && this.estructuras[indiceEstructura].tipo == EstructurasTipos.Hormiguero && this.estructuras[indiceEstructura].ejercito == ejercito)
 				{
-					for (int indiceUnidad = 0; indiceUnidad < 100; indiceUnidad++)
+					for (int indiceUnidad = 0; indiceUnidad < MaxUnidades; indiceUnidad++)
 					{
 						if (this.unidades[ejercito, indiceUnidad] != null && this.unidades[ejercito, indiceUnidad].vida < this.unidades[ejercito, indiceUnidad].vidaMax && this.Distancia(this.estructuras[indiceEstructura].posicion, this.unidades[ejercito, indiceUnidad].posicion) == 1)
 						{
@@ -1182,14 +1182,14 @@ namespace AntGeneral
 		public void ActualizarNeblina(int ejercito)
 		{
 			this.LimpiarNeblina(ejercito);
-			for (int indice = 0; indice < 100; indice++)
+			for (int indice = 0; indice < MaxUnidades; indice++)
 			{
 				if (this.unidades[ejercito, indice] != null)
 				{
 					this.Descubrir(this.unidades[ejercito, indice], ejercito);
 				}
 			}
-			for (int indice = 0; indice < 100; indice++)
+			for (int indice = 0; indice < MaxEstructuras; indice++)
 			{
 				if (this.estructuras[indice] != null && this.estructuras[indice].ejercito == ejercito)
 				{
@@ -1340,14 +1340,14 @@ namespace AntGeneral
 			if ((CondicionesVictoria)this.condiciones.condicionVictoria == CondicionesVictoria.EliminarFuerzasEnemigas)
 			{
 				int indice;
-				for (indice = 0; indice < 100; indice++)
+				for (indice = 0; indice < MaxUnidades; indice++)
 				{
 					if (this.unidades[1, indice] != null)
 					{
 						break;
 					}
 				}
-				if (indice == 100)
+				if (indice == MaxUnidades)
 				{
 					return true;
 				}
@@ -1362,14 +1362,14 @@ namespace AntGeneral
 			else if ((CondicionesVictoria)this.condiciones.condicionVictoria == CondicionesVictoria.ControlarTodosLosHormigueros)
 			{
 				int indice;
-				for (indice = 0; indice < 100; indice++)
+				for (indice = 0; indice < MaxEstructuras; indice++)
 				{
 					if (this.estructuras[indice] != null && this.estructuras[indice].tipo == EstructurasTipos.Hormiguero && this.estructuras[indice].ejercito != 0)
 					{
 						break;
 					}
 				}
-				if (indice == 100)
+				if (indice == MaxEstructuras)
 				{
 					return true;
 				}
@@ -1382,14 +1382,14 @@ namespace AntGeneral
 			if ((CondicionesDerrota)this.condiciones.condicionDerrota == CondicionesDerrota.PerderTodaslasUnidades || this.condiciones.condicionDerrota == CondicionesDerrota.PerderUnidadesOHormigueros || this.condiciones.condicionDerrota == CondicionesDerrota.PerderUnidadesOAlcanzarTurno)
 			{
 				int indice;
-				for (indice = 0; indice < 100; indice++)
+				for (indice = 0; indice < MaxUnidades; indice++)
 				{
 					if (this.unidades[0, indice] != null)
 					{
 						break;
 					}
 				}
-				if (indice == 100)
+				if (indice == MaxUnidades)
 				{
 					return true;
 				}
@@ -1404,14 +1404,14 @@ namespace AntGeneral
 			if (this.condiciones.condicionDerrota == CondicionesDerrota.PerderTodosLosHormigueros || this.condiciones.condicionDerrota == CondicionesDerrota.PerderUnidadesOHormigueros)
 			{
 				int indice;
-				for (indice = 0; indice < 100; indice++)
+				for (indice = 0; indice < MaxEstructuras; indice++)
 				{
 					if (this.estructuras[indice] != null && this.estructuras[indice].tipo == EstructurasTipos.Hormiguero && this.estructuras[indice].ejercito != 1)
 					{
 						break;
 					}
 				}
-				if (indice == 100)
+				if (indice == MaxEstructuras)
 				{
 					return true;
 				}
@@ -1523,7 +1523,7 @@ namespace AntGeneral
 					}
 				}
 			}
-			for (short indice = 0; indice < 100; indice++)
+			for (short indice = 0; indice < MaxUnidades; indice++)
 			{
 				if (this.unidades[0, (int)indice] != null)
 				{
