@@ -205,7 +205,7 @@ namespace AntGeneral
 		public MovimientosHexagono DireccionAdyacente(Point origen, Point destino)
 		{
 			MovimientosHexagono direccion = MovimientosHexagono.Arriba;
-			for (; destino != this.Vecino(origen, direccion) && (int)direccion <= 5; direccion = (MovimientosHexagono)((int)direccion + 1))
+			for (; destino != this.Vecino(origen, direccion) && direccion <= MovimientosHexagono.ArribaIzquierda; direccion++)
 			{
 			}
 			return direccion;
@@ -821,7 +821,7 @@ namespace AntGeneral
 				costes[nivel] = 0;
 				while (nivel >= 0)
 				{
-					if ((int)direcciones[nivel] <= 5)
+					if (direcciones[nivel] <= MovimientosHexagono.ArribaIzquierda)
 					{
 						vecino = this.Vecino(pila[nivel], direcciones[nivel]);
 						pila[nivel + 1] = vecino;
@@ -878,7 +878,7 @@ namespace AntGeneral
 		
 		public bool HayEnemigoVisibleAdyacente(int ejercito, Point posicion)
 		{
-			for (MovimientosHexagono direccion = MovimientosHexagono.Arriba; (int)direccion <= 5; direccion = (MovimientosHexagono)((int)direccion + 1))
+			for (MovimientosHexagono direccion = MovimientosHexagono.Arriba; direccion <= MovimientosHexagono.ArribaIzquierda; direccion++)
 			{
 				Point vecino = this.Vecino(posicion, direccion);
 				if (this.VerUnidadTierra(vecino) != null && this.EsVisible(vecino, ejercito) && this.VerUnidadTierra(vecino).ejercito != ejercito)
@@ -891,7 +891,7 @@ namespace AntGeneral
 		
 		public bool HayEnemigoAdyacente(int ejercito, Point posicion)
 		{
-			for (MovimientosHexagono direccion = MovimientosHexagono.Arriba; (int)direccion <= 5; direccion = (MovimientosHexagono)((int)direccion + 1))
+			for (MovimientosHexagono direccion = MovimientosHexagono.Arriba; direccion <= MovimientosHexagono.ArribaIzquierda; direccion++)
 			{
 				Point vecino = this.Vecino(posicion, direccion);
 				if (this.VerUnidadTierra(vecino) != null && this.VerUnidadTierra(vecino).ejercito != ejercito)
@@ -994,7 +994,7 @@ namespace AntGeneral
 				if (mejor != -1)
 				{
 					nodos[mejor].cerrado = true;
-					for (MovimientosHexagono direccion = MovimientosHexagono.Arriba; (int)direccion <= 5; direccion = (MovimientosHexagono)((int)direccion + 1))
+					for (MovimientosHexagono direccion = MovimientosHexagono.Arriba; direccion <= MovimientosHexagono.ArribaIzquierda; direccion++)
 					{
 						NodoCamino nuevo = new NodoCamino(this.Vecino(nodos[mejor].posicion, direccion), nodos[mejor].distancia + this.CosteMovimiento(nodos[mejor].posicion, unidad.tipoUnidad, direccion), nodos[mejor].estimacion + 1, nodos[mejor]);
 						if (this.HayEnemigoVisibleAdyacente(unidad.ejercito, nuevo.posicion) && this.HayEnemigoVisibleAdyacente(unidad.ejercito, nodos[mejor].posicion) && this.CosteMovimiento(nodos[mejor].posicion, unidad.tipoUnidad, direccion) < unidad.puntosAccionVelocidadMax)
@@ -1138,7 +1138,7 @@ namespace AntGeneral
 		
 		public void MarcarCasillasCreacion(Point posicion)
 		{
-			for (MovimientosHexagono direccion = MovimientosHexagono.Arriba; (int)direccion <= 5; direccion = (MovimientosHexagono)((int)direccion + 1))
+			for (MovimientosHexagono direccion = MovimientosHexagono.Arriba; direccion <= MovimientosHexagono.ArribaIzquierda; direccion++)
 			{
 				Point vecino = this.Vecino(posicion, direccion);
 				if (!(vecino == posicion) && this.VerUnidadTierra(vecino) == null && (this.VerEstructura(vecino) == null || this.VerEstructura(vecino).tipo != EstructurasTipos.Hormiguero) && this.VerTipoTerreno(vecino) != TipoTerreno.Piedra && this.VerTipoTerreno(vecino) != TipoTerreno.Agua)
@@ -1231,7 +1231,7 @@ namespace AntGeneral
 			distancias[nivel] = 0;
 			while (nivel >= 0)
 			{
-				if (distancias[nivel] < rango && (int)direcciones[nivel] <= 5)
+				if (distancias[nivel] < rango && direcciones[nivel] <= MovimientosHexagono.ArribaIzquierda)
 				{
 					vecino = this.Vecino(pila[nivel], direcciones[nivel]);
 					direcciones[nivel]++;
