@@ -239,7 +239,7 @@ namespace AntGeneral
 		
 		public Point Vecino(Point posicion, MovimientosHexagono direccion)
 		{
-			return this.Vecino((int)(short)posicion.X, (int)(short)posicion.Y, direccion);
+			return this.Vecino((short)posicion.X, (short)posicion.Y, direccion);
 		}
 		
 		public Point Vecino(int x, int y, MovimientosHexagono direccion)
@@ -371,16 +371,16 @@ namespace AntGeneral
 			switch (direccion)
 			{
 			case MovimientosHexagono.Arriba:
-				this.camara.Y -= (float)(velocidad * (float)tiempo.TotalSeconds);
+				this.camara.Y -= velocidad * (float)tiempo.TotalSeconds;
 				break;
 			case MovimientosHexagono.Abajo:
-				this.camara.Y += (float)(velocidad * (float)tiempo.TotalSeconds);
+				this.camara.Y += velocidad * (float)tiempo.TotalSeconds;
 				break;
 			case MovimientosHexagono.Izquierda:
-				this.camara.X -= (float)(velocidad * (float)tiempo.TotalSeconds);
+				this.camara.X -= velocidad * (float)tiempo.TotalSeconds;
 				break;
 			case MovimientosHexagono.Derecha:
-				this.camara.X += (float)(velocidad * (float)tiempo.TotalSeconds);
+				this.camara.X += velocidad * (float)tiempo.TotalSeconds;
 				break;
 			case MovimientosHexagono.AbajoIzquierda:
 				break;
@@ -982,7 +982,7 @@ namespace AntGeneral
 						int coste = nodos[indice].distancia;
 						if (this.HayEnemigoVisibleAdyacente(unidad.ejercito, nodos[indice].posicion))
 						{
-							coste += (int)unidad.puntosAccionVelocidadMax;
+							coste += unidad.puntosAccionVelocidadMax;
 						}
 						if (coste < menorCoste)
 						{
@@ -999,7 +999,7 @@ namespace AntGeneral
 						NodoCamino nuevo = new NodoCamino(this.Vecino(nodos[mejor].posicion, direccion), nodos[mejor].distancia + this.CosteMovimiento(nodos[mejor].posicion, unidad.tipoUnidad, direccion), nodos[mejor].estimacion + 1, nodos[mejor]);
 						if (this.HayEnemigoVisibleAdyacente(unidad.ejercito, nuevo.posicion) && this.HayEnemigoVisibleAdyacente(unidad.ejercito, nodos[mejor].posicion) && this.CosteMovimiento(nodos[mejor].posicion, unidad.tipoUnidad, direccion) < unidad.puntosAccionVelocidadMax)
 						{
-							nuevo.distancia += (int)unidad.puntosAccionVelocidadMax - this.CosteMovimiento(nodos[mejor].posicion, unidad.tipoUnidad, direccion);
+							nuevo.distancia += unidad.puntosAccionVelocidadMax - this.CosteMovimiento(nodos[mejor].posicion, unidad.tipoUnidad, direccion);
 						}
 						if (nuevo.distancia < 1000 && !this.EsCasillaBloqueada(nuevo.posicion, unidad))
 						{
@@ -1337,7 +1337,7 @@ namespace AntGeneral
 		
 		public bool ComprobarVictoria()
 		{
-			if ((CondicionesVictoria)this.condiciones.condicionVictoria == CondicionesVictoria.EliminarFuerzasEnemigas)
+			if (this.condiciones.condicionVictoria == CondicionesVictoria.EliminarFuerzasEnemigas)
 			{
 				int indice;
 				for (indice = 0; indice < MaxUnidades; indice++)
@@ -1352,14 +1352,14 @@ namespace AntGeneral
 					return true;
 				}
 			}
-			else if ((CondicionesVictoria)this.condiciones.condicionVictoria == CondicionesVictoria.ConseguirNumeroRecursos)
+			else if (this.condiciones.condicionVictoria == CondicionesVictoria.ConseguirNumeroRecursos)
 			{
 				if (this.recursos[0] >= this.condiciones.indiceVictoria)
 				{
 					return true;
 				}
 			}
-			else if ((CondicionesVictoria)this.condiciones.condicionVictoria == CondicionesVictoria.ControlarTodosLosHormigueros)
+			else if (this.condiciones.condicionVictoria == CondicionesVictoria.ControlarTodosLosHormigueros)
 			{
 				int indice;
 				for (indice = 0; indice < MaxEstructuras; indice++)
@@ -1379,7 +1379,7 @@ namespace AntGeneral
 		
 		public bool ComprobarDerrota(int turno)
 		{
-			if ((CondicionesDerrota)this.condiciones.condicionDerrota == CondicionesDerrota.PerderTodaslasUnidades || this.condiciones.condicionDerrota == CondicionesDerrota.PerderUnidadesOHormigueros || this.condiciones.condicionDerrota == CondicionesDerrota.PerderUnidadesOAlcanzarTurno)
+			if (this.condiciones.condicionDerrota == CondicionesDerrota.PerderTodaslasUnidades || this.condiciones.condicionDerrota == CondicionesDerrota.PerderUnidadesOHormigueros || this.condiciones.condicionDerrota == CondicionesDerrota.PerderUnidadesOAlcanzarTurno)
 			{
 				int indice;
 				for (indice = 0; indice < MaxUnidades; indice++)
