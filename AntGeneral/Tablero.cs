@@ -1523,24 +1523,24 @@ namespace AntGeneral
 					}
 				}
 			}
-			for (short indice = 0; indice < MaxUnidades; indice++)
+			for (int indice = 0; indice < MaxUnidades; indice++)
 			{
-				if (this.unidades[0, (int)indice] != null)
+				if (this.unidades[0, indice] != null)
 				{
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, (int)indice].posicion) + new Vector2(68f, -8f), Rectangulos.RectanguloBoton(Acciones.BarraEstado), Color.Black);
-					int altura = (int)((float)this.unidades[0, (int)indice].vida / (float)this.unidades[0, (int)indice].vidaMax * Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height);
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, (int)indice].posicion) + new Vector2(68f, (float)(-8 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura)), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.Red);
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, (int)indice].posicion) + new Vector2(73f, -5f), Rectangulos.RectanguloBoton(Acciones.BarraEstado), Color.Black);
-					altura = (int)((float)this.unidades[0, (int)indice].puntosAccionResistenciaActual / (float)this.unidades[0, (int)indice].puntosAccionResistenciaMax * Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height);
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, (int)indice].posicion) + new Vector2(73f, (float)(-5 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura)), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.BlueViolet);
-					altura = (int)((float)this.unidades[0, (int)indice].puntosAccionVelocidadActual / (float)this.unidades[0, (int)indice].puntosAccionVelocidadMax * Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height);
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, (int)indice].posicion) + new Vector2(73f, (float)(-5 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura)), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.Aqua);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, indice].posicion) + new Vector2(68f, -8f), Rectangulos.RectanguloBoton(Acciones.BarraEstado), Color.Black);
+					int altura = (int)((float)this.unidades[0, indice].vida / (float)this.unidades[0, indice].vidaMax * Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, indice].posicion) + new Vector2(68f, (float)(-8 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura)), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.Red);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, indice].posicion) + new Vector2(73f, -5f), Rectangulos.RectanguloBoton(Acciones.BarraEstado), Color.Black);
+					altura = (int)((float)this.unidades[0, indice].puntosAccionResistenciaActual / (float)this.unidades[0, indice].puntosAccionResistenciaMax * Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, indice].posicion) + new Vector2(73f, (float)(-5 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura)), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.BlueViolet);
+					altura = (int)((float)this.unidades[0, indice].puntosAccionVelocidadActual / (float)this.unidades[0, indice].puntosAccionVelocidadMax * Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, indice].posicion) + new Vector2(73f, (float)(-5 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura)), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.Aqua);
 				}
-				if (this.unidades[1, (int)indice] != null && this.EsVisible(this.unidades[1, (int)indice].posicion, 0))
+				if (this.unidades[1, indice] != null && this.EsVisible(this.unidades[1, indice].posicion, 0))
 				{
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[1, (int)indice].posicion) + new Vector2(68f, -8f), Rectangulos.RectanguloBoton(Acciones.BarraEstado), Color.Black);
-					int altura = (int)((float)this.unidades[1, (int)indice].vida / (float)this.unidades[1, (int)indice].vidaMax * Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height);
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[1, (int)indice].posicion) + new Vector2(68f, (float)(-8 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura)), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.Red);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[1, indice].posicion) + new Vector2(68f, -8f), Rectangulos.RectanguloBoton(Acciones.BarraEstado), Color.Black);
+					int altura = (int)((float)this.unidades[1, indice].vida / (float)this.unidades[1, indice].vidaMax * Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[1, indice].posicion) + new Vector2(68f, (float)(-8 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura)), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.Red);
 				}
 			}
 			if (this.fotogramaAccion >= 0)
