@@ -432,9 +432,9 @@ namespace AntGeneral
 		{
 			if (x % 2 == 0)
 			{
-				return new Vector2((float)(x * this.anchoCasilla - (int)this.camara.X), (float)(y * this.altoCasilla - (int)this.camara.Y));
+				return new Vector2(x * this.anchoCasilla - (int)this.camara.X, y * this.altoCasilla - (int)this.camara.Y);
 			}
-			return new Vector2((float)(x * this.anchoCasilla - (int)this.camara.X), (float)(y * this.altoCasilla + this.altoCasilla / 2 - (int)this.camara.Y));
+			return new Vector2(x * this.anchoCasilla - (int)this.camara.X, y * this.altoCasilla + this.altoCasilla / 2 - (int)this.camara.Y);
 		}
 		
 		public Vector2 PosicionEnPantalla(Point posicion)
@@ -493,19 +493,19 @@ namespace AntGeneral
 		public bool EstaEnZonaVisible(Point posicion)
 		{
 			Vector2 pantalla = this.PosicionEnPantalla(posicion);
-			return pantalla.X >= 125f && pantalla.X <= (float)(this.anchoPantalla - 125 - 80) && pantalla.Y >= 100f && pantalla.Y <= (float)(this.altoPantalla - 100);
+			return pantalla.X >= 125f && pantalla.X <= this.anchoPantalla - 125 - 80 && pantalla.Y >= 100f && pantalla.Y <= this.altoPantalla - 100;
 		}
 		
 		public bool EstaEnZonaVisibleHorizontal(Point posicion)
 		{
 			Vector2 pantalla = this.PosicionEnPantalla(posicion);
-			return pantalla.X >= 125f && pantalla.X <= (float)(this.anchoPantalla - 125 - 80);
+			return pantalla.X >= 125f && pantalla.X <= this.anchoPantalla - 125 - 80;
 		}
 		
 		public bool EstaEnZonaVisibleVertical(Point posicion)
 		{
 			Vector2 pantalla = this.PosicionEnPantalla(posicion);
-			return pantalla.Y >= 100f && pantalla.Y <= (float)(this.altoPantalla - 100);
+			return pantalla.Y >= 100f && pantalla.Y <= this.altoPantalla - 100;
 		}
 		
 		public void MoverCursor(Vector2 desplazamiento, TimeSpan tiempo)
@@ -1330,9 +1330,9 @@ namespace AntGeneral
 		{
 			if (this.casillaSeleccionada.X % 2 == 0)
 			{
-				return new Vector2((float)(this.casillaSeleccionada.X * this.anchoCasilla - 2 - (int)this.camara.X), (float)(this.casillaSeleccionada.Y * this.altoCasilla - 1 - (int)this.camara.Y));
+				return new Vector2(this.casillaSeleccionada.X * this.anchoCasilla - 2 - (int)this.camara.X, this.casillaSeleccionada.Y * this.altoCasilla - 1 - (int)this.camara.Y);
 			}
-			return new Vector2((float)(this.casillaSeleccionada.X * this.anchoCasilla - 2 - (int)this.camara.X), (float)(this.casillaSeleccionada.Y * this.altoCasilla - 1 + this.altoCasilla / 2 - (int)this.camara.Y));
+			return new Vector2(this.casillaSeleccionada.X * this.anchoCasilla - 2 - (int)this.camara.X, this.casillaSeleccionada.Y * this.altoCasilla - 1 + this.altoCasilla / 2 - (int)this.camara.Y);
 		}
 		
 		public bool ComprobarVictoria()
@@ -1529,18 +1529,18 @@ namespace AntGeneral
 				{
 					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, indice].posicion) + new Vector2(68f, -8f), Rectangulos.RectanguloBoton(Acciones.BarraEstado), Color.Black);
 					int altura = (int)((float)this.unidades[0, indice].vida / (float)this.unidades[0, indice].vidaMax * Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height);
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, indice].posicion) + new Vector2(68f, (float)(-8 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura)), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.Red);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, indice].posicion) + new Vector2(68f, -8 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.Red);
 					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, indice].posicion) + new Vector2(73f, -5f), Rectangulos.RectanguloBoton(Acciones.BarraEstado), Color.Black);
 					altura = (int)((float)this.unidades[0, indice].puntosAccionResistenciaActual / (float)this.unidades[0, indice].puntosAccionResistenciaMax * Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height);
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, indice].posicion) + new Vector2(73f, (float)(-5 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura)), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.BlueViolet);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, indice].posicion) + new Vector2(73f, -5 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.BlueViolet);
 					altura = (int)((float)this.unidades[0, indice].puntosAccionVelocidadActual / (float)this.unidades[0, indice].puntosAccionVelocidadMax * Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height);
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, indice].posicion) + new Vector2(73f, (float)(-5 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura)), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.Aqua);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[0, indice].posicion) + new Vector2(73f, -5 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.Aqua);
 				}
 				if (this.unidades[1, indice] != null && this.EsVisible(this.unidades[1, indice].posicion, 0))
 				{
 					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[1, indice].posicion) + new Vector2(68f, -8f), Rectangulos.RectanguloBoton(Acciones.BarraEstado), Color.Black);
 					int altura = (int)((float)this.unidades[1, indice].vida / (float)this.unidades[1, indice].vidaMax * Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height);
-					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[1, indice].posicion) + new Vector2(68f, (float)(-8 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura)), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.Red);
+					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(this.unidades[1, indice].posicion) + new Vector2(68f, -8 + Rectangulos.RectanguloBoton(Acciones.BarraEstado).Height - altura), new Rectangle(Rectangulos.RectanguloBoton(Acciones.BarraEstado).X, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Y, Rectangulos.RectanguloBoton(Acciones.BarraEstado).Width, altura), Color.Red);
 				}
 			}
 			if (this.fotogramaAccion >= 0)
@@ -1598,7 +1598,7 @@ namespace AntGeneral
 					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(new Point(x, y)), Rectangulos.RectanguloBoton(Acciones.MascaraHexagono), Color.Red);
 					spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y), Rectangulos.RectanguloBoton(Acciones.MarcoHexagono), Color.Red);
 				}
-				spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y) - new Vector2(0f, (float)this.altoCasilla), Rectangulos.RectanguloTipo(Acciones.BanderaHormiguero, this.VerEstructura(x, y).ejercito), Color.White);
+				spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y) - new Vector2(0f, this.altoCasilla), Rectangulos.RectanguloTipo(Acciones.BanderaHormiguero, this.VerEstructura(x, y).ejercito), Color.White);
 				spriteBatch.Draw(this.texturaHexagonos, this.PosicionEnPantalla(x, y), Rectangulos.RectanguloEstructura(this.VerEstructura(x, y).tipo), Color.White);
 			}
 			else if (this.VerEstructura(x, y) != null && this.EsVisible(x, y, 0))
