@@ -85,13 +85,13 @@ namespace AntGeneral
                     if ((!nodos[i].cerrado) && (nodos[i].estimacion < 20) &&
                         (nodos[i].distancia < costeLimite))
                     {
-                        int tempjei = nodos[i].distancia;
+                        int coste = nodos[i].distancia;
                         if (tablero.HayEnemigoVisibleAdyacente(unidad.ejercito, nodos[i].posicion) && i != 0)
-                            tempjei += unidad.puntosAccionVelocidadMax;
-                        if (tempjei < nextBest)
+                            coste += unidad.puntosAccionVelocidadMax;
+                        if (coste < nextBest)
                         {
                             indiceMejor = i;
-                            nextBest = tempjei;
+                            nextBest = coste;
                         }
                     }
                 }
@@ -196,13 +196,13 @@ namespace AntGeneral
                     if ((!nodos[i].cerrado) && (nodos[i].estimacion < 20) &&
                         (nodos[i].distancia < costeLimite))
                     {
-                        int tempjei = nodos[i].distancia;
+                        int coste = nodos[i].distancia;
                         if (tablero.HayEnemigoVisibleAdyacente(unidad.ejercito, nodos[i].posicion) && i != 0)
-                            tempjei += unidad.puntosAccionVelocidadMax;
-                        if (tempjei < nextBest)
+                            coste += unidad.puntosAccionVelocidadMax;
+                        if (coste < nextBest)
                         {
                             indiceMejor = i;
-                            nextBest = tempjei;
+                            nextBest = coste;
                         }
                     }
                 }
@@ -516,13 +516,13 @@ namespace AntGeneral
                 //los movimientos deseados
                 int indice = 1;
                 int costeAcumulado = tableroJuego.CosteMovimiento(ruta[0], unidadMovida.tipoUnidad, tableroJuego.DireccionAdyacente(ruta[0], ruta[1]));
-                bool secounter = false;
+                bool detenido = false;
 
                 // si se esta dentro del coste y ademas sigue habiendo pasos calculados
-                while (unidadMovida.puntosAccionVelocidadActual >= costeAcumulado && ruta[indice] != objetivo && !secounter)
+                while (unidadMovida.puntosAccionVelocidadActual >= costeAcumulado && ruta[indice] != objetivo && !detenido)
                 {
                     // si hay unidades nos moveremos hasta esa unidad
-                    if (tableroJuego.HayEnemigoVisibleAdyacente(unidadMovida.ejercito, ruta[indice])) { secounter = true; }
+                    if (tableroJuego.HayEnemigoVisibleAdyacente(unidadMovida.ejercito, ruta[indice])) { detenido = true; }
                     else { costeAcumulado += tableroJuego.CosteMovimiento(ruta[indice], unidadMovida.tipoUnidad, tableroJuego.DireccionAdyacente(ruta[indice], ruta[indice + 1])); indice++; }
                 }
                 // el ultimo paso no me lo puedo pasar
