@@ -16,7 +16,7 @@ namespace AntGeneral
     /// <summary>
     /// Clase que toma el control cuando el juego está en la fase de juego de un nivel
     /// </summary>
-    class Partida : Microsoft.Xna.Framework.DrawableGameComponent
+    class Partida : DrawableGameComponent
     {
         //Máquina de estados usada para saber el modo en el que se encuentra el juego en cada turno
         private EstadoAccion estado = EstadoAccion.Objetivos;
@@ -54,7 +54,7 @@ namespace AntGeneral
         private VentanaDetalles ventanaDetalles; //Objeto que dibuja y gestiona una ventana de detalles durante el turno de un jugador
 
         private DatosNivel datosNivel; //Objeto que almacena los datos del mapa cargado
-        private Microsoft.Xna.Framework.Audio.Cue cancion; //Objeto usado para controlar las canciones
+        private Cue cancion; //Objeto usado para controlar las canciones
         private Texture2D texturaBotones; //Textura que contiene los botones
         private Texture2D texturaPaneles; //Textura que contiene los paneles
 
