@@ -224,7 +224,7 @@ namespace AntGeneral
             tablero.CargarContenido(contenedor);
             hud.CargarContenido(contenedor);
             //Mientras dure el mensaje se mantiene el juego pausado inicialmente. Esto con el fin de evitar problemas con la carga del contenido y la pausa ya asignada
-            ventanaInformacion = new VentanaInformacion(contenedor, descripcionObjetivos[(int)(short)Cadenas.idiomaActual]);
+            ventanaInformacion = new VentanaInformacion(contenedor, descripcionObjetivos[(int)Cadenas.idiomaActual]);
         }
 
         /// <summary>
@@ -299,7 +299,7 @@ namespace AntGeneral
                     //Si ha pulsado la tecla o el botón para ver la información del mapa, lanzando la ventana de información correspondiente
                     else if (ControlEntrada.Pulsado(Keys.I) || ControlEntrada.Pulsado(Buttons.Back))
                     {
-                        ventanaInformacion = new VentanaInformacion(contenedor, (descripcionObjetivos[(int)(short)Cadenas.idiomaActual]));
+                        ventanaInformacion = new VentanaInformacion(contenedor, (descripcionObjetivos[(int)Cadenas.idiomaActual]));
                         estado = EstadoAccion.Objetivos;
                     }
                     //Si ha pulsado la tecla o el botón para ver el mapa general, cargando los componentes correspondiente de la clase Mapa
