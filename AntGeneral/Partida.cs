@@ -188,7 +188,7 @@ namespace AntGeneral
             sinMovimientos = false;
 
             //Recorremos el mapa buscando una estructura del jugador o, si no la hay, una unidad suya con la que comenzar el turno
-            for (indice = 0x00; indice < 100 && (!(tablero.estructuras[indice] != null && (int)tablero.estructuras[indice].tipo == 0) || tablero.estructuras[indice].ejercito == 1); indice++) ;
+            for (indice = 0x00; indice < 100 && (!(tablero.estructuras[indice] != null && tablero.estructuras[indice].tipo == EstructurasTipos.Hormiguero) || tablero.estructuras[indice].ejercito == 1); indice++) ;
             if (indice < 100)
             {
                 tablero.casillaSeleccionada = tablero.estructuras[indice].posicion;
@@ -368,7 +368,7 @@ namespace AntGeneral
                             tablero.estructuraSeleccionada = null;
                         }
                         //Si hay seleccionada una estructura de nido del jugador en el que no se puede actuar (que no esté depositando) y se ha apretado el botón, lo selecciona
-                        else if (tablero.VerEstructura(tablero.casillaSeleccionada) != null && (int)tablero.VerEstructura(tablero.casillaSeleccionada).tipo == 0 && tablero.VerEstructura(tablero.casillaSeleccionada).ejercito == 0)
+                        else if (tablero.VerEstructura(tablero.casillaSeleccionada) != null && tablero.VerEstructura(tablero.casillaSeleccionada).tipo == EstructurasTipos.Hormiguero && tablero.VerEstructura(tablero.casillaSeleccionada).ejercito == 0)
                         {
                             tablero.LimpiarMovimientos();
                             tablero.estructuraSeleccionada = tablero.VerEstructura(tablero.casillaSeleccionada);
@@ -935,15 +935,15 @@ namespace AntGeneral
 
             //Si se ha seleccionado un octaedro en el que hay una unidad del jugador a la que no se le puede dar ninguna orden y en el estado de espera, dibuja el indicado
             //que lanzará la ventana de detalles correspondiente
-            if ((int)estado == 0 && ((tablero.VerUnidadTierra(tablero.casillaSeleccionada) != null && tablero.VerUnidadTierra(tablero.casillaSeleccionada).ejercito == 0 && tablero.VerUnidadTierra(tablero.casillaSeleccionada) != tablero.unidadSeleccionada) ||
-                (tablero.VerEstructura(tablero.casillaSeleccionada) != null && (int)tablero.VerEstructura(tablero.casillaSeleccionada).tipo == 0 && tablero.VerEstructura(tablero.casillaSeleccionada).ejercito == 0)) && !Curar.EsPosibleCurar(tablero))
+            if (estado == EstadoAccion.EsperandoOrden && ((tablero.VerUnidadTierra(tablero.casillaSeleccionada) != null && tablero.VerUnidadTierra(tablero.casillaSeleccionada).ejercito == 0 && tablero.VerUnidadTierra(tablero.casillaSeleccionada) != tablero.unidadSeleccionada) ||
+                (tablero.VerEstructura(tablero.casillaSeleccionada) != null && tablero.VerEstructura(tablero.casillaSeleccionada).tipo == EstructurasTipos.Hormiguero && tablero.VerEstructura(tablero.casillaSeleccionada).ejercito == 0)) && !Curar.EsPosibleCurar(tablero))
             {
                 spriteBatch.Draw(texturaBotones, new Vector2(870, 480), Rectangulos.RectanguloBoton(Acciones.BotonAceptar), Color.White);
                 spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.Seleccionar), new Vector2(919f, 484f), Color.Black);
                 spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.Seleccionar), new Vector2(920f, 485f), Color.Red);
             }
             //En caso contrario, si hay clicada una unidad con movimientos en el estado de espera, incica la que podría mover en ese momento
-            else if ((int)estado == 0 && tablero.VerCasilla(tablero.casillaSeleccionada).movimiento != 0)
+            else if (estado == EstadoAccion.EsperandoOrden && tablero.VerCasilla(tablero.casillaSeleccionada).movimiento != 0)
             {
                 spriteBatch.Draw(texturaBotones, new Vector2(870, 480), Rectangulos.RectanguloBoton(Acciones.BotonAceptar), Color.White);
                 spriteBatch.DrawString(fuenteNormal, Cadenas.Texto(CTex.Mover), new Vector2(919f, 484f), Color.Black);
