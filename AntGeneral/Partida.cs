@@ -188,16 +188,16 @@ namespace AntGeneral
             sinMovimientos = false;
 
             //Recorremos el mapa buscando una estructura del jugador o, si no la hay, una unidad suya con la que comenzar el turno
-            for (indice = 0x00; indice < 100 && (!(tablero.estructuras[indice] != null && tablero.estructuras[indice].tipo == EstructurasTipos.Hormiguero) || tablero.estructuras[indice].ejercito == 1); indice++) ;
-            if (indice < 100)
+            for (indice = 0; indice < Tablero.MaxEstructuras && (!(tablero.estructuras[indice] != null && tablero.estructuras[indice].tipo == EstructurasTipos.Hormiguero) || tablero.estructuras[indice].ejercito == 1); indice++) ;
+            if (indice < Tablero.MaxEstructuras)
             {
                 tablero.casillaSeleccionada = tablero.estructuras[indice].posicion;
                 tablero.CentrarCamara(tablero.casillaSeleccionada);
             }
             else
             {
-                for (indice = 0; indice < 100 && (tablero.unidades[0, indice] == null || tablero.unidades[0, indice].ejercito == 1); indice++) ;
-                if (indice < 100)
+                for (indice = 0; indice < Tablero.MaxUnidades && (tablero.unidades[0, indice] == null || tablero.unidades[0, indice].ejercito == 1); indice++) ;
+                if (indice < Tablero.MaxUnidades)
                 {
                     tablero.casillaSeleccionada = tablero.unidades[0, indice].posicion;
                     tablero.CentrarCamara(tablero.casillaSeleccionada);
@@ -449,8 +449,8 @@ namespace AntGeneral
                     if (!sinMovimientos)
                     {
                         int i;
-                        for (i = 0; i < 100 && !(tablero.unidades[0, i] != null && tablero.unidades[0, i].puntosAccionVelocidadActual > 1 && tablero.unidades[0, i].numeroMovimientosActual != 0); i++);
-                        if (i == 100)
+                        for (i = 0; i < Tablero.MaxUnidades && !(tablero.unidades[0, i] != null && tablero.unidades[0, i].puntosAccionVelocidadActual > 1 && tablero.unidades[0, i].numeroMovimientosActual != 0); i++);
+                        if (i == Tablero.MaxUnidades)
                             sinMovimientos = true;
                     }
 
