@@ -4,15 +4,15 @@ namespace AntGeneral
 {
     class IAHormigas
     {
-        private Partida jugador; private int indiceUnidad; private BuscadorCamino caminoMovimiento; private BuscadorCamino caminoActual;
+        private Partida partida; private int indiceUnidad; private BuscadorCamino caminoMovimiento; private BuscadorCamino caminoActual;
         private BuscadorCamino caminoDistancia; private Unidad unidadActual; private bool puedeMoverse = false; private int estado = 0; private int indiceBusqueda;
         private Point mejorPosicion; private int mejorCoste; private int indiceHerido; private Point[] mejorCamino; private int indiceObjetivo; private Point posicionObjetivo;
         private int valorObjetivo; private int casillaX; private int casillaY; private int mejorDistanciaHuida; private Point destinoHuida;
         private bool calculandoHuida = false; private int iteraciones = 0;
 
-        public IAHormigas(Partida jugador)
+        public IAHormigas(Partida partida)
         {
-            this.jugador = jugador;
+            this.partida = partida;
             indiceUnidad = 0;
 
         }
@@ -100,15 +100,15 @@ namespace AntGeneral
                             {
                                 if (mejorPosicion == unidadActual.posicion)
                                 {
-                                    jugador.curar = new Curar(unidadActual, mapa.unidades[(int)Ejercitos.Hormigas, indiceHerido], mapa);
+                                    partida.curar = new Curar(unidadActual, mapa.unidades[(int)Ejercitos.Hormigas, indiceHerido], mapa);
                                     estado = 1; return EstadoAccion.Curando;
                                 }
                                 else
                                 {
                                     if (unidadActual.numeroMovimientosActual > 0 && unidadActual.puntosAccionVelocidadActual >= 2 && puedeMoverse)
                                     {
-                                        Point CasILibre = BuscadorCamino.ObtenerPosicionAlcanzable(mapa, unidadActual, mejorCamino);
-                                        jugador.movimiento = new Movimiento(unidadActual, CasILibre, mapa, mejorCamino);
+                                        Point casillaLibre = BuscadorCamino.ObtenerPosicionAlcanzable(mapa, unidadActual, mejorCamino);
+                                        partida.movimiento = new Movimiento(unidadActual, casillaLibre, mapa, mejorCamino);
                                         estado = 1; return EstadoAccion.Moviendo;
                                     }
                                 }
@@ -180,7 +180,7 @@ namespace AntGeneral
                                 Point DondeVoy = BuscadorCamino.ObtenerPosicionAlcanzable(mapa, unidadActual, mejorCamino);
                                 if (DondeVoy != unidadActual.posicion && puedeMoverse)
                                 {
-                                    jugador.movimiento = new Movimiento(unidadActual, DondeVoy, mapa, mejorCamino);
+                                    partida.movimiento = new Movimiento(unidadActual, DondeVoy, mapa, mejorCamino);
                                     estado = 1;
                                     return EstadoAccion.Moviendo;
                                 }
@@ -229,7 +229,7 @@ namespace AntGeneral
                             {
                                 if (posicionObjetivo == unidadActual.posicion && !mapa.HayEnemigoAdyacente((int)Ejercitos.Hormigas, mapa.estructuras[indiceObjetivo].posicion))
                                 {
-                                    jugador.conquistarNido = new ConquistarNido(unidadActual, mapa.estructuras[indiceObjetivo], mapa);
+                                    partida.conquistarNido = new ConquistarNido(unidadActual, mapa.estructuras[indiceObjetivo], mapa);
                                     estado = 1; return EstadoAccion.Conquistando;
                                 }
                                 else
@@ -239,7 +239,7 @@ namespace AntGeneral
                                         Point DondeVoy = BuscadorCamino.ObtenerPosicionAlcanzable(mapa, unidadActual, mejorCamino);
                                         if (DondeVoy != unidadActual.posicion)
                                         {
-                                            jugador.movimiento = new Movimiento(unidadActual, DondeVoy, mapa, mejorCamino);
+                                            partida.movimiento = new Movimiento(unidadActual, DondeVoy, mapa, mejorCamino);
                                             estado = 1;
                                             return EstadoAccion.Moviendo;
                                         }
@@ -295,7 +295,7 @@ namespace AntGeneral
                             {
                                 if (posicionObjetivo == unidadActual.posicion)
                                 {
-                                    jugador.ataqueADistancia = new AtacarADistancia(unidadActual, mapa.unidades[0, indiceObjetivo], mapa);
+                                    partida.ataqueADistancia = new AtacarADistancia(unidadActual, mapa.unidades[0, indiceObjetivo], mapa);
                                     estado = 1; return EstadoAccion.AtacandoADistancia;
                                 }
                                 else
@@ -306,7 +306,7 @@ namespace AntGeneral
                                         Point DondeVoy = BuscadorCamino.ObtenerPosicionAlcanzable(mapa, unidadActual, mejorCamino);
                                         if (DondeVoy != unidadActual.posicion)
                                         {
-                                            jugador.movimiento = new Movimiento(unidadActual, DondeVoy, mapa, mejorCamino);
+                                            partida.movimiento = new Movimiento(unidadActual, DondeVoy, mapa, mejorCamino);
                                             estado = 1; 
                                             return EstadoAccion.Moviendo;
                                         }
@@ -355,7 +355,7 @@ namespace AntGeneral
                             {
                                 if (posicionObjetivo == unidadActual.posicion)
                                 {
-                                    jugador.ataque = new Atacar(unidadActual, mapa.unidades[0, indiceObjetivo], mapa);
+                                    partida.ataque = new Atacar(unidadActual, mapa.unidades[0, indiceObjetivo], mapa);
                                     estado = 1; return EstadoAccion.Atacando;
                                 }
                                 else
@@ -366,7 +366,7 @@ namespace AntGeneral
                                         Point DondeVoy = BuscadorCamino.ObtenerPosicionAlcanzable(mapa, unidadActual, mejorCamino);
                                         if (DondeVoy != unidadActual.posicion)
                                         {
-                                            jugador.movimiento = new Movimiento(unidadActual, DondeVoy, mapa, mejorCamino);
+                                            partida.movimiento = new Movimiento(unidadActual, DondeVoy, mapa, mejorCamino);
                                             estado = 1; return EstadoAccion.Moviendo;
                                         }
                                     }
@@ -457,7 +457,7 @@ namespace AntGeneral
                             }
                             break;
                         case 56:
-                            jugador.movimiento = new Movimiento(unidadActual, destinoHuida, mapa, caminoMovimiento.camino);
+                            partida.movimiento = new Movimiento(unidadActual, destinoHuida, mapa, caminoMovimiento.camino);
                             caminoMovimiento = null;
                             estado = 1; return EstadoAccion.Moviendo;
                         #endregion
