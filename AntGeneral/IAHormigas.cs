@@ -28,7 +28,7 @@ namespace AntGeneral
 
                 if (unidadActual != null && unidadActual.vida <= 0) unidadActual = null;
 
-                while (indiceUnidad < 100 && unidadActual == null)
+                while (indiceUnidad < Tablero.MaxUnidades && unidadActual == null)
                 {
                     if (mapa.unidades[(int)Ejercitos.Hormigas, indiceUnidad] != null) unidadActual = mapa.unidades[(int)Ejercitos.Hormigas, indiceUnidad];
                     indiceUnidad++;
@@ -73,7 +73,7 @@ namespace AntGeneral
                             else estado = 10;
                             break;
                         case 2:
-                            while (indiceBusqueda < 100)
+                            while (indiceBusqueda < Tablero.MaxUnidades)
                             {
                                 if (mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda] != null && mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda].vida < mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda].vidaMax
                                     && mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda] != unidadActual && mapa.Distancia(unidadActual.posicion, mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda].posicion) <= 7)
@@ -129,7 +129,7 @@ namespace AntGeneral
                             else estado = 20;
                             break;
                         case 11:
-                            while (indiceBusqueda < 100)
+                            while (indiceBusqueda < Tablero.MaxEstructuras)
                             {
                                 if (mapa.estructuras[indiceBusqueda] != null && mapa.estructuras[indiceBusqueda].tipo == EstructurasTipos.Hormiguero && mapa.estructuras[indiceBusqueda].ejercito == 1
                                     && mapa.Distancia(unidadActual.posicion, mapa.estructuras[indiceBusqueda].posicion) <= 15)
@@ -151,7 +151,7 @@ namespace AntGeneral
                             caminoActual = null; estado = 11;
                             break;
                         case 13:
-                            while (indiceBusqueda < 100)
+                            while (indiceBusqueda < Tablero.MaxUnidades)
                             {
                                 if (mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda] != null
                                     && mapa.unidades[(int)Ejercitos.Hormigas, indiceBusqueda].tipoUnidad == UnidadTipo.HormigaMedico
@@ -198,7 +198,7 @@ namespace AntGeneral
                             else estado = 30;
                             break;
                         case 21:
-                            while (indiceBusqueda < 100)
+                            while (indiceBusqueda < Tablero.MaxEstructuras)
                             {
                                 if (mapa.estructuras[indiceBusqueda] != null && mapa.estructuras[indiceBusqueda].tipo == EstructurasTipos.Hormiguero && mapa.estructuras[indiceBusqueda].ejercito == (int)Ejercitos.Tierra
                                     && !mapa.HayEnemigoVisibleAdyacente((int)Ejercitos.Hormigas, mapa.estructuras[indiceBusqueda].posicion)
@@ -260,7 +260,7 @@ namespace AntGeneral
                             else estado = 40;
                             break;
                         case 31:
-                            while (indiceBusqueda < 100)
+                            while (indiceBusqueda < Tablero.MaxUnidades)
                             {
                                 if (mapa.unidades[0, indiceBusqueda] != null
                                     && mapa.EsVisible(mapa.unidades[0, indiceBusqueda].posicion, 1))
@@ -326,7 +326,7 @@ namespace AntGeneral
                             else estado = 50;
                             break;
                         case 41:
-                            while (indiceBusqueda < 100)
+                            while (indiceBusqueda < Tablero.MaxUnidades)
                             {
                                 if (mapa.unidades[0, indiceBusqueda] != null
                                     && mapa.EsVisible(mapa.unidades[0, indiceBusqueda].posicion, 1))
@@ -383,7 +383,7 @@ namespace AntGeneral
                             else unidadActual = null;
                             break;
                         case 51:
-                            while (indiceBusqueda < 100)
+                            while (indiceBusqueda < Tablero.MaxUnidades)
                             {
                                 if (mapa.unidades[0, indiceBusqueda] != null
                                     && mapa.EsVisible(mapa.unidades[0, indiceBusqueda].posicion, 1))
@@ -464,7 +464,7 @@ namespace AntGeneral
                     }
                     if (iteraciones >= 10)return EstadoAccion.TurnoIA; 
                 }
-                if (unidadActual == null && indiceUnidad >= 100) { indiceUnidad = 0; return EstadoAccion.CambioTurno; }
+                if (unidadActual == null && indiceUnidad >= Tablero.MaxUnidades) { indiceUnidad = 0; return EstadoAccion.CambioTurno; }
                 else return EstadoAccion.TurnoIA;
             }
             else return EstadoAccion.TurnoIA;
