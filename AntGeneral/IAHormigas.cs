@@ -53,7 +53,7 @@ namespace AntGeneral
                                 MovimientosHexagono MovSalida;
                                 for (MovSalida = MovimientosHexagono.Arriba; MovSalida <= MovimientosHexagono.ArribaIzquierda; MovSalida = (MovimientosHexagono)((int)MovSalida + 1))
                                     if (mapa.VerUnidadTierra(mapa.Vecino(mapa.Vecino(unidadActual.posicion, MovEntrada), MovSalida)) != null
-                                        && mapa.VerUnidadTierra(mapa.Vecino(mapa.Vecino(unidadActual.posicion, MovEntrada), MovSalida)).ejercito == 1
+                                        && mapa.VerUnidadTierra(mapa.Vecino(mapa.Vecino(unidadActual.posicion, MovEntrada), MovSalida)).ejercito == (int)Ejercitos.Hormigas
                                         && mapa.VerUnidadTierra(mapa.Vecino(mapa.Vecino(unidadActual.posicion, MovEntrada), MovSalida)) != unidadActual)
                                         break;
 
@@ -131,7 +131,7 @@ namespace AntGeneral
                         case 11:
                             while (indiceBusqueda < Tablero.MaxEstructuras)
                             {
-                                if (mapa.estructuras[indiceBusqueda] != null && mapa.estructuras[indiceBusqueda].tipo == EstructurasTipos.Hormiguero && mapa.estructuras[indiceBusqueda].ejercito == 1
+                                if (mapa.estructuras[indiceBusqueda] != null && mapa.estructuras[indiceBusqueda].tipo == EstructurasTipos.Hormiguero && mapa.estructuras[indiceBusqueda].ejercito == (int)Ejercitos.Hormigas
                                     && mapa.Distancia(unidadActual.posicion, mapa.estructuras[indiceBusqueda].posicion) <= 15)
                                 {
                                     caminoActual = new BuscadorCamino(mapa, unidadActual.posicion, mapa.estructuras[indiceBusqueda].posicion, unidadActual, 30);
@@ -262,14 +262,14 @@ namespace AntGeneral
                         case 31:
                             while (indiceBusqueda < Tablero.MaxUnidades)
                             {
-                                if (mapa.unidades[0, indiceBusqueda] != null
-                                    && mapa.EsVisible(mapa.unidades[0, indiceBusqueda].posicion, 1))
+                                if (mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda] != null
+                                    && mapa.EsVisible(mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda].posicion, (int)Ejercitos.Hormigas))
                                 {
-                                    if ((mapa.unidades[0, indiceBusqueda].tipoUnidad == UnidadTipo.HormigaGuerrera 
-                                        || ValorUnidad(mapa.unidades[0, indiceBusqueda]) <= valorObjetivo)
-                                        && mapa.Distancia(unidadActual.posicion, mapa.unidades[0, indiceBusqueda].posicion) <= unidadActual.puntosAccionVelocidadActual / 2 + 1)
+                                    if ((mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda].tipoUnidad == UnidadTipo.HormigaGuerrera 
+                                        || ValorUnidad(mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda]) <= valorObjetivo)
+                                        && mapa.Distancia(unidadActual.posicion, mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda].posicion) <= unidadActual.puntosAccionVelocidadActual / 2 + 1)
                                     {
-                                        caminoDistancia = new BuscadorCamino(mapa, unidadActual.posicion, mapa.unidades[0, indiceBusqueda].posicion, unidadActual, 14);
+                                        caminoDistancia = new BuscadorCamino(mapa, unidadActual.posicion, mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda].posicion, unidadActual, 14);
                                         estado = 32; return EstadoAccion.TurnoIA;
                                     }
                                 }
@@ -282,8 +282,8 @@ namespace AntGeneral
                                 && unidadActual.numeroMovimientosActual > 0 || caminoDistancia.mejorDestino == unidadActual.posicion)
                             {
                                 indiceObjetivo = indiceBusqueda;
-                                if (mapa.unidades[0, indiceBusqueda].tipoUnidad == UnidadTipo.HormigaGuerrera) valorObjetivo = mapa.unidades[0, indiceBusqueda].vida;
-                                else valorObjetivo = ValorUnidad(mapa.unidades[0, indiceBusqueda]);
+                                if (mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda].tipoUnidad == UnidadTipo.HormigaGuerrera) valorObjetivo = mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda].vida;
+                                else valorObjetivo = ValorUnidad(mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda]);
                                 posicionObjetivo = caminoDistancia.mejorDestino;
                                 mejorCamino = caminoDistancia.camino;
                             }
@@ -295,7 +295,7 @@ namespace AntGeneral
                             {
                                 if (posicionObjetivo == unidadActual.posicion)
                                 {
-                                    partida.ataqueADistancia = new AtacarADistancia(unidadActual, mapa.unidades[0, indiceObjetivo], mapa);
+                                    partida.ataqueADistancia = new AtacarADistancia(unidadActual, mapa.unidades[(int)Ejercitos.Tierra, indiceObjetivo], mapa);
                                     estado = 1; return EstadoAccion.AtacandoADistancia;
                                 }
                                 else
@@ -328,13 +328,13 @@ namespace AntGeneral
                         case 41:
                             while (indiceBusqueda < Tablero.MaxUnidades)
                             {
-                                if (mapa.unidades[0, indiceBusqueda] != null
-                                    && mapa.EsVisible(mapa.unidades[0, indiceBusqueda].posicion, 1))
+                                if (mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda] != null
+                                    && mapa.EsVisible(mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda].posicion, (int)Ejercitos.Hormigas))
                                 {
-                                    if (ValorUnidad(mapa.unidades[0, indiceBusqueda]) <= valorObjetivo
-                                        && mapa.Distancia(unidadActual.posicion, mapa.unidades[0, indiceBusqueda].posicion) <= unidadActual.puntosAccionVelocidadActual / 2 + 1)
+                                    if (ValorUnidad(mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda]) <= valorObjetivo
+                                        && mapa.Distancia(unidadActual.posicion, mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda].posicion) <= unidadActual.puntosAccionVelocidadActual / 2 + 1)
                                     {
-                                        caminoActual = new BuscadorCamino(mapa, unidadActual.posicion, mapa.unidades[0, indiceBusqueda].posicion, unidadActual, 14);
+                                        caminoActual = new BuscadorCamino(mapa, unidadActual.posicion, mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda].posicion, unidadActual, 14);
                                         estado = 42; return EstadoAccion.TurnoIA;
                                     }
                                 }
@@ -346,7 +346,7 @@ namespace AntGeneral
                             if (caminoActual.mejorDestino != new Point(-1, -1) && caminoActual.mejorCoste <= unidadActual.puntosAccionVelocidadActual
                                 && unidadActual.numeroMovimientosActual > 0 || caminoActual.mejorDestino == unidadActual.posicion)
                             {
-                                indiceObjetivo = indiceBusqueda; valorObjetivo = ValorUnidad(mapa.unidades[0, indiceBusqueda]); posicionObjetivo = caminoActual.mejorDestino; mejorCamino = caminoActual.camino;
+                                indiceObjetivo = indiceBusqueda; valorObjetivo = ValorUnidad(mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda]); posicionObjetivo = caminoActual.mejorDestino; mejorCamino = caminoActual.camino;
                             }
                             indiceBusqueda++; caminoActual = null; estado = 41;
                             break;
@@ -355,7 +355,7 @@ namespace AntGeneral
                             {
                                 if (posicionObjetivo == unidadActual.posicion)
                                 {
-                                    partida.ataque = new Atacar(unidadActual, mapa.unidades[0, indiceObjetivo], mapa);
+                                    partida.ataque = new Atacar(unidadActual, mapa.unidades[(int)Ejercitos.Tierra, indiceObjetivo], mapa);
                                     estado = 1; return EstadoAccion.Atacando;
                                 }
                                 else
@@ -385,13 +385,13 @@ namespace AntGeneral
                         case 51:
                             while (indiceBusqueda < Tablero.MaxUnidades)
                             {
-                                if (mapa.unidades[0, indiceBusqueda] != null
-                                    && mapa.EsVisible(mapa.unidades[0, indiceBusqueda].posicion, 1))
+                                if (mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda] != null
+                                    && mapa.EsVisible(mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda].posicion, (int)Ejercitos.Hormigas))
                                 {
-                                    if (ValorUnidad(mapa.unidades[0, indiceBusqueda]) > valorObjetivo
-                                        && mapa.Distancia(unidadActual.posicion, mapa.unidades[0, indiceBusqueda].posicion) <= 6)
+                                    if (ValorUnidad(mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda]) > valorObjetivo
+                                        && mapa.Distancia(unidadActual.posicion, mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda].posicion) <= 6)
                                     {
-                                        caminoActual = new BuscadorCamino(mapa, mapa.unidades[0, indiceBusqueda].posicion, unidadActual.posicion, mapa.unidades[0, indiceBusqueda], 10);
+                                        caminoActual = new BuscadorCamino(mapa, mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda].posicion, unidadActual.posicion, mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda], 10);
                                         estado = 52; return EstadoAccion.TurnoIA;
                                     }
                                 }
@@ -401,10 +401,10 @@ namespace AntGeneral
                             estado = 53;
                             break;
                         case 52:
-                            if (!(caminoActual.mejorCoste > mapa.unidades[0, indiceBusqueda].puntosAccionVelocidadMax))
+                            if (!(caminoActual.mejorCoste > mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda].puntosAccionVelocidadMax))
                             {
                                 indiceObjetivo = indiceBusqueda;
-                                valorObjetivo = ValorUnidad(mapa.unidades[0, indiceBusqueda]);
+                                valorObjetivo = ValorUnidad(mapa.unidades[(int)Ejercitos.Tierra, indiceBusqueda]);
                                 mejorCoste = caminoActual.mejorCoste; mejorCamino = caminoActual.camino;
                             }
                             indiceBusqueda++; caminoActual = null; estado = 51; mejorDistanciaHuida = mejorCoste; destinoHuida = new Point(-1, -1);
@@ -420,7 +420,7 @@ namespace AntGeneral
                                     {
                                         if (mapa.VerCasilla(casillaX, casillaY).movimiento > 0)
                                         {
-                                            caminoActual = new BuscadorCamino(mapa, mapa.unidades[0, indiceObjetivo].posicion, new Point(casillaX, casillaY), mapa.unidades[0, indiceObjetivo], 20);
+                                            caminoActual = new BuscadorCamino(mapa, mapa.unidades[(int)Ejercitos.Tierra, indiceObjetivo].posicion, new Point(casillaX, casillaY), mapa.unidades[(int)Ejercitos.Tierra, indiceObjetivo], 20);
                                             estado = 54;
                                             calculandoHuida = true;
                                             mapa.LimpiarMovimientos();
