@@ -7,7 +7,7 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 namespace AntGeneral
 {
-    class PantallaLogo : Microsoft.Xna.Framework.DrawableGameComponent
+    class PantallaLogo : DrawableGameComponent
     {
         Game1 juego;
         SpriteFont fuenteLogo;
@@ -19,7 +19,7 @@ namespace AntGeneral
         Color colorLogo;
         byte brillo;
         bool primeraVez = true;
-        public PantallaLogo(Microsoft.Xna.Framework.Game game)
+        public PantallaLogo(Game game)
             : base(game)
         {
             juego = (Game1)game;

@@ -27,7 +27,7 @@ namespace AntGeneral
          Boolean esperandoDispositivo = false;
 
          IAsyncResult resultadoSelector;
-         Microsoft.Xna.Framework.GamerServices.SignedInGamer jugador;
+         SignedInGamer jugador;
         
         public PantallaPerfil(Game game)
             : base(game)
