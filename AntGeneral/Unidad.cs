@@ -241,7 +241,7 @@ namespace AntGeneral
         }
         public static void IniciarTurno(Unidad[,] unidades, int ejercito)
         {
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < Tablero.MaxUnidades; i++)
             {
                 if (unidades[ejercito, i] != null)
                     unidades[ejercito, i].InicioTurno();
