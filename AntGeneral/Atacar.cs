@@ -69,10 +69,10 @@ namespace AntGeneral
                             
                             //Creacion de bools para saber si se ha realizado un ataque critico o se ha fallado
                             //Si el defensor ha muerto el ataque no marcha y se devuelve un -1
-                            bool falloDefensor = false;
-                            int fuerzaAtaqueAtacante=Unidad.RealizarAtaque(atacante, defensor, 0, ref falloDefensor,tablero.modoFacil);
+                            bool criticoAtacante = false;
+                            int fuerzaAtaqueAtacante=Unidad.RealizarAtaque(atacante, defensor, 0, ref criticoAtacante,tablero.modoFacil);
                             //Por otra parte si quien ataca el atacante ha hecho un fallo ponemos el texto de fallo cerca del atacante
-                            if (falloDefensor)
+                            if (criticoAtacante)
                                 tablero.iconosYTextos.Add(new IconosYTextos(defensor.posicion, new Vector2(35f, -10f), Cadenas.Texto(CTex.Critico), Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
                             //Dependiendo de si el defensor ha sido herido o no ponemos unos textos u otros
                             if (fuerzaAtaqueAtacante == 0)
@@ -158,10 +158,10 @@ namespace AntGeneral
                                 //Se procede de igual forma que en caso anterior
                                 tablero.fotogramaIconoExtra = -1;
                                 ControlAudio.bancoSonido.PlayCue("UnidadAtacar");
-                                bool falloAtacante=false;
+                                bool criticoDefensor=false;
                             int fuerzaAtaqueDefensor = Unidad.RealizarAtaque(defensor, atacante, 0,
-                                        ref falloAtacante,tablero.modoFacil);
-                            if (falloAtacante)
+                                        ref criticoDefensor,tablero.modoFacil);
+                            if (criticoDefensor)
                                 tablero.iconosYTextos.Add(new IconosYTextos(atacante.posicion,
                                         new Vector2(35f, -10f), Cadenas.Texto(CTex.Critico), Color.Red, Color.Black, new Vector2(0f, -0.5f), 3.0f));
                             if (fuerzaAtaqueDefensor == 0)
