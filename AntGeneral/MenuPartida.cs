@@ -64,7 +64,7 @@ namespace AntGeneral
                     int? resulta = Guide.EndShowMessageBox(resul);
 
                     if (resulta != null)
-                        resu = ((int)resulta == 0);
+                        resu = (resulta == 0);
                     else
                         resu = false;
 
@@ -454,7 +454,7 @@ namespace AntGeneral
         public void Dibujar(SpriteBatch coleccionSprites)
         {
 
-            coleccionSprites.Draw(texVentana, new Vector2((int)(640 - Rectangulos.RectanguloBoton(Acciones.PanelGrandeOp).Width / 2), 80), Rectangulos.RectanguloBoton(Acciones.PanelGrandeOp), Color.White);
+            coleccionSprites.Draw(texVentana, new Vector2(640 - Rectangulos.RectanguloBoton(Acciones.PanelGrandeOp).Width / 2, 80), Rectangulos.RectanguloBoton(Acciones.PanelGrandeOp), Color.White);
             Color color;
             for (int i = 0; i < numeroOpciones; i++)
             {
