@@ -315,11 +315,11 @@ namespace AntGeneral
             //Dibujamos las opciones relativas a esta ventana
 
             //Decision(Cargar o Guardar)
-            coleccionSprites.Draw(texBotones, new Vector2(393, 602), new Nullable<Rectangle>(Rectangulos.RectanguloBoton(Acciones.BotonAceptar)), Color.White);//Dibujamos el boton
+            coleccionSprites.Draw(texBotones, new Vector2(393, 602), Rectangulos.RectanguloBoton(Acciones.BotonAceptar), Color.White);//Dibujamos el boton
             coleccionSprites.DrawString(fuenteBotones, accion, new Vector2(393 + 50, 604 + 4), Color.Black);//Escribimos el tipo de que realizara
             coleccionSprites.DrawString(fuenteBotones, accion, new Vector2(393 + 2 + 50, 604 + 6), Color.Red);//Escribimos el tipo de que realizara
             //Volver
-            coleccionSprites.Draw(texBotones, new Vector2(700, 602), new Nullable<Rectangle>(Rectangulos.RectanguloBoton(Acciones.BotonVolver)), Color.White);//Dibujamos el boton
+            coleccionSprites.Draw(texBotones, new Vector2(700, 602), Rectangulos.RectanguloBoton(Acciones.BotonVolver), Color.White);//Dibujamos el boton
             coleccionSprites.DrawString(fuenteBotones, Cadenas.Texto(CTex.Volver), new Vector2(700 + 50, 604 + 4), Color.Black);//Escribimos el tipo de que realizara
             coleccionSprites.DrawString(fuenteBotones, Cadenas.Texto(CTex.Volver), new Vector2(700 + 2 + 50, 604 + 6), Color.Red);//Escribimos el tipo de que realizara
             #endregion
@@ -330,11 +330,11 @@ namespace AntGeneral
             //Manual de uso:  Si sigue habiendo archivos por encima sale la flecha, si no no sale
             //Arriba
             if (opcEnVentan > 0)
-                coleccionSprites.Draw(texBotones, new Vector2(640 - Rectangulos.RectanguloBoton(Acciones.FlechaPanel).Width / 2, 122), new Nullable<Rectangle>(Rectangulos.RectanguloBoton(Acciones.FlechaPanel)), Color.White, 0f, Vector2.Zero, 1f,SpriteEffects.None,0f);
+                coleccionSprites.Draw(texBotones, new Vector2(640 - Rectangulos.RectanguloBoton(Acciones.FlechaPanel).Width / 2, 122), Rectangulos.RectanguloBoton(Acciones.FlechaPanel), Color.White, 0f, Vector2.Zero, 1f,SpriteEffects.None,0f);
 
             //Abajo
             if(opcEnVentan + 3 < archivos.Length - 1)
-                coleccionSprites.Draw(texBotones, new Vector2(640 - Rectangulos.RectanguloBoton(Acciones.FlechaPanel).Width / 2, 515), new Nullable<Rectangle>(Rectangulos.RectanguloBoton(Acciones.FlechaPanel)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.FlipVertically, 0f);//Abajo
+                coleccionSprites.Draw(texBotones, new Vector2(640 - Rectangulos.RectanguloBoton(Acciones.FlechaPanel).Width / 2, 515), Rectangulos.RectanguloBoton(Acciones.FlechaPanel), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.FlipVertically, 0f);//Abajo
             #endregion
 
 
