@@ -478,21 +478,19 @@ namespace AntGeneral
         {
             SaveGame partida = new SaveGame();
 
-            string ficheroAdaptado = fichero;
-
             if (device == null || !device.IsConnected || container == null)
                 return partida;
 
             try
             {
 
-                if (container.FileExists(ficheroAdaptado))
+                if (container.FileExists(fichero))
                 {
                     //Abrimos el stream de datos
                     Stream stream;
                     try
                     {
-                        stream = container.OpenFile(ficheroAdaptado, FileMode.Open);
+                        stream = container.OpenFile(fichero, FileMode.Open);
                     }
                     catch
                     {
@@ -531,8 +529,6 @@ namespace AntGeneral
         {
             SaveGame partida = new SaveGame();
 
-            string ficheroAdaptado = fichero;
-
             if (device == null || !device.IsConnected)
                 return partida;
 
@@ -544,13 +540,13 @@ namespace AntGeneral
 
             try
             {
-                if (container.FileExists(ficheroAdaptado))
+                if (container.FileExists(fichero))
                 {
                     //Abrimos el stream de datos
                     Stream stream;
                     try
                     {
-                        stream = container.OpenFile(ficheroAdaptado, FileMode.Open);
+                        stream = container.OpenFile(fichero, FileMode.Open);
                     }
                     catch
                     {
@@ -609,21 +605,19 @@ namespace AntGeneral
             if (container == null)
                 return false;
             
-            string ficheroAdaptado = fichero;
-
             try
             {
                 //Eliminamos el save
-                if (container.FileExists(ficheroAdaptado))
+                if (container.FileExists(fichero))
                 {
-                    container.DeleteFile(ficheroAdaptado);
+                    container.DeleteFile(fichero);
                 }
 
                 //Creamos el archivo
                 Stream stream;
                 try
                 {
-                    stream = container.CreateFile(ficheroAdaptado);
+                    stream = container.CreateFile(fichero);
                 }
                 catch
                 {//Hay error, lo termiamos
@@ -674,17 +668,15 @@ namespace AntGeneral
             if (container == null)
                 return null;
 
-            string ficheroAdaptado = fichero;
-
             try
             {
-                if (container.FileExists(ficheroAdaptado))
+                if (container.FileExists(fichero))
                 {
                     //Abrimos el stream de datos
                     Stream stream;
                     try
                     {
-                        stream = container.OpenFile(ficheroAdaptado, FileMode.Open);
+                        stream = container.OpenFile(fichero, FileMode.Open);
                     } 
                     catch
                     {
