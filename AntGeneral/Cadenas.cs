@@ -80,7 +80,7 @@ namespace AntGeneral
         public static void Cargar(ContentManager contenedor)
         {
             // Establecer idioma en fucion del sistema
-            string idiomaSistema = System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
+            string idiomaSistema = CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
             switch (idiomaSistema)
             {
                 case "es": idiomaActual = Idiomas.Español;
