@@ -24,7 +24,7 @@ namespace AntGeneral
         public static bool DetectarMando()
         {
             bool encontrado = false;
-            PlayerIndex indice = 0;
+            PlayerIndex indice = PlayerIndex.One;
             while (indice <= PlayerIndex.Four && !encontrado)
             {
                 if (GamePad.GetState(indice).IsButtonDown(Buttons.Start))
@@ -42,7 +42,7 @@ namespace AntGeneral
         public static bool BotonPulsadoCualquierMando(Buttons boton)
         {
             bool encontrado = false;
-            PlayerIndex indice = 0;
+            PlayerIndex indice = PlayerIndex.One;
             while (indice <= PlayerIndex.Four && !encontrado)
             {
                 if (GamePad.GetState(indice).IsButtonDown(boton))
@@ -322,6 +322,6 @@ namespace AntGeneral
             return palanca;
         }
 
-        public static PlayerIndex mandoActivo = 0;
+        public static PlayerIndex mandoActivo = PlayerIndex.One;
     }
 }
