@@ -53,8 +53,8 @@ namespace AntGeneral
         {
             coleccionSprite.Draw(texPaneles, new Vector2(640, 360), Rectangulos.RectanguloBoton(Acciones.PanelAdvertencia),
                 Color.White, 0, new Vector2(
-                    ((float)((Rectangulos.RectanguloBoton(Acciones.PanelAdvertencia).Width) / 2)), 
-                    ((float)((Rectangulos.RectanguloBoton(Acciones.PanelAdvertencia).Height) / 2))), 
+                    (Rectangulos.RectanguloBoton(Acciones.PanelAdvertencia).Width / 2), 
+                    (Rectangulos.RectanguloBoton(Acciones.PanelAdvertencia).Height / 2)), 
                     1, SpriteEffects.None, 1);
             coleccionSprite.DrawString(fuente, mensaje[0], new Vector2(640 - 
                 (fuente.MeasureString(mensaje[0]).X / 2), 300), Color.Black);
