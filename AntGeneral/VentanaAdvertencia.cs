@@ -100,16 +100,16 @@ namespace AntGeneral
             string frase = frasesInicial;
             int i;
             int ultimo;
-            int anterior;
-            int contador1;
-            contador1 = 0;
+            int fila;
+            int parrafo;
+            parrafo = 0;
             i = 0;
             ultimo = 0;
-            anterior = 0;
-            string[] fraseS = frasesInicial.Split('\n');
-            while ((contador1 < fraseS.Length) && (fraseS[contador1] != null))
+            fila = 0;
+            string[] parrafos = frasesInicial.Split('\n');
+            while ((parrafo < parrafos.Length) && (parrafos[parrafo] != null))
             {
-                frase = fraseS[contador1];
+                frase = parrafos[parrafo];
                 Vector2 Tamano = fuente.MeasureString(frase);
                 while (Tamano.X > PixelesPorLinea)
                 {
@@ -117,23 +117,23 @@ namespace AntGeneral
                     while ((i + 1 < frase.Length) && (frase[i] != ' ') &&
                         (fuente.MeasureString(frase.Substring(0, i + 1)).X < PixelesPorLinea))
                         i += 1;
-                    lineas[anterior] = frase.Substring(0, i);
-                    while (fuente.MeasureString(lineas[anterior]).X < PixelesPorLinea)
+                    lineas[fila] = frase.Substring(0, i);
+                    while (fuente.MeasureString(lineas[fila]).X < PixelesPorLinea)
                     {
                         i += 1;
                         ultimo = i;
                         while ((i + 1 < frase.Length) && (frase[i] != ' '))
                             i += 1;
-                        lineas[anterior] = frase.Substring(0, i);
+                        lineas[fila] = frase.Substring(0, i);
                     }
-                    lineas[anterior] = frase.Substring(0, ultimo);
+                    lineas[fila] = frase.Substring(0, ultimo);
                     frase = frase.Substring(ultimo);
-                    anterior += 1;
+                    fila += 1;
                     Tamano = fuente.MeasureString(frase);
                 }
-                lineas[anterior] = frase;
-                anterior += 1;
-                contador1 += 1;
+                lineas[fila] = frase;
+                fila += 1;
+                parrafo += 1;
             }
         }
     }
