@@ -49,14 +49,14 @@ namespace AntGeneral
 
             spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Terreno) + ": " + Cadenas.TextoTerreno(controller.VerTipoTerreno(controller.casillaSeleccionada)), posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 + 9, 74), colorGrisHorm);
             spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Terreno) + ": " + Cadenas.TextoTerreno(controller.VerTipoTerreno(controller.casillaSeleccionada)), posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 + 10, 75), colorSombraGeneral);
-            if (controller.VerUnidadTierra(controller.casillaSeleccionada) != null && controller.EsVisible(controller.casillaSeleccionada, 0) && (object)controller.unidadSeleccionada != (object)controller.VerUnidadTierra(controller.casillaSeleccionada))
+            if (controller.VerUnidadTierra(controller.casillaSeleccionada) != null && controller.EsVisible(controller.casillaSeleccionada, 0) && controller.unidadSeleccionada != controller.VerUnidadTierra(controller.casillaSeleccionada))
             {
                 DibujarUnidad(spriteBatch, controller.VerUnidadTierra(controller.casillaSeleccionada), posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width - 25, 15), true);
             }
 
             if (controller.VerEstructura(controller.casillaSeleccionada) != null)
             {
-                if (controller.VerEstructura(controller.casillaSeleccionada).tipo == EstructurasTipos.Hormiguero && (object)controller.VerEstructura(controller.casillaSeleccionada) != (object)controller.estructuraSeleccionada)
+                if (controller.VerEstructura(controller.casillaSeleccionada).tipo == EstructurasTipos.Hormiguero && controller.VerEstructura(controller.casillaSeleccionada) != controller.estructuraSeleccionada)
                 {
                     DibujarEstructura(spriteBatch, controller.VerEstructura(controller.casillaSeleccionada), posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width - 25, 15), true);
                 }
@@ -132,7 +132,7 @@ namespace AntGeneral
                 spriteBatch.DrawString(spriteFuente, "/" + unidin.puntosAccionResistenciaMax, posiciononcita + new Microsoft.Xna.Framework.Vector2(166, 99), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, "/" + unidin.puntosAccionResistenciaMax, posiciononcita + new Microsoft.Xna.Framework.Vector2(167, 100), colorSombraGeneral);
 
-                int subMov = (int)Microsoft.Xna.Framework.MathHelper.Min(unidin.puntosAccionVelocidadActual / 2, unidin.numeroMovimientosActual);
+                int subMov = Microsoft.Xna.Framework.MathHelper.Min(unidin.puntosAccionVelocidadActual / 2, unidin.numeroMovimientosActual);
 
                 if (subMov >= unidin.numeroMovimientosPorTurno) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
                 else if (subMov > unidin.numeroMovimientosPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
@@ -147,7 +147,7 @@ namespace AntGeneral
 
 
 
-                int subAt = (int)Microsoft.Xna.Framework.MathHelper.Min(unidin.puntosAccionVelocidadActual / Unidad.CosteAtaque(unidin), unidin.numeroAtaquesActual);
+                int subAt = Microsoft.Xna.Framework.MathHelper.Min(unidin.puntosAccionVelocidadActual / Unidad.CosteAtaque(unidin), unidin.numeroAtaquesActual);
 
                 if (subAt >= unidin.numeroAtaquesPorTurno) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
                 else if (subAt > unidin.numeroAtaquesPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
@@ -251,7 +251,7 @@ namespace AntGeneral
                 spriteBatch.DrawString(spriteFuente, "/" + unidin.puntosAccionResistenciaMax, posin + new Microsoft.Xna.Framework.Vector2(70, 85), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, "/" + unidin.puntosAccionResistenciaMax, posin + new Microsoft.Xna.Framework.Vector2(71, 86), colorSombraGeneral);
 
-                int subMov = (int)Microsoft.Xna.Framework.MathHelper.Min(unidin.puntosAccionVelocidadActual / 2, unidin.numeroMovimientosActual);
+                int subMov = Microsoft.Xna.Framework.MathHelper.Min(unidin.puntosAccionVelocidadActual / 2, unidin.numeroMovimientosActual);
 
                 if (subMov >= unidin.numeroMovimientosPorTurno) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
                 else if (subMov > unidin.numeroMovimientosPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
@@ -266,7 +266,7 @@ namespace AntGeneral
 
 
 
-                int subAt = (int)Microsoft.Xna.Framework.MathHelper.Min(unidin.puntosAccionVelocidadActual / Unidad.CosteAtaque(unidin), unidin.numeroAtaquesActual);
+                int subAt = Microsoft.Xna.Framework.MathHelper.Min(unidin.puntosAccionVelocidadActual / Unidad.CosteAtaque(unidin), unidin.numeroAtaquesActual);
 
                 if (subAt >= unidin.numeroAtaquesPorTurno) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
                 else if (subAt > unidin.numeroAtaquesPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
