@@ -6,7 +6,7 @@ namespace AntGeneral
         private Microsoft.Xna.Framework.Graphics.Texture2D spriteGrafico2;
         private Microsoft.Xna.Framework.Graphics.SpriteFont spriteFuente;
 
-        private Tablero controller;
+        private Tablero tablero;
 
         private Microsoft.Xna.Framework.Vector2 posicionIconos;
 
@@ -15,9 +15,9 @@ namespace AntGeneral
         private Microsoft.Xna.Framework.Color colorGrisHorm = Microsoft.Xna.Framework.Color.SlateGray;
 
         // Constructor
-        public IconosDeAtaque(Tablero control)
+        public IconosDeAtaque(Tablero table)
         {
-            controller = control;
+            tablero = table;
         }
 
 
@@ -38,32 +38,32 @@ namespace AntGeneral
         {
             spriteBatch.Draw(spriteGrafico1, posicionIconos, Rectangulos.RectanguloBoton(Acciones.IconosAtaques), Microsoft.Xna.Framework.Color.White);
 
-            if (controller.unidadSeleccionada != null)
+            if (tablero.unidadSeleccionada != null)
             {
-                DibujarUnidad(spriteBatch, controller.unidadSeleccionada, posicionIconos + new Microsoft.Xna.Framework.Vector2(25, 15), false);
+                DibujarUnidad(spriteBatch, tablero.unidadSeleccionada, posicionIconos + new Microsoft.Xna.Framework.Vector2(25, 15), false);
             }
-            else if (controller.estructuraSeleccionada != null)
+            else if (tablero.estructuraSeleccionada != null)
             {
-                DibujarEstructura(spriteBatch, controller.estructuraSeleccionada, posicionIconos + new Microsoft.Xna.Framework.Vector2(25, 15), false);
-            }
-
-            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Terreno) + ": " + Cadenas.TextoTerreno(controller.VerTipoTerreno(controller.casillaSeleccionada)), posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 + 9, 74), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Terreno) + ": " + Cadenas.TextoTerreno(controller.VerTipoTerreno(controller.casillaSeleccionada)), posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 + 10, 75), colorSombraGeneral);
-            if (controller.VerUnidadTierra(controller.casillaSeleccionada) != null && controller.EsVisible(controller.casillaSeleccionada, 0) && controller.unidadSeleccionada != controller.VerUnidadTierra(controller.casillaSeleccionada))
-            {
-                DibujarUnidad(spriteBatch, controller.VerUnidadTierra(controller.casillaSeleccionada), posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width - 25, 15), true);
+                DibujarEstructura(spriteBatch, tablero.estructuraSeleccionada, posicionIconos + new Microsoft.Xna.Framework.Vector2(25, 15), false);
             }
 
-            if (controller.VerEstructura(controller.casillaSeleccionada) != null)
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Terreno) + ": " + Cadenas.TextoTerreno(tablero.VerTipoTerreno(tablero.casillaSeleccionada)), posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 + 9, 74), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Terreno) + ": " + Cadenas.TextoTerreno(tablero.VerTipoTerreno(tablero.casillaSeleccionada)), posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 + 10, 75), colorSombraGeneral);
+            if (tablero.VerUnidadTierra(tablero.casillaSeleccionada) != null && tablero.EsVisible(tablero.casillaSeleccionada, 0) && tablero.unidadSeleccionada != tablero.VerUnidadTierra(tablero.casillaSeleccionada))
             {
-                if (controller.VerEstructura(controller.casillaSeleccionada).tipo == EstructurasTipos.Hormiguero && controller.VerEstructura(controller.casillaSeleccionada) != controller.estructuraSeleccionada)
+                DibujarUnidad(spriteBatch, tablero.VerUnidadTierra(tablero.casillaSeleccionada), posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width - 25, 15), true);
+            }
+
+            if (tablero.VerEstructura(tablero.casillaSeleccionada) != null)
+            {
+                if (tablero.VerEstructura(tablero.casillaSeleccionada).tipo == EstructurasTipos.Hormiguero && tablero.VerEstructura(tablero.casillaSeleccionada) != tablero.estructuraSeleccionada)
                 {
-                    DibujarEstructura(spriteBatch, controller.VerEstructura(controller.casillaSeleccionada), posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width - 25, 15), true);
+                    DibujarEstructura(spriteBatch, tablero.VerEstructura(tablero.casillaSeleccionada), posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width - 25, 15), true);
                 }
-                else if (controller.EsVisible(controller.casillaSeleccionada, 0) && (controller.VerEstructura(controller.casillaSeleccionada).tipo == EstructurasTipos.RecursoRestoHormiga || controller.VerEstructura(controller.casillaSeleccionada).tipo == EstructurasTipos.RecursoSemillas || controller.VerEstructura(controller.casillaSeleccionada).tipo == EstructurasTipos.RecursoPipas))
+                else if (tablero.EsVisible(tablero.casillaSeleccionada, 0) && (tablero.VerEstructura(tablero.casillaSeleccionada).tipo == EstructurasTipos.RecursoRestoHormiga || tablero.VerEstructura(tablero.casillaSeleccionada).tipo == EstructurasTipos.RecursoSemillas || tablero.VerEstructura(tablero.casillaSeleccionada).tipo == EstructurasTipos.RecursoPipas))
                 {
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Recursos) + ":" + controller.VerEstructura(controller.casillaSeleccionada).cantidad, posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 + 9, 94), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Recursos) + ":" + controller.VerEstructura(controller.casillaSeleccionada).cantidad, posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 + 10, 95), colorSombraGeneral);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Recursos) + ":" + tablero.VerEstructura(tablero.casillaSeleccionada).cantidad, posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 + 9, 94), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Recursos) + ":" + tablero.VerEstructura(tablero.casillaSeleccionada).cantidad, posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 + 10, 95), colorSombraGeneral);
                 }
             }
 
@@ -72,13 +72,13 @@ namespace AntGeneral
 
             spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Recursos) + ": ", posicionIconos + new Microsoft.Xna.Framework.Vector2(269, 74), colorGrisHorm);
             spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Recursos) + ": ", posicionIconos + new Microsoft.Xna.Framework.Vector2(270, 75), colorSombraGeneral);
-            spriteBatch.DrawString(spriteFuente, "" + controller.recursos[0], posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + controller.recursos[0]).X - 21, 74), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, "" + controller.recursos[0], posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + controller.recursos[0]).X - 20, 75), colorSombraGeneral);
+            spriteBatch.DrawString(spriteFuente, "" + tablero.recursos[0], posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + tablero.recursos[0]).X - 21, 74), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, "" + tablero.recursos[0], posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + tablero.recursos[0]).X - 20, 75), colorSombraGeneral);
 
             spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormigas) + ": ", posicionIconos + new Microsoft.Xna.Framework.Vector2(269, 94), colorGrisHorm);
             spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormigas) + ": ", posicionIconos + new Microsoft.Xna.Framework.Vector2(270, 95), colorSombraGeneral);
-            spriteBatch.DrawString(spriteFuente, "" + controller.estadisticas.numeroUnidades, posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + controller.estadisticas.numeroUnidades).X - 21, 94), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, "" + controller.estadisticas.numeroUnidades, posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + controller.estadisticas.numeroUnidades).X - 20, 95), colorSombraGeneral);
+            spriteBatch.DrawString(spriteFuente, "" + tablero.estadisticas.numeroUnidades, posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + tablero.estadisticas.numeroUnidades).X - 21, 94), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, "" + tablero.estadisticas.numeroUnidades, posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + tablero.estadisticas.numeroUnidades).X - 20, 95), colorSombraGeneral);
         }
 
         private void DibujarFichaUnidad(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch, Unidad unidin, Microsoft.Xna.Framework.Vector2 posiciononcita)
