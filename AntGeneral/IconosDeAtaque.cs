@@ -2,8 +2,8 @@ namespace AntGeneral
 {
     class IconosDeAtaque
     {
-        private Microsoft.Xna.Framework.Graphics.Texture2D spriteGrafico1;
-        private Microsoft.Xna.Framework.Graphics.Texture2D spriteGrafico2;
+        private Microsoft.Xna.Framework.Graphics.Texture2D texPaneles;
+        private Microsoft.Xna.Framework.Graphics.Texture2D texFotos;
         private Microsoft.Xna.Framework.Graphics.SpriteFont spriteFuente;
 
         private Tablero tablero;
@@ -24,8 +24,8 @@ namespace AntGeneral
         // Load graphics content for the panel.
         public void CargarContenido(Microsoft.Xna.Framework.Content.ContentManager Content)
         {
-            spriteGrafico1 = Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("Graficos/Paneles");
-            spriteGrafico2 = Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("Graficos/Fotos");
+            texPaneles = Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("Graficos/Paneles");
+            texFotos = Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("Graficos/Fotos");
             spriteFuente = Content.Load<Microsoft.Xna.Framework.Graphics.SpriteFont>("Fuentes/NormalS14");
 
             posicionIconos.X = 640 - Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2;
@@ -36,7 +36,7 @@ namespace AntGeneral
         // Draws the information panel.
         public void Dibujar(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch, int turno)
         {
-            spriteBatch.Draw(spriteGrafico1, posicionIconos, Rectangulos.RectanguloBoton(Acciones.IconosAtaques), Microsoft.Xna.Framework.Color.White);
+            spriteBatch.Draw(texPaneles, posicionIconos, Rectangulos.RectanguloBoton(Acciones.IconosAtaques), Microsoft.Xna.Framework.Color.White);
 
             if (tablero.unidadSeleccionada != null)
             {
@@ -83,7 +83,7 @@ namespace AntGeneral
 
         private void DibujarFichaUnidad(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch, Unidad unidin, Microsoft.Xna.Framework.Vector2 posiciononcita)
         {
-            spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 18), Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito), Microsoft.Xna.Framework.Color.White);
+            spriteBatch.Draw(texFotos, posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 18), Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito), Microsoft.Xna.Framework.Color.White);
             if (unidin.ejercito == 0)
             {
                 spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
@@ -166,13 +166,13 @@ namespace AntGeneral
         {
             if (estID.ejercito == 0)
             {
-                spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 18), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
+                spriteBatch.Draw(texFotos, posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 18), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
                 spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
             }
             else
             {
-                spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 18), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
+                spriteBatch.Draw(texFotos, posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 18), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
                 spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
             }
@@ -185,7 +185,7 @@ namespace AntGeneral
             Microsoft.Xna.Framework.Vector2 posin = posiciononcita + new Microsoft.Xna.Framework.Vector2(0, 0);
             if (!reverseMode)
             {
-                spriteBatch.Draw(spriteGrafico2, posin + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito), Microsoft.Xna.Framework.Color.White);
+                spriteBatch.Draw(texFotos, posin + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito), Microsoft.Xna.Framework.Color.White);
                 if (unidin.ejercito == 0)
                 {
                     spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(85, 0), colorGrisHorm);
@@ -201,7 +201,7 @@ namespace AntGeneral
             }
             else
             {
-                spriteBatch.Draw(spriteGrafico2, posin + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 0), Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito), Microsoft.Xna.Framework.Color.White);
+                spriteBatch.Draw(texFotos, posin + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 0), Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito), Microsoft.Xna.Framework.Color.White);
                 if (unidin.ejercito == 0)
                 {
                     spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 0), colorGrisHorm);
@@ -287,13 +287,13 @@ namespace AntGeneral
             {
                 if (estID.ejercito == 0)
                 {
-                    spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
+                    spriteBatch.Draw(texFotos, posiciononcita + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
                     spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(80, 0), colorGrisHorm);
                     spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(81, 1), colorSombraGeneral);
                 }
                 else
                 {
-                    spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
+                    spriteBatch.Draw(texFotos, posiciononcita + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
                     spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(80, 0), colorGrisHorm);
                     spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(81, 1), colorSombraGeneral);
                 }
@@ -304,13 +304,13 @@ namespace AntGeneral
             {
                 if (estID.ejercito == 0)
                 {
-                    spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
+                    spriteBatch.Draw(texFotos, posiciononcita + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
                     spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 0), colorGrisHorm);
                     spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 1), colorSombraGeneral);
                 }
                 else
                 {
-                    spriteBatch.Draw(spriteGrafico2, posiciononcita + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
+                    spriteBatch.Draw(texFotos, posiciononcita + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
                     spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 0), colorGrisHorm);
                     spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 1), colorSombraGeneral);
                 }
