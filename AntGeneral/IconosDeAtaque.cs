@@ -81,112 +81,112 @@ namespace AntGeneral
             spriteBatch.DrawString(spriteFuente, "" + tablero.estadisticas.numeroUnidades, posicionIconos + new Microsoft.Xna.Framework.Vector2(Rectangulos.RectanguloBoton(Acciones.IconosAtaques).Width / 2 - spriteFuente.MeasureString("" + tablero.estadisticas.numeroUnidades).X - 20, 95), colorSombraGeneral);
         }
 
-        private void DibujarFichaUnidad(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch, Unidad unidin, Microsoft.Xna.Framework.Vector2 posiciononcita)
+        private void DibujarFichaUnidad(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch, Unidad unidad, Microsoft.Xna.Framework.Vector2 posicion)
         {
-            spriteBatch.Draw(texFotos, posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 18), Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito), Microsoft.Xna.Framework.Color.White);
-            if (unidin.ejercito == 0)
+            spriteBatch.Draw(texFotos, posicion + new Microsoft.Xna.Framework.Vector2(33, 18), Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito), Microsoft.Xna.Framework.Color.White);
+            if (unidad.ejercito == 0)
             {
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posicion + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posicion + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
             }
             else
             {
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posicion + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posicion + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
             }
-            spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidin.tipoUnidad) , posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 34), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidin.tipoUnidad) , posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 35), colorSombraGeneral);
+            spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidad.tipoUnidad) , posicion + new Microsoft.Xna.Framework.Vector2(119, 34), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidad.tipoUnidad) , posicion + new Microsoft.Xna.Framework.Vector2(120, 35), colorSombraGeneral);
 
-            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Vida) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(32, 69), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Vida) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 70), colorSombraGeneral);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Vida) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(32, 69), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Vida) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(33, 70), colorSombraGeneral);
             Microsoft.Xna.Framework.Color colorizacion;
-            if (unidin.vida >= unidin.vidaMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
-            else if (unidin.vida > unidin.vidaMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
-            else if (unidin.vida > unidin.vidaMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
+            if (unidad.vida >= unidad.vidaMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
+            else if (unidad.vida > unidad.vidaMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
+            else if (unidad.vida > unidad.vidaMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
             else colorizacion = Microsoft.Xna.Framework.Color.Red;
-            spriteBatch.DrawString(spriteFuente, "" + unidin.vida, posiciononcita + new Microsoft.Xna.Framework.Vector2(164 - spriteFuente.MeasureString("" + unidin.vida).X, 69), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, "" + unidin.vida, posiciononcita + new Microsoft.Xna.Framework.Vector2(165 - spriteFuente.MeasureString("" + unidin.vida).X, 70), colorizacion);
-            spriteBatch.DrawString(spriteFuente, "/" + unidin.vidaMax, posiciononcita + new Microsoft.Xna.Framework.Vector2(166, 69), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, "/" + unidin.vidaMax, posiciononcita + new Microsoft.Xna.Framework.Vector2(167, 70), colorSombraGeneral);
-            if (unidin.ejercito == 0)
+            spriteBatch.DrawString(spriteFuente, "" + unidad.vida, posicion + new Microsoft.Xna.Framework.Vector2(164 - spriteFuente.MeasureString("" + unidad.vida).X, 69), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, "" + unidad.vida, posicion + new Microsoft.Xna.Framework.Vector2(165 - spriteFuente.MeasureString("" + unidad.vida).X, 70), colorizacion);
+            spriteBatch.DrawString(spriteFuente, "/" + unidad.vidaMax, posicion + new Microsoft.Xna.Framework.Vector2(166, 69), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, "/" + unidad.vidaMax, posicion + new Microsoft.Xna.Framework.Vector2(167, 70), colorSombraGeneral);
+            if (unidad.ejercito == 0)
             {
-                if (unidin.puntosAccionVelocidadActual >= unidin.puntosAccionVelocidadMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
-                else if (unidin.puntosAccionVelocidadActual > unidin.puntosAccionVelocidadMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
-                else if (unidin.puntosAccionVelocidadActual > unidin.puntosAccionVelocidadMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
+                if (unidad.puntosAccionVelocidadActual >= unidad.puntosAccionVelocidadMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
+                else if (unidad.puntosAccionVelocidadActual > unidad.puntosAccionVelocidadMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
+                else if (unidad.puntosAccionVelocidadActual > unidad.puntosAccionVelocidadMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.PAccion) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(32, 84), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.PAccion) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 85), colorSombraGeneral);
-                spriteBatch.DrawString(spriteFuente, "" + unidin.puntosAccionVelocidadActual, posiciononcita + new Microsoft.Xna.Framework.Vector2(164 - spriteFuente.MeasureString("" + unidin.puntosAccionVelocidadActual).X, 84), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "" + unidin.puntosAccionVelocidadActual, posiciononcita + new Microsoft.Xna.Framework.Vector2(165 - spriteFuente.MeasureString("" + unidin.puntosAccionVelocidadActual).X, 85), colorizacion);
-                spriteBatch.DrawString(spriteFuente, "/" + unidin.puntosAccionVelocidadMax, posiciononcita + new Microsoft.Xna.Framework.Vector2(166, 84), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "/" + unidin.puntosAccionVelocidadMax, posiciononcita + new Microsoft.Xna.Framework.Vector2(167, 85), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.PAccion) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(32, 84), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.PAccion) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(33, 85), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, "" + unidad.puntosAccionVelocidadActual, posicion + new Microsoft.Xna.Framework.Vector2(164 - spriteFuente.MeasureString("" + unidad.puntosAccionVelocidadActual).X, 84), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "" + unidad.puntosAccionVelocidadActual, posicion + new Microsoft.Xna.Framework.Vector2(165 - spriteFuente.MeasureString("" + unidad.puntosAccionVelocidadActual).X, 85), colorizacion);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.puntosAccionVelocidadMax, posicion + new Microsoft.Xna.Framework.Vector2(166, 84), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.puntosAccionVelocidadMax, posicion + new Microsoft.Xna.Framework.Vector2(167, 85), colorSombraGeneral);
 
-                if (unidin.puntosAccionResistenciaActual >= unidin.puntosAccionResistenciaMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
-                else if (unidin.puntosAccionResistenciaActual > unidin.puntosAccionResistenciaMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
-                else if (unidin.puntosAccionResistenciaActual > unidin.puntosAccionResistenciaMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
+                if (unidad.puntosAccionResistenciaActual >= unidad.puntosAccionResistenciaMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
+                else if (unidad.puntosAccionResistenciaActual > unidad.puntosAccionResistenciaMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
+                else if (unidad.puntosAccionResistenciaActual > unidad.puntosAccionResistenciaMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Resistencia) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(32, 99), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Resistencia) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 100), colorSombraGeneral);
-                spriteBatch.DrawString(spriteFuente, "" + unidin.puntosAccionResistenciaActual, posiciononcita + new Microsoft.Xna.Framework.Vector2(164 - spriteFuente.MeasureString("" + unidin.puntosAccionResistenciaActual).X, 99), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "" + unidin.puntosAccionResistenciaActual, posiciononcita + new Microsoft.Xna.Framework.Vector2(165 - spriteFuente.MeasureString("" + unidin.puntosAccionResistenciaActual).X, 100), colorizacion);
-                spriteBatch.DrawString(spriteFuente, "/" + unidin.puntosAccionResistenciaMax, posiciononcita + new Microsoft.Xna.Framework.Vector2(166, 99), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "/" + unidin.puntosAccionResistenciaMax, posiciononcita + new Microsoft.Xna.Framework.Vector2(167, 100), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Resistencia) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(32, 99), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Resistencia) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(33, 100), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, "" + unidad.puntosAccionResistenciaActual, posicion + new Microsoft.Xna.Framework.Vector2(164 - spriteFuente.MeasureString("" + unidad.puntosAccionResistenciaActual).X, 99), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "" + unidad.puntosAccionResistenciaActual, posicion + new Microsoft.Xna.Framework.Vector2(165 - spriteFuente.MeasureString("" + unidad.puntosAccionResistenciaActual).X, 100), colorizacion);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.puntosAccionResistenciaMax, posicion + new Microsoft.Xna.Framework.Vector2(166, 99), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.puntosAccionResistenciaMax, posicion + new Microsoft.Xna.Framework.Vector2(167, 100), colorSombraGeneral);
 
-                int subMov = Microsoft.Xna.Framework.MathHelper.Min(unidin.puntosAccionVelocidadActual / 2, unidin.numeroMovimientosActual);
+                int subMov = Microsoft.Xna.Framework.MathHelper.Min(unidad.puntosAccionVelocidadActual / 2, unidad.numeroMovimientosActual);
 
-                if (subMov >= unidin.numeroMovimientosPorTurno) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
-                else if (subMov > unidin.numeroMovimientosPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
-                else if (subMov > unidin.numeroMovimientosPorTurno / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
+                if (subMov >= unidad.numeroMovimientosPorTurno) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
+                else if (subMov > unidad.numeroMovimientosPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
+                else if (subMov > unidad.numeroMovimientosPorTurno / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Movimientos) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(202, 69), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Movimientos) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(203, 70), colorSombraGeneral);
-                spriteBatch.DrawString(spriteFuente, "" + subMov, posiciononcita + new Microsoft.Xna.Framework.Vector2(339 - spriteFuente.MeasureString("" + subMov).X, 69), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "" + subMov, posiciononcita + new Microsoft.Xna.Framework.Vector2(340 - spriteFuente.MeasureString("" + subMov).X, 70), colorizacion);
-                spriteBatch.DrawString(spriteFuente, "/" + unidin.numeroMovimientosPorTurno, posiciononcita + new Microsoft.Xna.Framework.Vector2(341, 69), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "/" + unidin.numeroMovimientosPorTurno, posiciononcita + new Microsoft.Xna.Framework.Vector2(342, 70), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Movimientos) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(202, 69), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Movimientos) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(203, 70), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, "" + subMov, posicion + new Microsoft.Xna.Framework.Vector2(339 - spriteFuente.MeasureString("" + subMov).X, 69), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "" + subMov, posicion + new Microsoft.Xna.Framework.Vector2(340 - spriteFuente.MeasureString("" + subMov).X, 70), colorizacion);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.numeroMovimientosPorTurno, posicion + new Microsoft.Xna.Framework.Vector2(341, 69), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.numeroMovimientosPorTurno, posicion + new Microsoft.Xna.Framework.Vector2(342, 70), colorSombraGeneral);
 
 
 
-                int subAt = Microsoft.Xna.Framework.MathHelper.Min(unidin.puntosAccionVelocidadActual / Unidad.CosteAtaque(unidin), unidin.numeroAtaquesActual);
+                int subAt = Microsoft.Xna.Framework.MathHelper.Min(unidad.puntosAccionVelocidadActual / Unidad.CosteAtaque(unidad), unidad.numeroAtaquesActual);
 
-                if (subAt >= unidin.numeroAtaquesPorTurno) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
-                else if (subAt > unidin.numeroAtaquesPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
-                else if (subAt > unidin.numeroAtaquesPorTurno / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
+                if (subAt >= unidad.numeroAtaquesPorTurno) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
+                else if (subAt > unidad.numeroAtaquesPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
+                else if (subAt > unidad.numeroAtaquesPorTurno / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Ataques) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(202, 84), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Ataques) + ": ", posiciononcita + new Microsoft.Xna.Framework.Vector2(203, 85), colorSombraGeneral);
-                spriteBatch.DrawString(spriteFuente, "" + subAt, posiciononcita + new Microsoft.Xna.Framework.Vector2(339 - spriteFuente.MeasureString("" + subAt).X, 84), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "" + subAt, posiciononcita + new Microsoft.Xna.Framework.Vector2(340 - spriteFuente.MeasureString("" + subAt).X, 85), colorizacion);
-                spriteBatch.DrawString(spriteFuente, "/" + unidin.numeroAtaquesPorTurno, posiciononcita + new Microsoft.Xna.Framework.Vector2(341, 84), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "/" + unidin.numeroAtaquesPorTurno, posiciononcita + new Microsoft.Xna.Framework.Vector2(342, 85), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Ataques) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(202, 84), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Ataques) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(203, 85), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, "" + subAt, posicion + new Microsoft.Xna.Framework.Vector2(339 - spriteFuente.MeasureString("" + subAt).X, 84), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "" + subAt, posicion + new Microsoft.Xna.Framework.Vector2(340 - spriteFuente.MeasureString("" + subAt).X, 85), colorizacion);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.numeroAtaquesPorTurno, posicion + new Microsoft.Xna.Framework.Vector2(341, 84), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.numeroAtaquesPorTurno, posicion + new Microsoft.Xna.Framework.Vector2(342, 85), colorSombraGeneral);
             }
         }
 
-        private void DibujarFichaEstructura(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch, Estructura estID, Microsoft.Xna.Framework.Vector2 posiciononcita)
+        private void DibujarFichaEstructura(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch, Estructura estructura, Microsoft.Xna.Framework.Vector2 posicion)
         {
-            if (estID.ejercito == 0)
+            if (estructura.ejercito == 0)
             {
-                spriteBatch.Draw(texFotos, posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 18), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
+                spriteBatch.Draw(texFotos, posicion + new Microsoft.Xna.Framework.Vector2(33, 18), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estructura.ejercito), Microsoft.Xna.Framework.Color.White);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posicion + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posicion + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
             }
             else
             {
-                spriteBatch.Draw(texFotos, posiciononcita + new Microsoft.Xna.Framework.Vector2(33, 18), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
+                spriteBatch.Draw(texFotos, posicion + new Microsoft.Xna.Framework.Vector2(33, 18), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estructura.ejercito), Microsoft.Xna.Framework.Color.White);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posicion + new Microsoft.Xna.Framework.Vector2(119, 14), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posicion + new Microsoft.Xna.Framework.Vector2(120, 15), colorSombraGeneral);
             }
-            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero), posiciononcita + new Microsoft.Xna.Framework.Vector2(119, 34), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero) , posiciononcita + new Microsoft.Xna.Framework.Vector2(120, 35), colorSombraGeneral);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero), posicion + new Microsoft.Xna.Framework.Vector2(119, 34), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero) , posicion + new Microsoft.Xna.Framework.Vector2(120, 35), colorSombraGeneral);
         }
 
-        private void DibujarUnidad(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch, Unidad unidin, Microsoft.Xna.Framework.Vector2 posiciononcita, bool reverseMode)
+        private void DibujarUnidad(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch, Unidad unidad, Microsoft.Xna.Framework.Vector2 posicion, bool reverseMode)
         {
-            Microsoft.Xna.Framework.Vector2 posin = posiciononcita + new Microsoft.Xna.Framework.Vector2(0, 0);
+            Microsoft.Xna.Framework.Vector2 posin = posicion + new Microsoft.Xna.Framework.Vector2(0, 0);
             if (!reverseMode)
             {
-                spriteBatch.Draw(texFotos, posin + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito), Microsoft.Xna.Framework.Color.White);
-                if (unidin.ejercito == 0)
+                spriteBatch.Draw(texFotos, posin + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito), Microsoft.Xna.Framework.Color.White);
+                if (unidad.ejercito == 0)
                 {
                     spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(85, 0), colorGrisHorm);
                     spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(86, 1), colorSombraGeneral);
@@ -196,126 +196,126 @@ namespace AntGeneral
                     spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(85, 0), colorGrisHorm);
                     spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(86, 1), colorSombraGeneral);
                 }
-                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidin.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(85, 20), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidin.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(86, 21), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidad.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(85, 20), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidad.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(86, 21), colorSombraGeneral);
             }
             else
             {
-                spriteBatch.Draw(texFotos, posin + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 0), Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito), Microsoft.Xna.Framework.Color.White);
-                if (unidin.ejercito == 0)
+                spriteBatch.Draw(texFotos, posin + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 0), Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito), Microsoft.Xna.Framework.Color.White);
+                if (unidad.ejercito == 0)
                 {
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 1), colorSombraGeneral);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 1), colorSombraGeneral);
                 }
                 else
                 {
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 1), colorSombraGeneral);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 1), colorSombraGeneral);
                 }
-                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidin.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.NombreUnidad(unidin.tipoUnidad)).X - Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 20), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidin.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.NombreUnidad(unidin.tipoUnidad)).X - Rectangulos.RectanguloBarraVida(unidin.tipoUnidad, unidin.ejercito).Width, 21), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidad.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.NombreUnidad(unidad.tipoUnidad)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 20), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidad.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.NombreUnidad(unidad.tipoUnidad)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 21), colorSombraGeneral);
                 posin.X -= 200;
             }
             spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Vida) + ": ", posin + new Microsoft.Xna.Framework.Vector2(0, 55), colorGrisHorm);
             spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Vida) + ": ", posin + new Microsoft.Xna.Framework.Vector2(1, 56), colorSombraGeneral);
             Microsoft.Xna.Framework.Color colorizacion;
-            if (unidin.vida >= unidin.vidaMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
-            else if (unidin.vida > unidin.vidaMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
-            else if (unidin.vida > unidin.vidaMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
+            if (unidad.vida >= unidad.vidaMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
+            else if (unidad.vida > unidad.vidaMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
+            else if (unidad.vida > unidad.vidaMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
             else colorizacion = Microsoft.Xna.Framework.Color.Red;
-            spriteBatch.DrawString(spriteFuente, "" + unidin.vida, posin + new Microsoft.Xna.Framework.Vector2(70 - spriteFuente.MeasureString("" + unidin.vida).X, 55), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, "" + unidin.vida, posin + new Microsoft.Xna.Framework.Vector2(71 - spriteFuente.MeasureString("" + unidin.vida).X, 56), colorizacion);
-            spriteBatch.DrawString(spriteFuente, "/" + unidin.vidaMax, posin + new Microsoft.Xna.Framework.Vector2(70, 55), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, "/" + unidin.vidaMax, posin + new Microsoft.Xna.Framework.Vector2(71, 56), colorSombraGeneral);
-            if (unidin.ejercito == 0)
+            spriteBatch.DrawString(spriteFuente, "" + unidad.vida, posin + new Microsoft.Xna.Framework.Vector2(70 - spriteFuente.MeasureString("" + unidad.vida).X, 55), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, "" + unidad.vida, posin + new Microsoft.Xna.Framework.Vector2(71 - spriteFuente.MeasureString("" + unidad.vida).X, 56), colorizacion);
+            spriteBatch.DrawString(spriteFuente, "/" + unidad.vidaMax, posin + new Microsoft.Xna.Framework.Vector2(70, 55), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, "/" + unidad.vidaMax, posin + new Microsoft.Xna.Framework.Vector2(71, 56), colorSombraGeneral);
+            if (unidad.ejercito == 0)
             {
-                if (unidin.puntosAccionVelocidadActual >= unidin.puntosAccionVelocidadMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
-                else if (unidin.puntosAccionVelocidadActual > unidin.puntosAccionVelocidadMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
-                else if (unidin.puntosAccionVelocidadActual > unidin.puntosAccionVelocidadMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
+                if (unidad.puntosAccionVelocidadActual >= unidad.puntosAccionVelocidadMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
+                else if (unidad.puntosAccionVelocidadActual > unidad.puntosAccionVelocidadMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
+                else if (unidad.puntosAccionVelocidadActual > unidad.puntosAccionVelocidadMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
                 spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_PAccion) + ": ", posin + new Microsoft.Xna.Framework.Vector2(0, 70), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_PAccion) + ": ", posin + new Microsoft.Xna.Framework.Vector2(1, 71), colorSombraGeneral);
-                spriteBatch.DrawString(spriteFuente, "" + unidin.puntosAccionVelocidadActual, posin + new Microsoft.Xna.Framework.Vector2(70 - spriteFuente.MeasureString("" + unidin.puntosAccionVelocidadActual).X, 70), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "" + unidin.puntosAccionVelocidadActual, posin + new Microsoft.Xna.Framework.Vector2(71 - spriteFuente.MeasureString("" + unidin.puntosAccionVelocidadActual).X, 71), colorizacion);
-                spriteBatch.DrawString(spriteFuente, "/" + unidin.puntosAccionVelocidadMax, posin + new Microsoft.Xna.Framework.Vector2(70, 70), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "/" + unidin.puntosAccionVelocidadMax, posin + new Microsoft.Xna.Framework.Vector2(71, 71), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, "" + unidad.puntosAccionVelocidadActual, posin + new Microsoft.Xna.Framework.Vector2(70 - spriteFuente.MeasureString("" + unidad.puntosAccionVelocidadActual).X, 70), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "" + unidad.puntosAccionVelocidadActual, posin + new Microsoft.Xna.Framework.Vector2(71 - spriteFuente.MeasureString("" + unidad.puntosAccionVelocidadActual).X, 71), colorizacion);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.puntosAccionVelocidadMax, posin + new Microsoft.Xna.Framework.Vector2(70, 70), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.puntosAccionVelocidadMax, posin + new Microsoft.Xna.Framework.Vector2(71, 71), colorSombraGeneral);
 
-                if (unidin.puntosAccionResistenciaActual >= unidin.puntosAccionResistenciaMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
-                else if (unidin.puntosAccionResistenciaActual > unidin.puntosAccionResistenciaMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
-                else if (unidin.puntosAccionResistenciaActual > unidin.puntosAccionResistenciaMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
+                if (unidad.puntosAccionResistenciaActual >= unidad.puntosAccionResistenciaMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
+                else if (unidad.puntosAccionResistenciaActual > unidad.puntosAccionResistenciaMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
+                else if (unidad.puntosAccionResistenciaActual > unidad.puntosAccionResistenciaMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
                 spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Resistencia) + ": ", posin + new Microsoft.Xna.Framework.Vector2(0, 85), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Resistencia) + ": ", posin + new Microsoft.Xna.Framework.Vector2(1, 86), colorSombraGeneral);
-                spriteBatch.DrawString(spriteFuente, "" + unidin.puntosAccionResistenciaActual, posin + new Microsoft.Xna.Framework.Vector2(70 - spriteFuente.MeasureString("" + unidin.puntosAccionResistenciaActual).X, 85), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "" + unidin.puntosAccionResistenciaActual, posin + new Microsoft.Xna.Framework.Vector2(71 - spriteFuente.MeasureString("" + unidin.puntosAccionResistenciaActual).X, 86), colorizacion);
-                spriteBatch.DrawString(spriteFuente, "/" + unidin.puntosAccionResistenciaMax, posin + new Microsoft.Xna.Framework.Vector2(70, 85), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "/" + unidin.puntosAccionResistenciaMax, posin + new Microsoft.Xna.Framework.Vector2(71, 86), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, "" + unidad.puntosAccionResistenciaActual, posin + new Microsoft.Xna.Framework.Vector2(70 - spriteFuente.MeasureString("" + unidad.puntosAccionResistenciaActual).X, 85), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "" + unidad.puntosAccionResistenciaActual, posin + new Microsoft.Xna.Framework.Vector2(71 - spriteFuente.MeasureString("" + unidad.puntosAccionResistenciaActual).X, 86), colorizacion);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.puntosAccionResistenciaMax, posin + new Microsoft.Xna.Framework.Vector2(70, 85), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.puntosAccionResistenciaMax, posin + new Microsoft.Xna.Framework.Vector2(71, 86), colorSombraGeneral);
 
-                int subMov = Microsoft.Xna.Framework.MathHelper.Min(unidin.puntosAccionVelocidadActual / 2, unidin.numeroMovimientosActual);
+                int subMov = Microsoft.Xna.Framework.MathHelper.Min(unidad.puntosAccionVelocidadActual / 2, unidad.numeroMovimientosActual);
 
-                if (subMov >= unidin.numeroMovimientosPorTurno) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
-                else if (subMov > unidin.numeroMovimientosPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
-                else if (subMov > unidin.numeroMovimientosPorTurno / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
+                if (subMov >= unidad.numeroMovimientosPorTurno) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
+                else if (subMov > unidad.numeroMovimientosPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
+                else if (subMov > unidad.numeroMovimientosPorTurno / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
                 spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Movimientos) + ": ", posin + new Microsoft.Xna.Framework.Vector2(110, 55), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Movimientos) + ": ", posin + new Microsoft.Xna.Framework.Vector2(111, 56), colorSombraGeneral);
                 spriteBatch.DrawString(spriteFuente, "" + subMov, posin + new Microsoft.Xna.Framework.Vector2(180 - spriteFuente.MeasureString("" + subMov).X, 55), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, "" + subMov, posin + new Microsoft.Xna.Framework.Vector2(181 - spriteFuente.MeasureString("" + subMov).X, 56), colorizacion);
-                spriteBatch.DrawString(spriteFuente, "/" + unidin.numeroMovimientosPorTurno, posin + new Microsoft.Xna.Framework.Vector2(180, 55), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "/" + unidin.numeroMovimientosPorTurno, posin + new Microsoft.Xna.Framework.Vector2(181, 56), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.numeroMovimientosPorTurno, posin + new Microsoft.Xna.Framework.Vector2(180, 55), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.numeroMovimientosPorTurno, posin + new Microsoft.Xna.Framework.Vector2(181, 56), colorSombraGeneral);
 
 
 
-                int subAt = Microsoft.Xna.Framework.MathHelper.Min(unidin.puntosAccionVelocidadActual / Unidad.CosteAtaque(unidin), unidin.numeroAtaquesActual);
+                int subAt = Microsoft.Xna.Framework.MathHelper.Min(unidad.puntosAccionVelocidadActual / Unidad.CosteAtaque(unidad), unidad.numeroAtaquesActual);
 
-                if (subAt >= unidin.numeroAtaquesPorTurno) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
-                else if (subAt > unidin.numeroAtaquesPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
-                else if (subAt > unidin.numeroAtaquesPorTurno / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
+                if (subAt >= unidad.numeroAtaquesPorTurno) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
+                else if (subAt > unidad.numeroAtaquesPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
+                else if (subAt > unidad.numeroAtaquesPorTurno / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
                 spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Ataques) + ": ", posin + new Microsoft.Xna.Framework.Vector2(110, 70), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Ataques) + ": ", posin + new Microsoft.Xna.Framework.Vector2(111, 71), colorSombraGeneral);
                 spriteBatch.DrawString(spriteFuente, "" + subAt, posin + new Microsoft.Xna.Framework.Vector2(180 - spriteFuente.MeasureString("" + subAt).X, 70), colorGrisHorm);
                 spriteBatch.DrawString(spriteFuente, "" + subAt, posin + new Microsoft.Xna.Framework.Vector2(181 - spriteFuente.MeasureString("" + subAt).X, 71), colorizacion);
-                spriteBatch.DrawString(spriteFuente, "/" + unidin.numeroAtaquesPorTurno, posin + new Microsoft.Xna.Framework.Vector2(180, 70), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "/" + unidin.numeroAtaquesPorTurno, posin + new Microsoft.Xna.Framework.Vector2(181, 71), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.numeroAtaquesPorTurno, posin + new Microsoft.Xna.Framework.Vector2(180, 70), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.numeroAtaquesPorTurno, posin + new Microsoft.Xna.Framework.Vector2(181, 71), colorSombraGeneral);
             }
         }
 
-        private void DibujarEstructura(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch, Estructura estID, Microsoft.Xna.Framework.Vector2 posiciononcita, bool reverseMode)
+        private void DibujarEstructura(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch, Estructura estructura, Microsoft.Xna.Framework.Vector2 posicion, bool reverseMode)
         {
             if (!reverseMode)
             {
-                if (estID.ejercito == 0)
+                if (estructura.ejercito == 0)
                 {
-                    spriteBatch.Draw(texFotos, posiciononcita + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(80, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(81, 1), colorSombraGeneral);
+                    spriteBatch.Draw(texFotos, posicion + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estructura.ejercito), Microsoft.Xna.Framework.Color.White);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posicion + new Microsoft.Xna.Framework.Vector2(80, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posicion + new Microsoft.Xna.Framework.Vector2(81, 1), colorSombraGeneral);
                 }
                 else
                 {
-                    spriteBatch.Draw(texFotos, posiciononcita + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(80, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(81, 1), colorSombraGeneral);
+                    spriteBatch.Draw(texFotos, posicion + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estructura.ejercito), Microsoft.Xna.Framework.Color.White);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posicion + new Microsoft.Xna.Framework.Vector2(80, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posicion + new Microsoft.Xna.Framework.Vector2(81, 1), colorSombraGeneral);
                 }
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero), posiciononcita + new Microsoft.Xna.Framework.Vector2(80 , 20), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero), posiciononcita + new Microsoft.Xna.Framework.Vector2(81 , 21), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero), posicion + new Microsoft.Xna.Framework.Vector2(80 , 20), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero), posicion + new Microsoft.Xna.Framework.Vector2(81 , 21), colorSombraGeneral);
             }
             else
             {
-                if (estID.ejercito == 0)
+                if (estructura.ejercito == 0)
                 {
-                    spriteBatch.Draw(texFotos, posiciononcita + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posiciononcita + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 1), colorSombraGeneral);
+                    spriteBatch.Draw(texFotos, posicion + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloTipo(Acciones.Hormiguero, estructura.ejercito).Width, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estructura.ejercito), Microsoft.Xna.Framework.Color.White);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posicion + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estructura.ejercito).Width, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posicion + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estructura.ejercito).Width, 1), colorSombraGeneral);
                 }
                 else
                 {
-                    spriteBatch.Draw(texFotos, posiciononcita + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito), Microsoft.Xna.Framework.Color.White);
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posiciononcita + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 1), colorSombraGeneral);
+                    spriteBatch.Draw(texFotos, posicion + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloTipo(Acciones.Hormiguero, estructura.ejercito).Width, 0), Rectangulos.RectanguloTipo(Acciones.Hormiguero, estructura.ejercito), Microsoft.Xna.Framework.Color.White);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posicion + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estructura.ejercito).Width, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posicion + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estructura.ejercito).Width, 1), colorSombraGeneral);
                 }
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero), posiciononcita + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.Hormiguero)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 20), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero), posiciononcita + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.Hormiguero)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estID.ejercito).Width, 21), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero), posicion + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.Hormiguero)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estructura.ejercito).Width, 20), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Hormiguero), posicion + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.Hormiguero)).X - Rectangulos.RectanguloTipo(Acciones.Hormiguero, estructura.ejercito).Width, 21), colorSombraGeneral);
             }
         }
     }
