@@ -38,7 +38,7 @@ namespace AntGeneral
         private IAsyncResult resul2 = null;
         private bool resul_ter = false;
         private bool modoNumero = false;
-        private bool realiz_salvar;
+        private bool realiz_cargar;
 
         public MenuPartida(ContentManager conten, Partida partida)
         {
@@ -95,7 +95,7 @@ namespace AntGeneral
                     if (partidaActual.juego.storageDevice != null && partidaActual.juego.storageDevice.IsConnected)
                     {
 
-                        if (realiz_salvar)
+                        if (realiz_cargar)
                             cargarGuardar = new VentanaCargarGuardar(contenedor, 0, partidaActual.juego.storageDevice);
                         else
                             cargarGuardar = new VentanaCargarGuardar(contenedor, 1, partidaActual.juego.storageDevice);
@@ -261,7 +261,7 @@ namespace AntGeneral
                             if (partidaActual.juego.storageDevice == null || !partidaActual.juego.storageDevice.IsConnected)
                             {
                                 resul = VentanaCargarGuardar.DispositivoNoDisponibleMensaje(partidaActual.juego);
-                                realiz_salvar = false;
+                                realiz_cargar = false;
                             }
 
                             if (partidaActual.juego.storageDevice != null && partidaActual.juego.storageDevice.IsConnected)
@@ -274,7 +274,7 @@ namespace AntGeneral
                             if (partidaActual.juego.storageDevice == null || !partidaActual.juego.storageDevice.IsConnected)
                             {
                                 resul = VentanaCargarGuardar.DispositivoNoDisponibleMensaje(partidaActual.juego);
-                                realiz_salvar = true;
+                                realiz_cargar = true;
                             }
 
                             if (partidaActual.juego.storageDevice != null && partidaActual.juego.storageDevice.IsConnected)
