@@ -182,74 +182,73 @@ namespace AntGeneral
 
         private void DibujarUnidad(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch, Unidad unidad, Microsoft.Xna.Framework.Vector2 posicion, bool reverseMode)
         {
-            Microsoft.Xna.Framework.Vector2 posin = posicion + new Microsoft.Xna.Framework.Vector2(0, 0);
             if (!reverseMode)
             {
-                spriteBatch.Draw(texFotos, posin + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito), Microsoft.Xna.Framework.Color.White);
+                spriteBatch.Draw(texFotos, posicion + new Microsoft.Xna.Framework.Vector2(0, 0), Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito), Microsoft.Xna.Framework.Color.White);
                 if (unidad.ejercito == 0)
                 {
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(85, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(86, 1), colorSombraGeneral);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posicion + new Microsoft.Xna.Framework.Vector2(85, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posicion + new Microsoft.Xna.Framework.Vector2(86, 1), colorSombraGeneral);
                 }
                 else
                 {
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(85, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(86, 1), colorSombraGeneral);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posicion + new Microsoft.Xna.Framework.Vector2(85, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posicion + new Microsoft.Xna.Framework.Vector2(86, 1), colorSombraGeneral);
                 }
-                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidad.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(85, 20), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidad.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(86, 21), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidad.tipoUnidad), posicion + new Microsoft.Xna.Framework.Vector2(85, 20), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidad.tipoUnidad), posicion + new Microsoft.Xna.Framework.Vector2(86, 21), colorSombraGeneral);
             }
             else
             {
-                spriteBatch.Draw(texFotos, posin + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 0), Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito), Microsoft.Xna.Framework.Color.White);
+                spriteBatch.Draw(texFotos, posicion + new Microsoft.Xna.Framework.Vector2(-Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 0), Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito), Microsoft.Xna.Framework.Color.White);
                 if (unidad.ejercito == 0)
                 {
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posin + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 1), colorSombraGeneral);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posicion + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasColonia), posicion + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasColonia)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 1), colorSombraGeneral);
                 }
                 else
                 {
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 0), colorGrisHorm);
-                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posin + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 1), colorSombraGeneral);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posicion + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 0), colorGrisHorm);
+                    spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.FuerzasEnemigas), posicion + new Microsoft.Xna.Framework.Vector2(-10 - spriteFuente.MeasureString(Cadenas.Texto(CTex.FuerzasEnemigas)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 1), colorSombraGeneral);
                 }
-                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidad.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.NombreUnidad(unidad.tipoUnidad)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 20), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidad.tipoUnidad), posin + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.NombreUnidad(unidad.tipoUnidad)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 21), colorSombraGeneral);
-                posin.X -= 200;
+                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidad.tipoUnidad), posicion + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.NombreUnidad(unidad.tipoUnidad)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 20), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.NombreUnidad(unidad.tipoUnidad), posicion + new Microsoft.Xna.Framework.Vector2(-11 - spriteFuente.MeasureString(Cadenas.NombreUnidad(unidad.tipoUnidad)).X - Rectangulos.RectanguloBarraVida(unidad.tipoUnidad, unidad.ejercito).Width, 21), colorSombraGeneral);
+                posicion.X -= 200;
             }
-            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Vida) + ": ", posin + new Microsoft.Xna.Framework.Vector2(0, 55), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Vida) + ": ", posin + new Microsoft.Xna.Framework.Vector2(1, 56), colorSombraGeneral);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Vida) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(0, 55), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Vida) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(1, 56), colorSombraGeneral);
             Microsoft.Xna.Framework.Color colorizacion;
             if (unidad.vida >= unidad.vidaMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
             else if (unidad.vida > unidad.vidaMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
             else if (unidad.vida > unidad.vidaMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
             else colorizacion = Microsoft.Xna.Framework.Color.Red;
-            spriteBatch.DrawString(spriteFuente, "" + unidad.vida, posin + new Microsoft.Xna.Framework.Vector2(70 - spriteFuente.MeasureString("" + unidad.vida).X, 55), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, "" + unidad.vida, posin + new Microsoft.Xna.Framework.Vector2(71 - spriteFuente.MeasureString("" + unidad.vida).X, 56), colorizacion);
-            spriteBatch.DrawString(spriteFuente, "/" + unidad.vidaMax, posin + new Microsoft.Xna.Framework.Vector2(70, 55), colorGrisHorm);
-            spriteBatch.DrawString(spriteFuente, "/" + unidad.vidaMax, posin + new Microsoft.Xna.Framework.Vector2(71, 56), colorSombraGeneral);
+            spriteBatch.DrawString(spriteFuente, "" + unidad.vida, posicion + new Microsoft.Xna.Framework.Vector2(70 - spriteFuente.MeasureString("" + unidad.vida).X, 55), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, "" + unidad.vida, posicion + new Microsoft.Xna.Framework.Vector2(71 - spriteFuente.MeasureString("" + unidad.vida).X, 56), colorizacion);
+            spriteBatch.DrawString(spriteFuente, "/" + unidad.vidaMax, posicion + new Microsoft.Xna.Framework.Vector2(70, 55), colorGrisHorm);
+            spriteBatch.DrawString(spriteFuente, "/" + unidad.vidaMax, posicion + new Microsoft.Xna.Framework.Vector2(71, 56), colorSombraGeneral);
             if (unidad.ejercito == 0)
             {
                 if (unidad.puntosAccionVelocidadActual >= unidad.puntosAccionVelocidadMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
                 else if (unidad.puntosAccionVelocidadActual > unidad.puntosAccionVelocidadMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
                 else if (unidad.puntosAccionVelocidadActual > unidad.puntosAccionVelocidadMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_PAccion) + ": ", posin + new Microsoft.Xna.Framework.Vector2(0, 70), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_PAccion) + ": ", posin + new Microsoft.Xna.Framework.Vector2(1, 71), colorSombraGeneral);
-                spriteBatch.DrawString(spriteFuente, "" + unidad.puntosAccionVelocidadActual, posin + new Microsoft.Xna.Framework.Vector2(70 - spriteFuente.MeasureString("" + unidad.puntosAccionVelocidadActual).X, 70), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "" + unidad.puntosAccionVelocidadActual, posin + new Microsoft.Xna.Framework.Vector2(71 - spriteFuente.MeasureString("" + unidad.puntosAccionVelocidadActual).X, 71), colorizacion);
-                spriteBatch.DrawString(spriteFuente, "/" + unidad.puntosAccionVelocidadMax, posin + new Microsoft.Xna.Framework.Vector2(70, 70), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "/" + unidad.puntosAccionVelocidadMax, posin + new Microsoft.Xna.Framework.Vector2(71, 71), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_PAccion) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(0, 70), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_PAccion) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(1, 71), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, "" + unidad.puntosAccionVelocidadActual, posicion + new Microsoft.Xna.Framework.Vector2(70 - spriteFuente.MeasureString("" + unidad.puntosAccionVelocidadActual).X, 70), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "" + unidad.puntosAccionVelocidadActual, posicion + new Microsoft.Xna.Framework.Vector2(71 - spriteFuente.MeasureString("" + unidad.puntosAccionVelocidadActual).X, 71), colorizacion);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.puntosAccionVelocidadMax, posicion + new Microsoft.Xna.Framework.Vector2(70, 70), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.puntosAccionVelocidadMax, posicion + new Microsoft.Xna.Framework.Vector2(71, 71), colorSombraGeneral);
 
                 if (unidad.puntosAccionResistenciaActual >= unidad.puntosAccionResistenciaMax) colorizacion = Microsoft.Xna.Framework.Color.GreenYellow;
                 else if (unidad.puntosAccionResistenciaActual > unidad.puntosAccionResistenciaMax / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
                 else if (unidad.puntosAccionResistenciaActual > unidad.puntosAccionResistenciaMax / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Resistencia) + ": ", posin + new Microsoft.Xna.Framework.Vector2(0, 85), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Resistencia) + ": ", posin + new Microsoft.Xna.Framework.Vector2(1, 86), colorSombraGeneral);
-                spriteBatch.DrawString(spriteFuente, "" + unidad.puntosAccionResistenciaActual, posin + new Microsoft.Xna.Framework.Vector2(70 - spriteFuente.MeasureString("" + unidad.puntosAccionResistenciaActual).X, 85), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "" + unidad.puntosAccionResistenciaActual, posin + new Microsoft.Xna.Framework.Vector2(71 - spriteFuente.MeasureString("" + unidad.puntosAccionResistenciaActual).X, 86), colorizacion);
-                spriteBatch.DrawString(spriteFuente, "/" + unidad.puntosAccionResistenciaMax, posin + new Microsoft.Xna.Framework.Vector2(70, 85), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "/" + unidad.puntosAccionResistenciaMax, posin + new Microsoft.Xna.Framework.Vector2(71, 86), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Resistencia) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(0, 85), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Resistencia) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(1, 86), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, "" + unidad.puntosAccionResistenciaActual, posicion + new Microsoft.Xna.Framework.Vector2(70 - spriteFuente.MeasureString("" + unidad.puntosAccionResistenciaActual).X, 85), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "" + unidad.puntosAccionResistenciaActual, posicion + new Microsoft.Xna.Framework.Vector2(71 - spriteFuente.MeasureString("" + unidad.puntosAccionResistenciaActual).X, 86), colorizacion);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.puntosAccionResistenciaMax, posicion + new Microsoft.Xna.Framework.Vector2(70, 85), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.puntosAccionResistenciaMax, posicion + new Microsoft.Xna.Framework.Vector2(71, 86), colorSombraGeneral);
 
                 int subMov = Microsoft.Xna.Framework.MathHelper.Min(unidad.puntosAccionVelocidadActual / 2, unidad.numeroMovimientosActual);
 
@@ -257,12 +256,12 @@ namespace AntGeneral
                 else if (subMov > unidad.numeroMovimientosPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
                 else if (subMov > unidad.numeroMovimientosPorTurno / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Movimientos) + ": ", posin + new Microsoft.Xna.Framework.Vector2(110, 55), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Movimientos) + ": ", posin + new Microsoft.Xna.Framework.Vector2(111, 56), colorSombraGeneral);
-                spriteBatch.DrawString(spriteFuente, "" + subMov, posin + new Microsoft.Xna.Framework.Vector2(180 - spriteFuente.MeasureString("" + subMov).X, 55), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "" + subMov, posin + new Microsoft.Xna.Framework.Vector2(181 - spriteFuente.MeasureString("" + subMov).X, 56), colorizacion);
-                spriteBatch.DrawString(spriteFuente, "/" + unidad.numeroMovimientosPorTurno, posin + new Microsoft.Xna.Framework.Vector2(180, 55), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "/" + unidad.numeroMovimientosPorTurno, posin + new Microsoft.Xna.Framework.Vector2(181, 56), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Movimientos) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(110, 55), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Movimientos) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(111, 56), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, "" + subMov, posicion + new Microsoft.Xna.Framework.Vector2(180 - spriteFuente.MeasureString("" + subMov).X, 55), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "" + subMov, posicion + new Microsoft.Xna.Framework.Vector2(181 - spriteFuente.MeasureString("" + subMov).X, 56), colorizacion);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.numeroMovimientosPorTurno, posicion + new Microsoft.Xna.Framework.Vector2(180, 55), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.numeroMovimientosPorTurno, posicion + new Microsoft.Xna.Framework.Vector2(181, 56), colorSombraGeneral);
 
 
 
@@ -272,12 +271,12 @@ namespace AntGeneral
                 else if (subAt > unidad.numeroAtaquesPorTurno / 2) colorizacion = Microsoft.Xna.Framework.Color.Yellow;
                 else if (subAt > unidad.numeroAtaquesPorTurno / 4) colorizacion = Microsoft.Xna.Framework.Color.Orange;
                 else colorizacion = Microsoft.Xna.Framework.Color.Red;
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Ataques) + ": ", posin + new Microsoft.Xna.Framework.Vector2(110, 70), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Ataques) + ": ", posin + new Microsoft.Xna.Framework.Vector2(111, 71), colorSombraGeneral);
-                spriteBatch.DrawString(spriteFuente, "" + subAt, posin + new Microsoft.Xna.Framework.Vector2(180 - spriteFuente.MeasureString("" + subAt).X, 70), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "" + subAt, posin + new Microsoft.Xna.Framework.Vector2(181 - spriteFuente.MeasureString("" + subAt).X, 71), colorizacion);
-                spriteBatch.DrawString(spriteFuente, "/" + unidad.numeroAtaquesPorTurno, posin + new Microsoft.Xna.Framework.Vector2(180, 70), colorGrisHorm);
-                spriteBatch.DrawString(spriteFuente, "/" + unidad.numeroAtaquesPorTurno, posin + new Microsoft.Xna.Framework.Vector2(181, 71), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Ataques) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(110, 70), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, Cadenas.Texto(CTex.Abr_Ataques) + ": ", posicion + new Microsoft.Xna.Framework.Vector2(111, 71), colorSombraGeneral);
+                spriteBatch.DrawString(spriteFuente, "" + subAt, posicion + new Microsoft.Xna.Framework.Vector2(180 - spriteFuente.MeasureString("" + subAt).X, 70), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "" + subAt, posicion + new Microsoft.Xna.Framework.Vector2(181 - spriteFuente.MeasureString("" + subAt).X, 71), colorizacion);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.numeroAtaquesPorTurno, posicion + new Microsoft.Xna.Framework.Vector2(180, 70), colorGrisHorm);
+                spriteBatch.DrawString(spriteFuente, "/" + unidad.numeroAtaquesPorTurno, posicion + new Microsoft.Xna.Framework.Vector2(181, 71), colorSombraGeneral);
             }
         }
 
