@@ -239,7 +239,7 @@ namespace AntGeneral
 		
 		public Point Vecino(Point posicion, MovimientosHexagono direccion)
 		{
-			return this.Vecino((short)posicion.X, (short)posicion.Y, direccion);
+			return this.Vecino(posicion.X, posicion.Y, direccion);
 		}
 		
 		public Point Vecino(int x, int y, MovimientosHexagono direccion)
@@ -1442,7 +1442,7 @@ namespace AntGeneral
 			else
 			{
 				inicioImpar = true;
-				columna = (short)(columnaInicial + 1);
+				columna = columnaInicial + 1;
 			}
 			int fila = filaInicial;
 			while (!terminado)
