@@ -289,7 +289,6 @@ namespace AntGeneral
             }
             else if (Mantenido(tipoPad, direccion))
             {
-                direccionMantenida = direccion;
                 if (!repeticionActiva && padMantenido == tipoPad && direccionMantenida == direccion && cronometro.Tiempo().TotalSeconds >= 0.5)
                 {
                     repeticionActiva = true;

@@ -428,9 +428,9 @@ namespace AntGeneral
             {
                 decoraciones[x].posicion.X += decoraciones[x].velocidad;
 
-                if (aleatorio.Next(0, 4) == 4)
+                if (aleatorio.Next(0, 5) == 4)
                     decoraciones[x].rotacion -= 0.005f;
-                if (aleatorio.Next(0, 4) == 4)
+                if (aleatorio.Next(0, 5) == 4)
                     decoraciones[x].rotacion += 0.005f;
 
                 if (decoraciones[x].posicion.X > 1800)

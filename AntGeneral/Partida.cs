@@ -725,18 +725,18 @@ namespace AntGeneral
                 else if (estado == EstadoAccion.AtacandoADistancia)
                 {
                     estado = ataqueADistancia.Actualizar();
-                    //Cuando ha finalizado, anula la referencia del ataque cuerpo a cuerpo
+                    //Cuando ha finalizado, deshabilita el tipo AtacarADistancia
                     if (!(estado == EstadoAccion.AtacandoADistancia))
-                        ataque = null;
+                        ataqueADistancia = null;
                     tablero.MoverCamara(ControlEntrada.ThumbstickDerecho(), gameTime.ElapsedGameTime);
                 }
                 //En este estado pasamos al recogido de recursos
                 else if (estado == EstadoAccion.Recogiendo)
                 {
                     estado = recogerRecurso.Actualizar();
-                    //Cuando ha finalizado, anula la referencia del ataque cuerpo a cuerpo
+                    //Cuando ha finalizado, deshabilita el tipo RecogerRecurso
                     if (!(estado == EstadoAccion.Recogiendo))
-                        ataque = null;
+                        recogerRecurso = null;
                     tablero.MoverCamara(ControlEntrada.ThumbstickDerecho(), gameTime.ElapsedGameTime);
                 }
                 //En este estado pasamos al curado

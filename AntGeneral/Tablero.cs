@@ -741,7 +741,7 @@ namespace AntGeneral
 			Unidad anterior = this.unidadSeleccionada;
 			if (this.unidadSeleccionada == null)
 			{
-				inicio = 0;
+				inicio = 99;
 			}
 			else
 			{
